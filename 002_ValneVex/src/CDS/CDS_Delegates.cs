@@ -1,4 +1,4 @@
-using ProcessAPI;
+using ValneVex.ProcessAPI;
 using System;
 using System.Collections.Generic;
 

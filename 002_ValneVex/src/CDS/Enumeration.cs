@@ -1,6 +1,6 @@
 namespace ValneVex.CDS
 {
-    public enum ServerlistType { Official, AlternateV2 }
+    public enum ServerlistType { Official, AlternateV2, None }
 
     public enum ServerState
     {

@@ -110,7 +110,7 @@ namespace ValneVex.CDS
 
             for (int i = 0; i < dataResult.Count; i++)
             {
-                if (dataResult[i].DataType == DataResult.DataTypes.Username)
+                if (dataResult[i].DataType == DataDeclaration.TypeOfData.User1)
                 {
                     result = dataResult[i].Text;
                     break;

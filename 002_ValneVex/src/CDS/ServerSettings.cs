@@ -1,7 +1,5 @@
 using ValneVex.Email;
-using ValneVex.Flightplans;
 using ValneVex.LanguageSupport;
-using ValneVex.Shared;
 using System;
 using System.Collections.Generic;
 using System.IO;

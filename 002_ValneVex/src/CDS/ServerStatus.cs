@@ -39,7 +39,8 @@ namespace ValneVex.CDS {
             NotRunning,
             JoiningEnabled,
             WaitingForRaceStart,
-            RaceInProgress
+            RaceInProgress,
+            Unknown
         };
 
         public event OnServerStatusChangedHandler OnServerStatusChanged;

@@ -5,8 +5,8 @@ using System.IO;
 using System.Windows.Forms;
 using ValneVex.Common;
 using ValneVex.Database;
-using ValneVex.Logging;
-using ValneVex.Programsettings;
+using Logging;
+using Programsettings;
 
 namespace ValneVex.CDS
 {

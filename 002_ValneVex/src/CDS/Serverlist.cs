@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using ValneVex.Common;
-using ValneVex.Programsettings;
+using Programsettings;
 using ValneVex.Web;
 using Logging;
 

@@ -87,7 +87,7 @@ namespace ValneVex.Common
             return text.Replace(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
         }
 
-        public static double ConvertRaceResultValue(string value, double defaultValue)
+        public static double ConvertRaceResultValue(this string value, double defaultValue)
         {
             double returnValue = defaultValue;
 

@@ -1,4 +1,4 @@
-using ValneVex.CDS.TaskItem;
+using static ValneVex.CDS.TaskItem;
 using System;
 using System.Collections.Generic;
 

@@ -15,7 +15,7 @@ namespace ValneVex.Common
             return File.Exists(GetVirtualStorePath(filename));
         }
 
-        public static bool IsPathVirtualized(string path)
+        public static bool IsPathVirtualized(this string path)
         {
             return Directory.Exists(GetVirtualStorePath(path));
         }
@@ -24,7 +24,7 @@ namespace ValneVex.Common
         /// Maps a path under the UAC virtual store in local application data, e.g. C:\Program
         /// Files\X becomes %LOCALAPPDATA%\VirtualStore\Program Files\X.
         /// </summary>
-        public static string GetVirtualStorePath(string path)
+        public static string GetVirtualStorePath(this string path)
         {
             return
                 Path.Combine(
@@ -32,7 +32,7 @@ namespace ValneVex.Common
                           path.Substring(Path.GetPathRoot(path).Length));
         }
 
-        public static string GetVirtualStoreFilename(string filename)
+        public static string GetVirtualStoreFilename(this string filename)
         {
             return Path.Combine(GetVirtualStorePath(Path.GetDirectoryName(filename)), Path.GetFileName(filename));
         }
@@ -40,7 +40,7 @@ namespace ValneVex.Common
         /// <summary>
         /// Prefers the virtualized copy when one exists, since that is the file reads actually see.
         /// </summary>
-        public static string GetRightFilename(string filename)
+        public static string GetRightFilename(this string filename)
         {
             if (!IsFileVirtualized(filename))
             {
@@ -52,7 +52,7 @@ namespace ValneVex.Common
             }
         }
 
-        public static bool HasWriteAccessToFolder(string folderPath)
+        public static bool HasWriteAccessToFolder(this string folderPath)
         {
             bool hasWriteAccess = false;
 

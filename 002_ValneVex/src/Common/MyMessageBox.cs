@@ -16,3 +16,31 @@ namespace ValneVex.Common
         Button1, Button2, Button3
     }
 }
+
+namespace ValneVex.Common
+{
+    public enum MyMessageBoxIcon
+    {
+        Error, Warning
+    }
+
+    /// <summary>
+    /// Message box of the program, shown over the active window.
+    /// </summary>
+    public static class MyMessageBox
+    {
+        public static DialogResult Show(string text, string caption, MyMessageBoxButtons buttons, MyMessageBoxIcon icon)
+        {
+            return MessageBox.Show(text, caption, (MessageBoxButtons)buttons, icon == MyMessageBoxIcon.Error ? MessageBoxIcon.Error : MessageBoxIcon.Warning);
+        }
+
+        /// <summary>
+        /// The key names the place that asks, for the debug log.
+        /// </summary>
+        public static DialogResult Show(string text, string caption, MyMessageBoxButtons buttons, MyMessageBoxIcon icon, string key)
+        {
+            Logging.Log.Instance.Write(text, key);
+            return Show(text, caption, buttons, icon);
+        }
+    }
+}

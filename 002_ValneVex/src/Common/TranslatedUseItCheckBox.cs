@@ -1,6 +1,5 @@
 using System.Windows.Forms.VisualStyles;
 
-using Flight;
 
 namespace ValneVex.Common
 {

@@ -1,4 +1,3 @@
-using Tags = ValneVex.LanguageSupport.LanguageKonstanten;
 
 // ReSharper disable RedundantUsingDirective
 using System.Windows.Forms;

@@ -21,7 +21,7 @@ namespace ValneVex.Scheduler
         /// before DisplaySettings sets SelectedIndex, because that fires SelectedIndexChanged,
         /// which loads a page from xmlSettings.
         /// </summary>
-        public TriggerForm(SchedulerTriggerItem schedulerTriggerItem, bool newTrigger)
+        public TriggerForm(SchedulerTriggerItem schedulerTriggerItem, bool addTrigger)
         {
             InitializeComponent();
             language = LanguageAPI.Instance;
@@ -31,8 +31,8 @@ namespace ValneVex.Scheduler
             // back.
             lastComboboxIndex = -1;
 
-            InitXMLSettings(newTrigger);
-            LoadLanguage(newTrigger);
+            InitXMLSettings(addTrigger);
+            LoadLanguage(addTrigger);
             DisplaySettings();
         }
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using ValneVex.Common;
 using ValneVex.LanguageSupport;
 using ValneVex.CDS;
-using ValneVex.CDS.CondorVersion;
+using static ValneVex.CDS.CondorVersion;
 using Programsettings;
 
 namespace ValneVex.Scheduler.Pages

@@ -1,0 +1,516 @@
+using Programsettings;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Threading;
+using System.Windows.Forms;
+using ValneVex.Common;
+using ValneVex.ProcessAPI;
+using ValneVex.Web;
+
+namespace ValneVex.CDS
+{
+    /// <summary>
+    /// One dedicated server: its flightplan list, the server program it starts and stops, and the
+    /// watch of the server's window, whose log, status labels and lists feed the engine classes.
+    /// Their events reach the page on the thread of the parent control.
+    /// </summary>
+    public class ServerItem
+    {
+        private const int REFRESH_INTERVAL = 1000;
+        private const int START_TIMEOUT_SECONDS = 30;
+        private const int CLOSE_TIMEOUT = 10000;
+        private const string DS_LANGUAGE = "English";
+        private const string CONTROL_LOG = "Log";
+        private const string CONTROL_FLIGHTPLANS = "Flightplans";
+        private const string CONTROL_INPUT = "Input";
+        private const string CLASS_LABEL = "TLabel";
+
+        private readonly Control parentControl;
+        private readonly Settings settings;
+        private readonly ServerTasklist tasklist;
+        private readonly ServerOutput serverOutput;
+        private readonly ServerHistory serverHistory;
+        private readonly ServerStatus serverStatus;
+        private readonly ServerUserList userList;
+        private readonly ServerVariables serverVariables;
+        private readonly InteractList interactList;
+        private readonly ProcessStartPool processStartPool;
+        private readonly System.Threading.Timer refreshTimer;
+        private readonly SearchItem searchItem;
+        private HostFile hostFile;
+        private DateTime startTime;
+        private bool firstLoad;
+        private bool refreshing;
+
+        public ServerSettings ServerSettings { get; }
+        public int Id => ServerSettings.Id;
+        public string SFLFilename => Path.Combine(Path.GetDirectoryName(ServerSettings.Filename), ServerTasklist.DSH_TASKLIST);
+
+        public bool StateAfterFirstStartFinished { get; private set; }
+        public bool RunningAfterFirstStart { get; private set; }
+        public ServerState State { get; private set; }
+        public ServerState ServerState => State;
+        public ServerStatus.CDSStatus Status => serverStatus.Status;
+        public CondorVersion.CondorMainVersion MainVersion => ServerSettings.GetCondorVersion().MainVersion;
+        public bool IsRunning => State != ServerState.ServerNotRunning && State != ServerState.ServerStartTimeout;
+        public bool CanStartTask => !IsRunning && tasklist.Count > 0;
+        public bool CanStopTask => IsRunning;
+        public int CurrentTaskDisplayIndex => tasklist.ActiveDisplayIndex;
+        public TaskItem CurrentTask => tasklist.GetCurrentTaskItem();
+        public bool HideAdminPassword => ServerSettings.HideAdminPassword;
+        public List<UserItem> Users => userList.Items;
+        public int FlightplanCount => tasklist.Count;
+
+        public event OnServerStateChangedWithIdHandler OnServerStateChanged;
+        public event OnRefreshHandler OnRefresh;
+        public event OnPortInUseChangedHandler OnPortInUseChanged;
+        public event OnWebErrorHandler OnWebError;
+        public event OnErrorHandler OnError;
+        public event OnDisplayMessageHandler OnDisplayMessage;
+        public event OnProgramStateAfterFirstRunHandler OnProgramStateAfterFirstRun;
+        public event OnServerListCrawlerConnectedHandler OnServerListCrawlerConnected;
+        public event OnServerListCrawlerDisconnectedHandler OnServerListCrawlerDisconnected;
+        public event OnShowTaskHistoryHandler OnShowTaskHistory;
+        public event OnShowTaskEditorHandler OnShowTaskEditor;
+        public event OnServerStatusChangedHandler OnServerStatusChanged { add { serverStatus.OnServerStatusChanged += value; } remove { serverStatus.OnServerStatusChanged -= value; } }
+        public event OnLeaderChangedHandler OnLeaderChanged { add { serverStatus.OnLeaderChanged += value; } remove { serverStatus.OnLeaderChanged -= value; } }
+        public event OnIngameTimeChangedHandler OnIngameTimeChanged { add { serverStatus.OnIngameTimeChanged += value; } remove { serverStatus.OnIngameTimeChanged -= value; } }
+        public event OnRestTimeChangedHandler OnRestTimeChanged { add { serverStatus.OnRestTimeChanged += value; } remove { serverStatus.OnRestTimeChanged -= value; } }
+        public event OnDistanceFlownChangedHandler OnDistanceFlownChanged { add { serverStatus.OnDistanceFlownChanged += value; } remove { serverStatus.OnDistanceFlownChanged -= value; } }
+        public event OnTaskAddedHandler OnTaskAdded { add { tasklist.OnTaskAdded += value; } remove { tasklist.OnTaskAdded -= value; } }
+        public event OnTaskRemovedHandler OnTaskRemoved { add { tasklist.OnTaskRemoved += value; } remove { tasklist.OnTaskRemoved -= value; } }
+        public event OnTaskStartedHandler OnTaskStarted { add { tasklist.OnTaskStarted += value; } remove { tasklist.OnTaskStarted -= value; } }
+        public event OnTaskStoppedHandler OnTaskStopped { add { tasklist.OnTaskStopped += value; } remove { tasklist.OnTaskStopped -= value; } }
+        public event OnTaskMovedHandler OnTaskMoved { add { tasklist.OnTaskMoved += value; } remove { tasklist.OnTaskMoved -= value; } }
+        public event OnAllTasksRemovedHandler OnAllTasksRemoved { add { tasklist.OnAllTasksRemoved += value; } remove { tasklist.OnAllTasksRemoved -= value; } }
+        public event OnServerOutputAddedHandler OnServerOutputAdded { add { serverOutput.OnServerOutputAdded += value; } remove { serverOutput.OnServerOutputAdded -= value; } }
+        public event OnServerOutputClearedHandler OnServerOutputCleared { add { serverOutput.OnServerOutputCleared += value; } remove { serverOutput.OnServerOutputCleared -= value; } }
+        public event OnUserTalkedHandler OnUserTalked { add { serverOutput.OnUserTalked += value; } remove { serverOutput.OnUserTalked -= value; } }
+        public event OnServerStartedHandler OnServerStarted { add { serverOutput.OnServerStarted += value; } remove { serverOutput.OnServerStarted -= value; } }
+        public event OnServerRestartedHandler OnServerRestarted { add { serverOutput.OnServerRestarted += value; } remove { serverOutput.OnServerRestarted -= value; } }
+        public event OnAerotowStartedHandler OnAerotowStarted { add { serverOutput.OnAerotowStarted += value; } remove { serverOutput.OnAerotowStarted -= value; } }
+        public event OnFlightStartedHandler OnFlightStarted { add { serverOutput.OnFlightStarted += value; } remove { serverOutput.OnFlightStarted -= value; } }
+        public event OnUnknownAdminCommandHandler OnUnknownAdminCommand { add { serverOutput.OnUnknownAdminCommand += value; } remove { serverOutput.OnUnknownAdminCommand -= value; } }
+        public event OnJoinTimeChangedHandler OnJoinTimeChanged { add { serverOutput.OnJoinTimeChanged += value; } remove { serverOutput.OnJoinTimeChanged -= value; } }
+        public event OnInfiniteJoinTimeHandler OnInfiniteJoinTime { add { serverOutput.OnInfiniteJoinTime += value; } remove { serverOutput.OnInfiniteJoinTime -= value; } }
+        public event OnUserCrashedHandler OnUserCrashed { add { serverOutput.OnUserCrashed += value; } remove { serverOutput.OnUserCrashed -= value; } }
+        public event OnUserCompletedTaskHandler OnUserCompletedTask { add { serverOutput.OnUserCompletedTask += value; } remove { serverOutput.OnUserCompletedTask -= value; } }
+        public event OnUserTurnedHandler OnUserTurned { add { serverOutput.OnUserTurned += value; } remove { serverOutput.OnUserTurned -= value; } }
+        public event OnUserEnteredCloudHandler OnUserEnteredCloud { add { serverOutput.OnUserEnteredCloud += value; } remove { serverOutput.OnUserEnteredCloud -= value; } }
+        public event OnUserLeftCloudHandler OnUserLeftCloud { add { serverOutput.OnUserLeftCloud += value; } remove { serverOutput.OnUserLeftCloud -= value; } }
+        public event OnUserTestedFlutterHandler OnUserTestedFlutter { add { serverOutput.OnUserTestedFlutter += value; } remove { serverOutput.OnUserTestedFlutter -= value; } }
+        public event OnUserReleasedHandler OnUserReleased { add { serverOutput.OnUserReleased += value; } remove { serverOutput.OnUserReleased -= value; } }
+        public event OnUserEnteredPenaltyHandler OnUserEnteredPenalty { add { serverOutput.OnUserEnteredPenalty += value; } remove { serverOutput.OnUserEnteredPenalty -= value; } }
+        public event OnUserLeftPenaltyHandler OnUserLeftPenalty { add { serverOutput.OnUserLeftPenalty += value; } remove { serverOutput.OnUserLeftPenalty -= value; } }
+        public event OnUserFoundOutstandingLiftHandler OnUserFoundOutstandingLift { add { serverOutput.OnUserFoundOutstandingLift += value; } remove { serverOutput.OnUserFoundOutstandingLift -= value; } }
+        public event OnUserBrokeTowRopeHandler OnUserBrokeTowRope { add { serverOutput.OnUserBrokeTowRope += value; } remove { serverOutput.OnUserBrokeTowRope -= value; } }
+        public event OnUserGotTroubleWithTowPlaneHandler OnUserGotTroubleWithTowPlane { add { serverOutput.OnUserGotTroubleWithTowPlane += value; } remove { serverOutput.OnUserGotTroubleWithTowPlane -= value; } }
+        public event OnUserRepairedOnTheFlyHandler OnUserRepairedOnTheFly { add { serverOutput.OnUserRepairedOnTheFly += value; } remove { serverOutput.OnUserRepairedOnTheFly -= value; } }
+        public event OnUserConnectedHandler OnUserConnected { add { serverOutput.OnUserConnected += value; } remove { serverOutput.OnUserConnected -= value; } }
+        public event OnUserDisconnectedHandler OnUserDisconnected { add { serverOutput.OnUserDisconnected += value; } remove { serverOutput.OnUserDisconnected -= value; } }
+        public event OnUserLandedHandler OnUserLanded { add { serverOutput.OnUserLanded += value; } remove { serverOutput.OnUserLanded -= value; } }
+        public event OnUserRockWingsHandler OnUserRockWings { add { serverOutput.OnUserRockWings += value; } remove { serverOutput.OnUserRockWings -= value; } }
+        public event OnUserRestartedTaskHandler OnUserRestartedTask { add { serverOutput.OnUserRestartedTask += value; } remove { serverOutput.OnUserRestartedTask -= value; } }
+        public event OnUserRestartedFlightHandler OnUserRestartedFlight { add { serverOutput.OnUserRestartedFlight += value; } remove { serverOutput.OnUserRestartedFlight -= value; } }
+        public event OnUserStartedTaskHandler OnUserStartedTask { add { serverOutput.OnUserStartedTask += value; } remove { serverOutput.OnUserStartedTask -= value; } }
+        public event OnUserJoinedHandler OnUserJoined { add { serverOutput.OnUserJoined += value; } remove { serverOutput.OnUserJoined -= value; } }
+        public event OnUserPenaltyWrongWindowEntranceHandler OnUserPenaltyWrongWindowEntrance { add { serverOutput.OnUserPenaltyWrongWindowEntrance += value; } remove { serverOutput.OnUserPenaltyWrongWindowEntrance -= value; } }
+        public event OnUserPenaltyTouchingWindowHandler OnUserPenaltyTouchingWindow { add { serverOutput.OnUserPenaltyTouchingWindow += value; } remove { serverOutput.OnUserPenaltyTouchingWindow -= value; } }
+        public event OnUserLikesGForcesHandler OnUserLikesGForces { add { serverOutput.OnUserLikesGForces += value; } remove { serverOutput.OnUserLikesGForces -= value; } }
+        public event OnUserRippedWingHandler OnUserRippedWing { add { serverOutput.OnUserRippedWing += value; } remove { serverOutput.OnUserRippedWing -= value; } }
+        public event OnUserGotTroubleWithWinchHandler OnUserGotTroubleWithWinch { add { serverOutput.OnUserGotTroubleWithWinch += value; } remove { serverOutput.OnUserGotTroubleWithWinch -= value; } }
+        public event OnUserEatingTailKnuckleHandler OnUserEatingTailKnuckle { add { serverOutput.OnUserEatingTailKnuckle += value; } remove { serverOutput.OnUserEatingTailKnuckle -= value; } }
+        public event OnUserCollidedWithHandler OnUserCollidedWith { add { serverOutput.OnUserCollidedWith += value; } remove { serverOutput.OnUserCollidedWith -= value; } }
+        public event OnUserCollidedWithTreesHandler OnUserCollidedWithTrees { add { serverOutput.OnUserCollidedWithTrees += value; } remove { serverOutput.OnUserCollidedWithTrees -= value; } }
+        public event OnUserAskTaskInfoHandler OnUserAskTaskInfo { add { serverOutput.OnUserAskTaskInfo += value; } remove { serverOutput.OnUserAskTaskInfo -= value; } }
+        public event OnUserAskServerInfoHandler OnUserAskServerInfo { add { serverOutput.OnUserAskServerInfo += value; } remove { serverOutput.OnUserAskServerInfo -= value; } }
+        public event OnUserAskRulesHandler OnUserAskRules { add { serverOutput.OnUserAskRules += value; } remove { serverOutput.OnUserAskRules -= value; } }
+        public event OnUserRowBreakHandler OnUserRowBreak { add { serverOutput.OnUserRowBreak += value; } remove { serverOutput.OnUserRowBreak -= value; } }
+        public event OnUserStartedMotorHandler OnUserStartedMotor { add { serverOutput.OnUserStartedMotor += value; } remove { serverOutput.OnUserStartedMotor -= value; } }
+        public event OnUnknownEventHandler OnUnknownEvent { add { serverOutput.OnUnknownEvent += value; } remove { serverOutput.OnUnknownEvent -= value; } }
+        public event OnAdminPasswordSetToHandler OnAdminPasswordSetTo { add { serverOutput.OnAdminPasswordSetTo += value; } remove { serverOutput.OnAdminPasswordSetTo -= value; } }
+        public event OnPlayerDoesNotExistHandler OnPlayerDoesNotExist { add { serverOutput.OnPlayerDoesNotExist += value; } remove { serverOutput.OnPlayerDoesNotExist -= value; } }
+        public event OnCompetitionStartedHandler OnCompetitionStarted { add { serverOutput.OnCompetitionStarted += value; } remove { serverOutput.OnCompetitionStarted -= value; } }
+        public event OnModifiedLandscapeDetectedHandler OnModifiedLandscapeDetected { add { serverOutput.OnModifiedLandscapeDetected += value; } remove { serverOutput.OnModifiedLandscapeDetected -= value; } }
+        public event OnModifiedPlaneDetectedHandler OnModifiedPlaneDetected { add { serverOutput.OnModifiedPlaneDetected += value; } remove { serverOutput.OnModifiedPlaneDetected -= value; } }
+        public event OnModifiedCondorExeDetectedHandler OnModifiedCondorExeDetected { add { serverOutput.OnModifiedCondorExeDetected += value; } remove { serverOutput.OnModifiedCondorExeDetected -= value; } }
+        public event OnDSCouldNotStartHandler OnDSCouldNotStart { add { serverOutput.OnDSCouldNotStart += value; } remove { serverOutput.OnDSCouldNotStart -= value; } }
+        public event OnSwitchedThermalHelpersHandler OnSwitchedThermalHelpers { add { serverOutput.OnSwitchedThermalHelpers += value; } remove { serverOutput.OnSwitchedThermalHelpers -= value; } }
+        public event OnCantLoadFlightplanHandler OnCantLoadFlightplan { add { serverOutput.OnCantLoadFlightplan += value; } remove { serverOutput.OnCantLoadFlightplan -= value; } }
+        public event OnTooLateToChangeStopJoinHandler OnTooLateToChangeStopJoin { add { serverOutput.OnTooLateToChangeStopJoin += value; } remove { serverOutput.OnTooLateToChangeStopJoin -= value; } }
+        public event OnUserAddedHandler OnUserAdded { add { userList.OnUserAdded += value; } remove { userList.OnUserAdded -= value; } }
+        public event OnUserRemovedHandler OnUserRemoved { add { userList.OnUserRemoved += value; } remove { userList.OnUserRemoved -= value; } }
+
+        public ServerItem(ServerSettings serverSettings, Control parentControl)
+        {
+            ServerSettings = serverSettings;
+            this.parentControl = parentControl;
+            settings = Settings.Instance;
+            processStartPool = new ProcessStartPool();
+            serverVariables = new ServerVariables();
+            interactList = new InteractList(serverVariables);
+            tasklist = new ServerTasklist(parentControl);
+            serverHistory = new ServerHistory(serverSettings);
+            serverOutput = new ServerOutput(parentControl, interactList, serverHistory);
+            serverStatus = new ServerStatus(parentControl, new Translation(MainVersion, DS_LANGUAGE));
+            userList = new ServerUserList(parentControl);
+            searchItem = new SearchItem(serverSettings.Filename);
+            State = ServerState.ServerNotRunning;
+
+            tasklist.OnTaskAdded += (taskId, displayIndex) => SaveLastFlightplans();
+            tasklist.OnTaskRemoved += (taskId, displayIndex) => SaveLastFlightplans();
+            tasklist.OnTaskMoved += (oldDisplayIndex, newDisplayIndex) => SaveLastFlightplans();
+            serverOutput.OnServerStarted += DoOnServerStarted;
+            serverOutput.OnServerRestarted += text => SetState(ServerState.TaskStopping);
+            serverOutput.OnAerotowStarted += text => SetState(ServerState.FlightStarting);
+            serverOutput.OnFlightStarted += text => SetState(ServerState.FlightRunning);
+            serverOutput.OnUserConnected += DoOnUserConnected;
+            serverOutput.OnUserDisconnected += DoOnUserDisconnected;
+            serverStatus.OnServerStatusChanged += DoOnServerStatusChanged;
+
+            refreshTimer = new System.Threading.Timer(state => parentControl.MyInvoke(Refresh), null, 0, REFRESH_INTERVAL);
+        }
+
+        public void LoadLastFlightplans()
+        {
+            foreach (string filename in ServerSettings.LastFlightplans.ToList())
+            {
+                tasklist.LoadFlightplan(filename, MainVersion);
+            }
+        }
+
+        public bool AddFlightplan(string filename)
+        {
+            return tasklist.LoadFlightplan(filename, MainVersion);
+        }
+
+        public void RemoveFlightplan(int displayIndex)
+        {
+            tasklist.RemoveFlightplan(displayIndex);
+        }
+
+        public bool FlightplanIsRunning(int displayIndex)
+        {
+            return tasklist.IsRunning(displayIndex);
+        }
+
+        public TaskItem GetFlightplan(int index, bool isDisplayIndex, bool withPendingDelete)
+        {
+            return tasklist.GetFlightplan(index, isDisplayIndex, withPendingDelete);
+        }
+
+        public void TaskMoveUp(int displayIndex)
+        {
+            tasklist.MoveUp(displayIndex);
+        }
+
+        public void TaskMoveDown(int displayIndex)
+        {
+            tasklist.MoveDown(displayIndex);
+        }
+
+        public void LoadTaskHistory(int displayIndex)
+        {
+            OnShowTaskHistory?.Invoke(GetFlightplan(displayIndex, true, false));
+        }
+
+        public void LoadTaskEditor(int displayIndex)
+        {
+            OnShowTaskEditor?.Invoke(GetFlightplan(displayIndex, true, false));
+        }
+
+        /// <summary>
+        /// Starts the server with the flightplan at displayIndex; a running server is closed first.
+        /// </summary>
+        public void FullStart(int displayIndex)
+        {
+            if (IsRunning)
+            {
+                StopServer();
+            }
+            if (IsPortInUse(ServerSettings.Hostfile.Port))
+            {
+                DoOnPortInUseChanged(true);
+                return;
+            }
+            DoOnPortInUseChanged(false);
+
+            tasklist.SetActiveTask(displayIndex);
+            tasklist.PrepareActiveTaskfile(SFLFilename);
+
+            hostFile = new HostFile(ServerSettings.GetCondorVersion(), Path.GetDirectoryName(ServerSettings.Filename));
+            hostFile.Backup();
+            hostFile.LoadValuesFromServerSettings(ServerSettings);
+            hostFile.LastSFL = SFLFilename;
+            hostFile.Save();
+
+            if (ServerSettings.UpdateServer)
+            {
+                string message = UpdateCDSServer.Update(ServerSettings);
+                if (message.Length > 0)
+                {
+                    DoOnDisplayMessage(message);
+                }
+            }
+
+            userList.PrepareStart();
+            serverStatus.Reset();
+            serverOutput.Reset();
+            firstLoad = false;
+            startTime = DateTime.Now;
+            SetState(ServerState.ServerExecuting);
+            processStartPool.Start(ServerSettings.Filename, string.Empty, Path.GetDirectoryName(ServerSettings.Filename),
+                ServerSettings.HideCDSWindow ? ProcessWindowStyle.Hidden : ProcessWindowStyle.Normal);
+        }
+
+        /// <summary>
+        /// Starts the next flightplan of the list.
+        /// </summary>
+        public void StartServer()
+        {
+            int next = tasklist.GetNextTask();
+            if (next > -1)
+            {
+                FullStart(next);
+            }
+        }
+
+        /// <summary>
+        /// Closes the server's window, waits for the program to end and puts back what the start
+        /// changed.
+        /// </summary>
+        public void StopServer()
+        {
+            if (IsRunning)
+            {
+                SetState(ServerState.ServerClosing);
+                if (searchItem.Refresh())
+                {
+                    searchItem.ProcessItem.Windows[0].Close();
+                    searchItem.ProcessItem.WaitForExit(CLOSE_TIMEOUT);
+                }
+                ServerStopped();
+            }
+        }
+
+        public void UnloadServer()
+        {
+            refreshTimer.Dispose();
+            StopServer();
+        }
+
+        /// <summary>
+        /// Types the text into the server's input box; false when no server window is there.
+        /// </summary>
+        public bool SendText(string text)
+        {
+            ControlItem input = IsRunning && searchItem.Refresh() ? searchItem.ProcessItem.Windows[0].FindControl(CONTROL_INPUT) : null;
+            input?.SendText(text);
+            return input != null;
+        }
+
+        public void KickUser(string username)
+        {
+            SendText(string.Format("/kick {0}", GetUserIdOrName(username)));
+        }
+
+        public void BanUser(string username)
+        {
+            SendText(string.Format("/ban {0}", GetUserIdOrName(username)));
+        }
+
+        private string GetUserIdOrName(string username)
+        {
+            string userId = userList.GetUserId(username);
+            return userId.Length > 0 ? userId : username;
+        }
+
+        private void Refresh()
+        {
+            if (refreshing)
+            {
+                return;
+            }
+            refreshing = true;
+            try
+            {
+                bool found = searchItem.Refresh();
+                if (!StateAfterFirstStartFinished)
+                {
+                    FirstStart(found);
+                }
+                else if (found && IsRunning)
+                {
+                    Watch();
+                }
+                else if (State == ServerState.ServerExecuting && (DateTime.Now - startTime).TotalSeconds > START_TIMEOUT_SECONDS)
+                {
+                    ServerStopped();
+                    SetState(ServerState.ServerStartTimeout);
+                }
+                else if (IsRunning && State != ServerState.ServerExecuting && State != ServerState.ServerClosing)
+                {
+                    ServerStopped();
+                }
+            }
+            catch (Exception ex)
+            {
+                DoOnError("Refresh", ex.Message);
+            }
+            finally
+            {
+                refreshing = false;
+            }
+        }
+
+        /// <summary>
+        /// A server that already runs when the program starts is watched from here on, with its
+        /// flightplan list taken from its window.
+        /// </summary>
+        private void FirstStart(bool running)
+        {
+            RunningAfterFirstStart = running;
+            StateAfterFirstStartFinished = true;
+            if (running)
+            {
+                firstLoad = true;
+                SetState(ServerState.ServerExecuted);
+                tasklist.LoadListBox(GetControlLines(CONTROL_FLIGHTPLANS));
+                Watch();
+            }
+            parentControl.MyInvoke(() => OnProgramStateAfterFirstRun?.Invoke(running));
+        }
+
+        private void Watch()
+        {
+            if (State == ServerState.ServerExecuting)
+            {
+                SetState(ServerState.ServerExecuted);
+                SetState(ServerState.TaskStarting);
+            }
+            WindowItem window = searchItem.ProcessItem.Windows[0];
+            serverStatus.Load(window.Controls.Where(c => c.Classname == CLASS_LABEL).Select(c => c.Text).ToList());
+            serverOutput.Load(window.FindControl(CONTROL_LOG)?.Text ?? string.Empty, firstLoad, HideAdminPassword, ServerSettings.LiveSave,
+                ServerSettings.IgnoreServerlistCrawler, settings.User.ServerlistCrawlerName);
+            firstLoad = false;
+            parentControl.MyInvoke(() => OnRefresh?.Invoke(searchItem));
+        }
+
+        private List<string> GetControlLines(string name)
+        {
+            return searchItem.ProcessItem.Windows[0].FindControl(name)?.Lines ?? new List<string>();
+        }
+
+        private void ServerStopped()
+        {
+            tasklist.StopActiveTask();
+            tasklist.RemoveDSHTask();
+            tasklist.RemoveSFL(SFLFilename);
+            hostFile?.Restore();
+            hostFile = null;
+            serverStatus.Reset();
+            serverOutput.Reset();
+            userList.Clear();
+            SetState(ServerState.ServerNotRunning);
+        }
+
+        /// <summary>
+        /// The server names the copy of the active plan, or, after a restart, the next plan of its
+        /// list.
+        /// </summary>
+        private void DoOnServerStarted(string flightplan, string text)
+        {
+            TaskItem current = CurrentTask;
+            if (current == null || !string.Equals(current.DSHFilename, flightplan, StringComparison.OrdinalIgnoreCase))
+            {
+                for (int i = 0; i < tasklist.Count; i++)
+                {
+                    if (string.Equals(Path.GetFileName(GetFlightplan(i, true, false).Filename), flightplan, StringComparison.OrdinalIgnoreCase))
+                    {
+                        tasklist.SetActiveTask(i);
+                        break;
+                    }
+                }
+            }
+            tasklist.SetActiveTaskRunning();
+            SetState(ServerState.TaskRunning);
+        }
+
+        private void DoOnServerStatusChanged(ServerStatus.CDSStatus previousStatus, ServerStatus.CDSStatus currentStatus)
+        {
+            if (currentStatus == ServerStatus.CDSStatus.WaitingForRaceStart)
+            {
+                SetState(ServerState.WaitingForRaceStart);
+            }
+            else if (currentStatus == ServerStatus.CDSStatus.RaceInProgress)
+            {
+                SetState(ServerState.RaceRunning);
+            }
+        }
+
+        private void DoOnUserConnected(string username, string userId, string text)
+        {
+            userList.AddUser(username, userId);
+            userList.AddEvent(username, EventDeclaration.EventType.UserConnected);
+            if (IsServerlistCrawler(username))
+            {
+                OnServerListCrawlerConnected?.Invoke();
+            }
+        }
+
+        private void DoOnUserDisconnected(string username, string text)
+        {
+            userList.RemoveUser(username);
+            if (IsServerlistCrawler(username))
+            {
+                OnServerListCrawlerDisconnected?.Invoke();
+            }
+        }
+
+        private bool IsServerlistCrawler(string username)
+        {
+            return ServerSettings.IgnoreServerlistCrawler && settings.User.ServerlistCrawlerName.Length > 0 &&
+                string.Equals(username, settings.User.ServerlistCrawlerName, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private void SaveLastFlightplans()
+        {
+            ServerSettings.LastFlightplans = tasklist.GetTasksAsFilename();
+            settings.Save();
+        }
+
+        private static bool IsPortInUse(int port)
+        {
+            IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
+            return properties.GetActiveUdpListeners().Any(e => e.Port == port) || properties.GetActiveTcpListeners().Any(e => e.Port == port);
+        }
+
+        private void SetState(ServerState state)
+        {
+            if (State != state)
+            {
+                State = state;
+                parentControl.MyInvoke(() => OnServerStateChanged?.Invoke(Id, state));
+            }
+        }
+
+        private void DoOnPortInUseChanged(bool portInUse)
+        {
+            parentControl.MyInvoke(() => OnPortInUseChanged?.Invoke(portInUse));
+        }
+
+        private void DoOnDisplayMessage(string message)
+        {
+            parentControl.MyInvoke(() => OnDisplayMessage?.Invoke(ServerSettings.Filename, message));
+        }
+
+        private void DoOnError(string part, string message)
+        {
+            parentControl.MyInvoke(() => OnError?.Invoke(part, message, ServerSettings.Filename, ServerSettings.Displayname));
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Logging
+{
+    /// <summary>
+    /// One message handed to each ILogListener.
+    /// </summary>
+    public class LogMessage
+    {
+    }
+}

@@ -1,0 +1,37 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ValneVex.Common;
+using ValneVex.LanguageSupport;
+using Xunit;
+
+namespace ValneVex.Tests
+{
+    public class StartTests
+    {
+        public StartTests()
+        {
+            TestEnvironment.Init();
+        }
+
+        [Fact]
+        public void FirstStartWritesLanguageFilesAndShowsTranslatedMenuAndExitCloses()
+        {
+            CreateDefaultLanguage.CreateAndSave();
+            string languages = Path.Combine(HelperFunctions.GetUserConfigPath(), "Languages");
+            Assert.True(File.Exists(Path.Combine(languages, "9.xml")));
+            Assert.True(File.Exists(Path.Combine(languages, "1031.xml")));
+
+            MainForm form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+            ToolStripMenuItem program = (ToolStripMenuItem)form.MainMenuStrip.Items[0];
+            Assert.Equal(new[] { "Program", "Server", "Flightplans", "Tools" }, form.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            Assert.Equal(new[] { "Statistics", "Exit" }, program.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+
+            program.DropDownItems[1].PerformClick();
+            Application.DoEvents();
+            Assert.True(form.IsDisposed || !form.Visible);
+        }
+    }
+}
