@@ -102,6 +102,8 @@ namespace ValneVex
         private void ClosePage(TabPage tab, MyUserControl page)
         {
             page.UnloadPage();
+            // Another tab is selected first: removing the selected tab leaves a stale selection.
+            tabControl.SelectedIndex = tabControl.TabPages.IndexOf(tab) > 0 ? tabControl.TabPages.IndexOf(tab) - 1 : 0;
             tabControl.TabPages.Remove(tab);
             tab.Dispose();
         }

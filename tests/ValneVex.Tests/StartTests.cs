@@ -17,7 +17,7 @@ namespace ValneVex.Tests
         [Fact]
         public void FirstStartWritesLanguageFilesAndShowsTranslatedMenuAndExitCloses()
         {
-            CreateDefaultLanguage.CreateAndSave();
+            LanguageAPI language = LanguageAPI.Instance;
             string languages = Path.Combine(HelperFunctions.GetUserConfigPath(), "Languages");
             Assert.True(File.Exists(Path.Combine(languages, "9.xml")));
             Assert.True(File.Exists(Path.Combine(languages, "1031.xml")));

@@ -209,7 +209,7 @@ namespace ValneVex.LanguageSupport
             return LCID_ENGLISH;
         }
 
-        private void LoadLanguageFile(int lcid)
+        public void LoadLanguageFile(int lcid)
         {
             texts.Clear();
             selectedLCID = lcid;
