@@ -24,7 +24,7 @@ def authenticator(server, session, envelope, mechanism, auth_data):
     ok = (mechanism in ("LOGIN", "PLAIN") and isinstance(auth_data, LoginPassword)
           and auth_data.login.decode() == user and auth_data.password.decode() == password)
     print("%s AUTH %s %s" % (datetime.now(), mechanism, "accepted" if ok else "refused"), flush=True)
-    return AuthResult(success=ok)
+    return AuthResult(success=ok, handled=False)
 
 
 class Handler:

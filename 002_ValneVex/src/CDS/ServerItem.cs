@@ -427,6 +427,7 @@ namespace ValneVex.CDS
             TaskItem current = CurrentTask;
             if (current == null || !string.Equals(current.DSHFilename, flightplan, StringComparison.OrdinalIgnoreCase))
             {
+                tasklist.RemoveDSHTask();
                 for (int i = 0; i < tasklist.Count; i++)
                 {
                     if (string.Equals(Path.GetFileName(GetFlightplan(i, true, false).Filename), flightplan, StringComparison.OrdinalIgnoreCase))

@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ValneVex.CDS;
+using Xunit;
+
+namespace ValneVex.Tests
+{
+    /// <summary>
+    /// Runs the stand-in server through ServerItem, as the server page does.
+    /// </summary>
+    public class RunServerTests
+    {
+        private readonly ServerFixture fixture = new ServerFixture();
+
+        private ServerItem StartTask(ServerFixture serverFixture = null)
+        {
+            serverFixture = serverFixture ?? fixture;
+            ServerItem server = serverFixture.NewServerItem();
+            ServerFixture.WaitFor(() => server.StateAfterFirstStartFinished);
+            server.AddFlightplan(serverFixture.Plan("A"));
+            bool started = false;
+            server.OnTaskStarted += (taskId, displayIndex) => started = true;
+            server.FullStart(0);
+            ServerFixture.WaitFor(() => started && server.Status == ServerStatus.CDSStatus.JoiningEnabled);
+            Assert.True(started);
+            return server;
+        }
+
+        [Fact]
+        public void StartTaskRunsTheServerWithTheTask()
+        {
+            ServerItem server = StartTask();
+            try
+            {
+                Assert.Equal(ServerState.TaskRunning, server.State);
+                Assert.Equal(ServerStatus.CDSStatus.JoiningEnabled, server.Status);
+                Assert.Equal("A", server.CurrentTask.Displayname);
+                Assert.True(server.FlightplanIsRunning(0));
+                Assert.Contains(File.ReadAllLines(Path.Combine(fixture.Folder, "Settings", "host.ini")), l => l == "ServerName=Test server");
+            }
+            finally
+            {
+                server.UnloadServer();
+            }
+        }
+
+        [Fact]
+        public void ChatIsSaidAndAKickedPilotLeavesTheList()
+        {
+            ServerItem server = StartTask();
+            try
+            {
+                List<string> talk = new List<string>();
+                List<string> removed = new List<string>();
+                server.OnUserTalked += (user, text) => talk.Add(text);
+                server.OnUserRemoved += name => removed.Add(name);
+                Assert.True(server.SendText("Welcome"));
+                File.AppendAllText(Path.Combine(fixture.Folder, "pilots.txt"), "Anna (7) connected.\n");
+                ServerFixture.WaitFor(() => talk.Any(t => t.Contains("Welcome")) && server.Users.Any(u => u.Name == "Anna"));
+                Assert.Contains(server.Users, u => u.Name == "Anna" && u.Id == "7");
+
+                server.KickUser("Anna");
+                ServerFixture.WaitFor(() => removed.Contains("Anna"));
+                Assert.Contains("Anna", removed);
+            }
+            finally
+            {
+                server.UnloadServer();
+            }
+        }
+
+        [Fact]
+        public void StopRestoresHostIniAndRemovesTheGeneratedFiles()
+        {
+            HostFile original = new HostFile(fixture.ServerSettings.GetCondorVersion(), fixture.Folder) { ServerName = "Original" };
+            original.Save();
+            string hostIni = Path.Combine(fixture.Folder, "Settings", "host.ini");
+            string before = File.ReadAllText(hostIni);
+            ServerItem server = StartTask();
+            Assert.NotEqual(before, File.ReadAllText(hostIni));
+
+            server.StopServer();
+
+            Assert.Equal(ServerState.ServerNotRunning, server.State);
+            Assert.Equal(before, File.ReadAllText(hostIni));
+            Assert.False(File.Exists(Path.Combine(fixture.Folder, ServerTasklist.DSH_TASKLIST)));
+            Assert.False(File.Exists(Path.Combine(fixture.Folder, "ValneVex_A.fpl")));
+            Assert.False(File.Exists(Path.Combine(fixture.Folder, "window.xml")));
+            server.UnloadServer();
+        }
+
+        [Fact]
+        public void ARunningServerIsFoundAtStartAndASecondServerOnItsPortWarns()
+        {
+            ServerItem server = StartTask();
+            try
+            {
+                ServerItem again = fixture.NewServerItem();
+                bool? running = null;
+                again.OnProgramStateAfterFirstRun += r => running = r;
+                ServerFixture.WaitFor(() => running != null && again.Status == ServerStatus.CDSStatus.JoiningEnabled);
+                Assert.True(again.RunningAfterFirstStart);
+                Assert.True(running);
+                Assert.True(again.CanStopTask);
+
+                ServerFixture other = new ServerFixture();
+                other.ServerSettings.Hostfile.Port = fixture.ServerSettings.Hostfile.Port;
+                ServerItem second = other.NewServerItem();
+                bool portInUse = false;
+                second.OnPortInUseChanged += inUse => portInUse = inUse;
+                second.AddFlightplan(other.Plan("B"));
+                second.FullStart(0);
+                Assert.True(portInUse);
+                Assert.Equal(ServerState.ServerNotRunning, second.State);
+                second.UnloadServer();
+            }
+            finally
+            {
+                server.UnloadServer();
+            }
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using Programsettings;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using ValneVex.CDS;
+
+namespace ValneVex.Tests
+{
+    /// <summary>
+    /// A server folder holding the stand-in server, configured in the settings as the README
+    /// shows, and flightplan files to add to it.
+    /// </summary>
+    public class ServerFixture
+    {
+        private static int nextPort = 56400;
+
+        public string Folder { get; }
+        public string PlanFolder { get; }
+        public ServerSettings ServerSettings { get; }
+
+        public ServerFixture()
+        {
+            TestEnvironment.Init();
+            Folder = TestEnvironment.NewFolder();
+            PlanFolder = TestEnvironment.NewFolder();
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CondorDedicated.exe"), Path.Combine(Folder, "CondorDedicated.exe"));
+            ServerSettings = new ServerSettings
+            {
+                Id = Settings.Instance.User.Servers.Count + 1,
+                Filename = Path.Combine(Folder, "CondorDedicated.exe"),
+                Displayname = "Test server",
+                UpdateServer = false
+            };
+            ServerSettings.Hostfile.ServerName = "Test server";
+            ServerSettings.Hostfile.Port = Interlocked.Increment(ref nextPort);
+            ServerSettings.Hostfile.AdminPassword = "secret";
+            ServerSettings.Hostfile.JoinTimeLimit = 10;
+            Settings.Instance.User.Servers.Add(ServerSettings);
+        }
+
+        public string Plan(string name, int condorVersion = 2300)
+        {
+            string filename = Path.Combine(PlanFolder, name + ".fpl");
+            File.WriteAllText(filename, string.Format("[Version]\r\nCondor version={0}\r\n[Task]\r\nTaskName={1}\r\nTaskID={2}\r\nCount=0\r\n", condorVersion, name, Guid.NewGuid()));
+            return filename;
+        }
+
+        public ServerItem NewServerItem(ServerSettings serverSettings = null)
+        {
+            return new ServerItem(serverSettings ?? ServerSettings, new Control());
+        }
+
+        public static void WaitFor(Func<bool> condition, int milliseconds = 15000)
+        {
+            Stopwatch stopwatch = Stopwatch.StartNew();
+            while (!condition() && stopwatch.ElapsedMilliseconds < milliseconds)
+            {
+                Thread.Sleep(50);
+            }
+        }
+    }
+}
