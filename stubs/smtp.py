@@ -9,15 +9,21 @@ ValneVex settings: host 127.0.0.1, the port, secure connection None, the same us
 Each file is the message as received, after a Return-Path line and one Delivered-To line per
 recipient (SendEmail sends to its recipients as BCC, so the message itself does not name them).
 """
+import logging
 import os
 import sys
 import time
+import warnings
 from datetime import datetime
 
 from aiosmtpd.controller import Controller
 from aiosmtpd.smtp import AuthResult, LoginPassword
 
 port, folder, user, password = int(sys.argv[1]), sys.argv[2], sys.argv[3], sys.argv[4]
+
+# AUTH without TLS is meant here; keep aiosmtpd from warning about it on every connection.
+warnings.simplefilter("ignore")
+logging.getLogger("mail.log").setLevel(logging.ERROR)
 
 
 def authenticator(server, session, envelope, mechanism, auth_data):

@@ -66,6 +66,7 @@ namespace ValneVex
         {
             ServerItem server = new ServerItem(serverSettings, this);
             server.OnShowTaskHistory += ShowTaskHistory;
+            server.OnShowTaskEditor += taskItem => ShowPage(new TaskEditorPage(taskItem), taskItem.Displayname);
             Servers.Add(server);
             ShowPage(new ServerPage(server), serverSettings.Displayname);
             return server;

@@ -4,10 +4,15 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.NetworkInformation;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using ValneVex.Common;
+using ValneVex.Email;
+using ValneVex.FTP;
+using ValneVex.LanguageSupport;
 using ValneVex.ProcessAPI;
 using ValneVex.Web;
 
@@ -28,6 +33,8 @@ namespace ValneVex.CDS
         private const string CONTROL_FLIGHTPLANS = "Flightplans";
         private const string CONTROL_INPUT = "Input";
         private const string CLASS_LABEL = "TLabel";
+        private const string RACE_RESULT_FOLDER = "Log";
+        private const string RACE_RESULT_PATTERN = "*.csv";
 
         private readonly Control parentControl;
         private readonly Settings settings;
@@ -41,6 +48,11 @@ namespace ValneVex.CDS
         private readonly ProcessStartPool processStartPool;
         private readonly System.Threading.Timer refreshTimer;
         private readonly SearchItem searchItem;
+        private readonly ServerRaceResults raceResults;
+        private readonly Serverlist serverlist;
+        private readonly CTDB.CTDB ctdb;
+        private string serverAddress = string.Empty;
+        private DateTime raceStart;
         private HostFile hostFile;
         private DateTime startTime;
         private bool firstLoad;
@@ -64,6 +76,7 @@ namespace ValneVex.CDS
         public bool HideAdminPassword => ServerSettings.HideAdminPassword;
         public List<UserItem> Users => userList.Items;
         public int FlightplanCount => tasklist.Count;
+        public long LastRaceId { get; private set; } = -1;
 
         public event OnServerStateChangedWithIdHandler OnServerStateChanged;
         public event OnRefreshHandler OnRefresh;
@@ -159,18 +172,28 @@ namespace ValneVex.CDS
             serverStatus = new ServerStatus(parentControl, new Translation(MainVersion, DS_LANGUAGE));
             userList = new ServerUserList(parentControl);
             searchItem = new SearchItem(serverSettings.Filename);
+            raceResults = new ServerRaceResults();
+            serverlist = new Serverlist();
+            ctdb = new CTDB.CTDB();
+            serverHistory.EventList = serverOutput.EventList;
             State = ServerState.ServerNotRunning;
 
             tasklist.OnTaskAdded += (taskId, displayIndex) => SaveLastFlightplans();
             tasklist.OnTaskRemoved += (taskId, displayIndex) => SaveLastFlightplans();
             tasklist.OnTaskMoved += (oldDisplayIndex, newDisplayIndex) => SaveLastFlightplans();
             serverOutput.OnServerStarted += DoOnServerStarted;
-            serverOutput.OnServerRestarted += text => SetState(ServerState.TaskStopping);
+            serverOutput.OnServerRestarted += DoOnServerRestarted;
             serverOutput.OnAerotowStarted += text => SetState(ServerState.FlightStarting);
-            serverOutput.OnFlightStarted += text => SetState(ServerState.FlightRunning);
+            serverOutput.OnFlightStarted += DoOnFlightStarted;
+            serverOutput.OnEvent += DoOnEvent;
             serverOutput.OnUserConnected += DoOnUserConnected;
             serverOutput.OnUserDisconnected += DoOnUserDisconnected;
             serverStatus.OnServerStatusChanged += DoOnServerStatusChanged;
+            interactList.OnInteractListSay += text => SendText(text);
+            interactList.OnTaskinfo += DoOnTaskinfo;
+            serverlist.OnWebError += (groupId, status, url) => OnWebError?.Invoke(groupId, status, url);
+            ctdb.OnCTDBMessage += DoOnDisplayMessage;
+            ctdb.OnCTDBError += message => DoOnError(CreateDefaultLanguage.CTDB, message);
 
             refreshTimer = new System.Threading.Timer(state => parentControl.MyInvoke(Refresh), null, 0, REFRESH_INTERVAL);
         }
@@ -257,6 +280,8 @@ namespace ValneVex.CDS
                 }
             }
 
+            serverAddress = GetServerAddress();
+            serverlist.DoEvent(serverAddress, ServerSettings.Filename, EventDeclaration.EventType.ServerAddressComplete, new List<DataResult>());
             userList.PrepareStart();
             serverStatus.Reset();
             serverOutput.Reset();
@@ -407,6 +432,8 @@ namespace ValneVex.CDS
 
         private void ServerStopped()
         {
+            interactList.StopPeriodicalText();
+            serverlist.DoEvent(serverAddress, ServerSettings.Filename, EventDeclaration.EventType.DeleteFlight, new List<DataResult>());
             tasklist.StopActiveTask();
             tasklist.RemoveDSHTask();
             tasklist.RemoveSFL(SFLFilename);
@@ -438,11 +465,178 @@ namespace ValneVex.CDS
                 }
             }
             tasklist.SetActiveTaskRunning();
+            serverHistory.Clear();
+            raceResults.Reset();
+            current = CurrentTask;
+            serverVariables.Servername = ServerSettings.Hostfile.ServerName;
+            serverVariables.FlightplanPath = current?.Filename ?? string.Empty;
+            serverVariables.FlightplanName = current?.Displayname ?? string.Empty;
+            interactList.Load(tasklist.DSHSettings.InteractList);
+            interactList.StartPeriodicalText();
+            if (current != null && settings.User.UseCondorClub)
+            {
+                ctdb.StartTask(current, ServerSettings.Hostfile.ServerName, serverAddress);
+            }
             SetState(ServerState.TaskRunning);
+        }
+
+        private void DoOnFlightStarted(string text)
+        {
+            raceResults.RaceStarted();
+            raceStart = DateTime.UtcNow;
+            SetState(ServerState.FlightRunning);
+        }
+
+        /// <summary>
+        /// The server restarts when the race is over: the race is stored before the next task.
+        /// </summary>
+        private void DoOnServerRestarted(string text)
+        {
+            SetState(ServerState.TaskStopping);
+            if (raceResults.CompetitionStarted())
+            {
+                StoreRace();
+            }
+        }
+
+        /// <summary>
+        /// Every parsed event: the race standing follows it, and the server lists get it, the
+        /// start of a task with the server's data.
+        /// </summary>
+        private void DoOnEvent(EventDeclaration.EventType eventType, List<DataResult> dataResult, string text)
+        {
+            raceResults.AddEvent(eventType, dataResult);
+            serverlist.DoEvent(serverAddress, ServerSettings.Filename, eventType,
+                eventType == EventDeclaration.EventType.ServerStarted ? GetServerData() : dataResult);
+        }
+
+        private List<DataResult> GetServerData()
+        {
+            TaskItem task = CurrentTask;
+            HostFile host = ServerSettings.Hostfile;
+            return new List<DataResult>
+            {
+                new DataResult(DataDeclaration.TypeOfData.Servername, host.ServerName),
+                new DataResult(DataDeclaration.TypeOfData.LandscapeName, task?.Landscape ?? string.Empty),
+                new DataResult(DataDeclaration.TypeOfData.TaskLength, ((task?.Distance ?? 0) * 1000).ToString("0")),
+                new DataResult(DataDeclaration.TypeOfData.ServerUsesPassword, (!string.IsNullOrEmpty(host.Password)).ToString().ToLower()),
+                new DataResult(DataDeclaration.TypeOfData.Jointime, host.JoinTimeLimit.ToString()),
+                new DataResult(DataDeclaration.TypeOfData.JointimeLeft, ((int)serverStatus.RestTime.TotalSeconds).ToString()),
+                new DataResult(DataDeclaration.TypeOfData.MaxUsers, host.MaxPlayers.ToString()),
+                new DataResult(DataDeclaration.TypeOfData.CondorVersion, ServerSettings.GetVersionsText())
+            };
+        }
+
+        /// <summary>
+        /// Stores the race and its results from the server's race result file, copies and uploads
+        /// the file and the logs as the settings ask.
+        /// </summary>
+        private void StoreRace()
+        {
+            Database.Database database = Database.Database.Instance;
+            TaskItem task = CurrentTask;
+            string resultFile = Directory.Exists(Path.Combine(Path.GetDirectoryName(ServerSettings.Filename), RACE_RESULT_FOLDER)) ?
+                new DirectoryInfo(Path.Combine(Path.GetDirectoryName(ServerSettings.Filename), RACE_RESULT_FOLDER)).GetFiles(RACE_RESULT_PATTERN)
+                .Where(f => f.LastWriteTimeUtc >= raceStart.AddSeconds(-1)).OrderByDescending(f => f.LastWriteTimeUtc).FirstOrDefault()?.FullName : null;
+            try
+            {
+                database.AddTask(task);
+                LastRaceId = database.AddRace(database.GetTaskId(task), raceStart, DateTime.UtcNow, raceResults.Items.Count);
+                if (resultFile != null)
+                {
+                    foreach (string line in File.ReadAllLines(resultFile).Skip(1).Where(l => l.Trim().Length > 0))
+                    {
+                        string[] c = line.Split(',');
+                        database.AddRaceResult(LastRaceId, ConvertTools.StrToInt(c[0], 0), c[1], c[2], c[3], c[4], c[5], c[6],
+                            c[7].ConvertRaceResultValue(-1), (long)TimeSpan.Parse(c[8]).TotalSeconds, c[9].ConvertRaceResultValue(0),
+                            ConvertTools.StrToDouble(c[10], 0), ConvertTools.StrToDouble(c[11], 0), ConvertTools.StrToDouble(c[12], 0), ConvertTools.StrToInt(c[13], 0));
+                    }
+                    if (ServerSettings.CopyRaceResult)
+                    {
+                        string copy = RaceResultVariables.GetFilename(ServerSettings.RaceResultCopyFilename, resultFile, ServerSettings);
+                        Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                        File.Copy(resultFile, copy, true);
+                    }
+                }
+                List<string> logs = serverHistory.Save(LastRaceId, searchItem.ProcessItem?.Windows.FirstOrDefault()?.FindControl(CONTROL_LOG)?.Text ?? string.Empty);
+                Upload(task, resultFile, logs);
+                if (resultFile != null && settings.User.UseCondorClub)
+                {
+                    ctdb.UploadResults(resultFile, LastRaceId.ToString());
+                }
+            }
+            catch (Exception ex)
+            {
+                DoOnError("RaceResult", ex.Message);
+            }
+            raceResults.Reset();
+        }
+
+        private void Upload(TaskItem task, string resultFile, List<string> logs)
+        {
+            List<string> files = new List<string>();
+            if (ServerSettings.UploadRaceResults && resultFile != null)
+            {
+                files.Add(resultFile);
+            }
+            if (ServerSettings.UploadLogs)
+            {
+                files.AddRange(logs);
+            }
+            if (files.Count == 0)
+            {
+                return;
+            }
+            if (ServerSettings.UploadToEmail)
+            {
+                SendEmail sendEmail = new SendEmail();
+                sendEmail.OnEmailError += DoOnError;
+                sendEmail.Send(string.Format("{0} - {1}", ServerSettings.Displayname, task?.Displayname), ServerSettings.UploadEmailItem, files);
+            }
+            FTPServerItem ftpServer = settings.User.FTPServers.FirstOrDefault(f => f.Id == ServerSettings.UploadFTPServerId);
+            if (ServerSettings.UploadToFTP && ftpServer != null)
+            {
+                FTPServer ftp = new FTPServer();
+                ftp.OnFTPError += DoOnError;
+                ftp.Upload(ftpServer, ServerSettings.UploadFTPServerDirectory, files);
+            }
+        }
+
+        /// <summary>
+        /// The task info in the asked language, said line by line.
+        /// </summary>
+        private void DoOnTaskinfo(int languageLCID)
+        {
+            LanguageAPI taskinfoLanguage = new LanguageAPI(false);
+            taskinfoLanguage.LoadLanguageFile(languageLCID);
+            foreach (string line in TaskInfo.GetLines(CurrentTask, taskinfoLanguage))
+            {
+                SendText(line);
+            }
+        }
+
+        /// <summary>
+        /// The address players join: the advertised address of host.ini, else this machine's.
+        /// </summary>
+        private string GetServerAddress()
+        {
+            string address = ServerSettings.Hostfile.AdvertiseManualIP;
+            if (string.IsNullOrEmpty(address))
+            {
+                address = (Dns.GetHostAddresses(Dns.GetHostName()).FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(a))
+                    ?? IPAddress.Loopback).ToString();
+            }
+            return string.Format("{0}:{1}", address, ServerSettings.Hostfile.Port);
         }
 
         private void DoOnServerStatusChanged(ServerStatus.CDSStatus previousStatus, ServerStatus.CDSStatus currentStatus)
         {
+            serverlist.DoEvent(serverAddress, ServerSettings.Filename, EventDeclaration.EventType.UpdateFlight, new List<DataResult>
+            {
+                new DataResult(DataDeclaration.TypeOfData.ServerStatus, ((int)currentStatus).ToString()),
+                new DataResult(DataDeclaration.TypeOfData.Flown, serverStatus.DistanceFlown.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture)),
+                new DataResult(DataDeclaration.TypeOfData.Leader, serverStatus.Leader)
+            });
             if (currentStatus == ServerStatus.CDSStatus.WaitingForRaceStart)
             {
                 SetState(ServerState.WaitingForRaceStart);
@@ -457,6 +651,7 @@ namespace ValneVex.CDS
         {
             userList.AddUser(username, userId);
             userList.AddEvent(username, EventDeclaration.EventType.UserConnected);
+            interactList.UserCountChanged(userList.CountConnectedUser());
             if (IsServerlistCrawler(username))
             {
                 OnServerListCrawlerConnected?.Invoke();
@@ -466,6 +661,7 @@ namespace ValneVex.CDS
         private void DoOnUserDisconnected(string username, string text)
         {
             userList.RemoveUser(username);
+            interactList.UserCountChanged(userList.CountConnectedUser());
             if (IsServerlistCrawler(username))
             {
                 OnServerListCrawlerDisconnected?.Invoke();

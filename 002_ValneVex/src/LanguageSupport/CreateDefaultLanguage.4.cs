@@ -544,7 +544,7 @@ namespace ValneVex.LanguageSupport
             // This key is a literal string, while its neighbours are constants.
             l.SetText(SECTION_TASKINFO, "DirectionW", "W");
             l.SetText(SECTION_TASKINFO, TASKINFO_DIRECTION_WNW, "WNW");
-            l.SetText(SECTION_TASKINFO, "DirectionW", "NW");
+            l.SetText(SECTION_TASKINFO, "DirectionNW", "NW");
             l.SetText(SECTION_TASKINFO, TASKINFO_DIRECTION_NNW, "NNW");
 
             l.SetText(SECTION_TASKINFO, TASKINFO_VERYWEAK, "sehr schwache");

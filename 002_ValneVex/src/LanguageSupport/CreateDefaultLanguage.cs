@@ -410,7 +410,7 @@ namespace ValneVex.LanguageSupport
         public const String TASKINFO_DIRECTION_WSW = "DirectionWSW";
         public const String TASKINFO_DIRECTION_W = "DirectionW";
         public const String TASKINFO_DIRECTION_WNW = "DirectionWNW";
-        public const String TASKINFO_DIRECTION_NW = "DirectionW";
+        public const String TASKINFO_DIRECTION_NW = "DirectionNW";
         public const String TASKINFO_DIRECTION_NNW = "DirectionNNW";
 
         /// <summary>

@@ -1,0 +1,213 @@
+using ValneVex.LanguageSupport;
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace ValneVex.CDS
+{
+    /// <summary>
+    /// Builds the task info the server says in the chat: one line per SECTION_TASKINFO text group,
+    /// in the order the texts are defined, filled from the task file.
+    /// </summary>
+    public static class TaskInfo
+    {
+        /// <summary>
+        /// Condor stores the wind speed in m/s; the texts say km/h.
+        /// </summary>
+        private const double MS_TO_KMH = 3.6;
+        /// <summary>
+        /// Cloud base above the ground per degree between temperature and dew point.
+        /// </summary>
+        private const double CLOUDBASE_PER_DEGREE = 125;
+        /// <summary>
+        /// Clouds thinner than this (cloud base up to the inversion) count as small clouds.
+        /// </summary>
+        private const double SMALL_CLOUDS_DEPTH = 500;
+
+        /// <summary>
+        /// Sixteen compass points from N clockwise, 22.5 degrees each.
+        /// </summary>
+        private static readonly string[] directions =
+        {
+            CreateDefaultLanguage.TASKINFO_DIRECTION_N, CreateDefaultLanguage.TASKINFO_DIRECTION_NNE,
+            CreateDefaultLanguage.TASKINFO_DIRECTION_NE, CreateDefaultLanguage.TASKINFO_DIRECTION_ENE,
+            CreateDefaultLanguage.TASKINFO_DIRECTION_E, CreateDefaultLanguage.TASKINFO_DIRECTION_ESE,
+            CreateDefaultLanguage.TASKINFO_DIRECTION_SE, CreateDefaultLanguage.TASKINFO_DIRECTION_SSE,
+            CreateDefaultLanguage.TASKINFO_DIRECTION_S, CreateDefaultLanguage.TASKINFO_DIRECTION_SSW,
+            CreateDefaultLanguage.TASKINFO_DIRECTION_SW, CreateDefaultLanguage.TASKINFO_DIRECTION_WSW,
+            CreateDefaultLanguage.TASKINFO_DIRECTION_W, CreateDefaultLanguage.TASKINFO_DIRECTION_WNW,
+            CreateDefaultLanguage.TASKINFO_DIRECTION_NW, CreateDefaultLanguage.TASKINFO_DIRECTION_NNW
+        };
+
+        /// <summary>
+        /// Turbulence grades 0 (none) to 4 (severe), as WindTurbulence is stored.
+        /// </summary>
+        private static readonly string[] turbulences =
+        {
+            CreateDefaultLanguage.TASKINFO_TURBULENCES_NONE, CreateDefaultLanguage.TASKINFO_TURBULENCES_LIGHT,
+            CreateDefaultLanguage.TASKINFO_TURBULENCES_MODERATE, CreateDefaultLanguage.TASKINFO_TURBULENCES_STRONG,
+            CreateDefaultLanguage.TASKINFO_TURBULENCES_SEVERE
+        };
+
+        /// <summary>
+        /// Thermal strength 0 (very weak) to 4 (very strong).
+        /// </summary>
+        private static readonly string[] strengths =
+        {
+            CreateDefaultLanguage.TASKINFO_VERYWEAK, CreateDefaultLanguage.TASKINFO_WEAK, CreateDefaultLanguage.TASKINFO_MODERATE,
+            CreateDefaultLanguage.TASKINFO_STRONG, CreateDefaultLanguage.TASKINFO_VERYSTRONG
+        };
+
+        /// <summary>
+        /// Thermal width 0 (very narrow) to 4 (very wide).
+        /// </summary>
+        private static readonly string[] widths =
+        {
+            CreateDefaultLanguage.TASKINFO_VERYNARROW, CreateDefaultLanguage.TASKINFO_NARROW, CreateDefaultLanguage.TASKINFO_NORMAL,
+            CreateDefaultLanguage.TASKINFO_WIDE, CreateDefaultLanguage.TASKINFO_VERYWIDE
+        };
+
+        public static List<string> GetLines(TaskItem taskItem, LanguageAPI language)
+        {
+            var lines = new List<string>();
+
+            if (taskItem == null || !File.Exists(taskItem.Filename))
+            {
+                lines.Add(GetText(language, CreateDefaultLanguage.TASKINFO_NO_TASKFILE));
+                return lines;
+            }
+
+            var values = new List<DataResult>
+            {
+                new DataResult(DataDeclaration.TypeOfData.LandscapeName, taskItem.Landscape),
+                // Most flightplans have no task name, then the name of the file is said.
+                new DataResult(DataDeclaration.TypeOfData.Flightplan, string.IsNullOrEmpty(taskItem.TaskName) ? taskItem.Displayname : taskItem.TaskName),
+                // Turnpoint 0 is the takeoff; the others are flown through.
+                new DataResult(DataDeclaration.TypeOfData.WaypointCount, (taskItem.Turnpoints.Count - 1).ToString()),
+                new DataResult(DataDeclaration.TypeOfData.TaskLength, taskItem.Distance.ToString()),
+                new DataResult(DataDeclaration.TypeOfData.JointimeLeft, Math.Round(taskItem.RaceStartDelay.TotalMinutes).ToString()),
+                new DataResult(DataDeclaration.TypeOfData.StartWindowTime, Math.Round(taskItem.StartTimeWindow.TotalMinutes).ToString())
+            };
+
+            lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_WELCOME, values));
+            lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_TASKNAME, values));
+            lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_FLIGHT_SUMMARY, values));
+            // A start window of 0 is a regatta start: every pilot starts at the race start.
+            lines.Add(Fill(language, taskItem.StartTimeWindow.TotalMinutes > 0 ? CreateDefaultLanguage.TASKINFO_RACESTART_WITH_STARTWINDOW : CreateDefaultLanguage.TASKINFO_RACESTART_WITH_REGATTA, values));
+
+            // Turnpoint 1 is the start, the last one the finish.
+            for (int i = 1; i < taskItem.Turnpoints.Count; i++)
+            {
+                string key = i == 1 ? CreateDefaultLanguage.TASKINFO_STARTPOINT : i == taskItem.Turnpoints.Count - 1 ? CreateDefaultLanguage.TASKINFO_ENDPOINT : CreateDefaultLanguage.TASKINFO_WAYPOINT;
+                lines.Add(GetTurnpointLine(language, GetText(language, key), taskItem.Turnpoints[i], i - 1));
+            }
+
+            var wind = taskItem.Weather.Wind;
+            string turbulence = GetText(language, turbulences[wind.Turbulence]);
+            int windSpeed = (int)Math.Round(wind.Speed * MS_TO_KMH);
+            if (windSpeed > 0)
+            {
+                lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_WIND, new List<DataResult>
+                {
+                    new DataResult(DataDeclaration.TypeOfData.WindDirection, GetText(language, directions[(int)Math.Round(wind.Direction / 22.5) % 16])),
+                    new DataResult(DataDeclaration.TypeOfData.WindSpeed, windSpeed.ToString()),
+                    new DataResult(DataDeclaration.TypeOfData.Turbulences, turbulence)
+                }));
+            }
+            else
+            {
+                // The turbulence fragment continues the no-wind sentence.
+                string line = GetText(language, CreateDefaultLanguage.TASKINFO_NOWIND);
+                if (wind.Turbulence > 0)
+                {
+                    line += " " + Fill(language, CreateDefaultLanguage.TASKINFO_NOWIND_BUT_TURBULENCES, new List<DataResult> { new DataResult(DataDeclaration.TypeOfData.Turbulences, turbulence) });
+                }
+                lines.Add(line);
+            }
+
+            // Thermals end at the cloud base, or at the inversion when the air is too dry for
+            // clouds. Activity 0 means no thermals, and so no clouds.
+            var thermals = taskItem.Weather.Thermals;
+            double cloudbase = (thermals.Temperature - thermals.Dew) * CLOUDBASE_PER_DEGREE;
+            bool hasThermals = thermals.Activity > 0;
+            bool hasClouds = hasThermals && cloudbase < thermals.InversionHeight;
+            if (!hasClouds)
+            {
+                lines.Add(GetText(language, CreateDefaultLanguage.TASKINFO_NOCLOUDS));
+            }
+            else
+            {
+                lines.Add(GetText(language, thermals.InversionHeight - cloudbase < SMALL_CLOUDS_DEPTH ? CreateDefaultLanguage.TASKINFO_SMALLCLOUDS : CreateDefaultLanguage.TASKINFO_CUMMULUS));
+            }
+
+            if (hasThermals)
+            {
+                lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_THERMALS, new List<DataResult>
+                {
+                    new DataResult(DataDeclaration.TypeOfData.ThermalsStrength, GetText(language, strengths[thermals.Strength])),
+                    new DataResult(DataDeclaration.TypeOfData.ThermalsWidth, GetText(language, widths[thermals.Width])),
+                    new DataResult(DataDeclaration.TypeOfData.ThermalsHeight, Math.Round(Math.Min(cloudbase, thermals.InversionHeight)).ToString())
+                }));
+            }
+            else
+            {
+                lines.Add(GetText(language, CreateDefaultLanguage.TASKINFO_NOTHERMALS));
+            }
+
+            if (hasClouds && taskItem.Options.PenaltyCloudFlying > 0)
+            {
+                lines.Add(GetText(language, CreateDefaultLanguage.TASKINFO_NO_CLOUD_FLYING));
+            }
+
+            return lines;
+        }
+
+        /// <summary>
+        /// The start, waypoint or finish text with the sector of the turnpoint appended. A classic
+        /// sector reaches from Width up to Height; a window is Height high, centred on Altitude. A
+        /// bottom of 0 is said as "ground", without the unit.
+        /// </summary>
+        private static string GetTurnpointLine(LanguageAPI language, string text, TaskItem.TurnpointItem turnpoint, int number)
+        {
+            double bottom;
+            double top;
+            if (turnpoint.SectorType == 0)
+            {
+                text += GetText(language, CreateDefaultLanguage.TASKINFO_CLASSIC_SECTOR);
+                bottom = turnpoint.Width;
+                top = turnpoint.Height;
+            }
+            else
+            {
+                text += GetText(language, CreateDefaultLanguage.TASKINFO_WINDOW_SECTOR);
+                bottom = turnpoint.Altitude - turnpoint.Height / 2;
+                top = turnpoint.Altitude + turnpoint.Height / 2;
+            }
+
+            string bottomText = Math.Round(bottom).ToString();
+            if (bottom <= 0)
+            {
+                text = text.Replace("%waypointbottom%m", "%waypointbottom%");
+                bottomText = GetText(language, CreateDefaultLanguage.TASKINFO_GROUND);
+            }
+
+            return UserVariables.ReplaceVariables(text, new List<DataResult>
+            {
+                new DataResult(DataDeclaration.TypeOfData.WaypointName, turnpoint.Name),
+                new DataResult(DataDeclaration.TypeOfData.WaypointNumber, number.ToString()),
+                new DataResult(DataDeclaration.TypeOfData.WaypointBottom, bottomText),
+                new DataResult(DataDeclaration.TypeOfData.WaypointTop, Math.Round(top).ToString())
+            }, false);
+        }
+
+        private static string Fill(LanguageAPI language, string key, List<DataResult> values)
+        {
+            return UserVariables.ReplaceVariables(GetText(language, key), values, false);
+        }
+
+        private static string GetText(LanguageAPI language, string key)
+        {
+            return language.GetText(CreateDefaultLanguage.SECTION_TASKINFO, key);
+        }
+    }
+}
