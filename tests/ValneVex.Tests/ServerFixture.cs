@@ -2,6 +2,7 @@ using Programsettings;
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ValneVex.CDS;
@@ -45,6 +46,36 @@ namespace ValneVex.Tests
             string filename = Path.Combine(PlanFolder, name + ".fpl");
             File.WriteAllText(filename, string.Format("[Version]\r\nCondor version={0}\r\n[Task]\r\nTaskName={1}\r\nTaskID={2}\r\nCount=0\r\n", condorVersion, name, Guid.NewGuid()));
             return filename;
+        }
+
+        /// <summary>
+        /// A flightplan with its event actions in its .dshsettings file, as the task editor saves them.
+        /// </summary>
+        public string Plan(string name, params InteractItem[] interactItems)
+        {
+            string filename = Plan(name);
+            DSHTaskSettingsFile dshSettings = new DSHTaskSettingsFile(filename) { InteractList = interactItems.ToList() };
+            dshSettings.Add("InteractList");
+            dshSettings.Save();
+            return filename;
+        }
+
+        /// <summary>
+        /// Starts the server with its first flightplan and waits until the task runs.
+        /// </summary>
+        public ServerItem StartTask(string plan)
+        {
+            ServerItem server = NewServerItem();
+            WaitFor(() => server.StateAfterFirstStartFinished);
+            server.AddFlightplan(plan);
+            server.FullStart(0);
+            WaitFor(() => server.State == ServerState.TaskRunning && server.Status == ServerStatus.CDSStatus.JoiningEnabled);
+            return server;
+        }
+
+        public void PilotLine(string line)
+        {
+            File.AppendAllText(Path.Combine(Folder, "pilots.txt"), line + "\n");
         }
 
         public ServerItem NewServerItem(ServerSettings serverSettings = null)

@@ -1,0 +1,139 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+using ValneVex.CDS;
+using ValneVex.Common;
+using ValneVex.Web;
+using Xunit;
+
+namespace ValneVex.Tests
+{
+    /// <summary>
+    /// Event actions of a task, run by the InteractList that ServerItem joins to the running server.
+    /// </summary>
+    public class EventActionTests
+    {
+        private readonly ServerFixture fixture = new ServerFixture();
+
+        private static InteractItem Action(EventDeclaration.EventType eventType, EventActionItem.EventActionType action, object settings)
+        {
+            return new InteractItem(eventType, action, settings.SerializeObject());
+        }
+
+        private static List<string> Chat(ServerItem server)
+        {
+            List<string> chat = new List<string>();
+            server.OnUserTalked += (user, text) => { lock (chat) chat.Add(text); };
+            return chat;
+        }
+
+        private static bool Said(List<string> chat, string text)
+        {
+            lock (chat) return chat.Any(t => t.Contains(text));
+        }
+
+        [Fact]
+        public void SayTextAnswersAPilotsJoinWithHisName()
+        {
+            ServerItem server = fixture.StartTask(fixture.Plan("Say",
+                Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.Say, new ActionSaySettings { Text = "Welcome %user%" })));
+            List<string> chat = Chat(server);
+            try
+            {
+                fixture.PilotLine("Anna entered the game.");
+                ServerFixture.WaitFor(() => Said(chat, "Welcome Anna"));
+                Assert.True(Said(chat, "Welcome Anna"));
+            }
+            finally
+            {
+                server.UnloadServer();
+            }
+        }
+
+        [Fact]
+        public void StartFileRunsAScriptWithThePilotsName()
+        {
+            string script = Path.Combine(fixture.PlanFolder, "joined.sh");
+            string output = Path.Combine(fixture.PlanFolder, "joined.txt");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" > \"$2\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
+            ServerItem server = fixture.StartTask(fixture.Plan("File", Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.StartFile,
+                new ActionLocalFileSettings { Filename = script, Arguments = "%user% \"" + output + "\"", WorkingDirectory = fixture.PlanFolder })));
+            try
+            {
+                fixture.PilotLine("Bert entered the game.");
+                ServerFixture.WaitFor(() => File.Exists(output) && File.ReadAllText(output).Length > 0);
+                Assert.Equal("Bert", File.ReadAllText(output).Trim());
+            }
+            finally
+            {
+                server.UnloadServer();
+            }
+        }
+
+        [Fact]
+        public void UrlActionSendsItsRequestThroughTheWebPool()
+        {
+            HttpListener listener = new HttpListener();
+            int port = 56700 + fixture.ServerSettings.Id;
+            listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+            listener.Start();
+            WebPool.Instance.Start(new Control());
+            ServerItem server = fixture.StartTask(fixture.Plan("Url", Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.StartUrl,
+                new ActionUrlSettings { Url = string.Format("http://127.0.0.1:{0}/joined?user=%user%", port) })));
+            try
+            {
+                var request = listener.GetContextAsync();
+                fixture.PilotLine("Carl entered the game.");
+                Assert.True(request.Wait(15000));
+                Assert.Equal("Carl", request.Result.Request.QueryString["user"]);
+                request.Result.Response.Close();
+            }
+            finally
+            {
+                server.UnloadServer();
+                listener.Stop();
+                WebPool.Instance.Stop();
+            }
+        }
+
+        [Fact]
+        public void TaskinfoSaysTheTasksText()
+        {
+            ServerItem server = fixture.StartTask(fixture.Plan("Info", Action(EventDeclaration.EventType.TaskInfo, EventActionItem.EventActionType.Taskinfo,
+                new ActionSayTaskinfoSettings { LanguageLCID = 9 })));
+            List<string> chat = Chat(server);
+            try
+            {
+                fixture.PilotLine("Dora: taskinfo");
+                ServerFixture.WaitFor(() => Said(chat, "Todays task is called \"Info\""));
+                Assert.True(Said(chat, "Todays task is called \"Info\""));
+            }
+            finally
+            {
+                server.UnloadServer();
+            }
+        }
+
+        [Fact]
+        public void RepeatingActionRepeatsWhilePilotsAreOn()
+        {
+            ServerItem server = fixture.StartTask(fixture.Plan("Repeat", Action(EventDeclaration.EventType.RepeatingEvent, EventActionItem.EventActionType.Say,
+                new ActionSaySettings { Text = "Fly safe", RepeatEveryMinute = 1 })));
+            List<string> chat = Chat(server);
+            try
+            {
+                fixture.PilotLine("Emil (3) connected.");
+                ServerFixture.WaitFor(() => Said(chat, "Fly safe"), 75000);
+                Assert.True(Said(chat, "Fly safe"));
+            }
+            finally
+            {
+                server.UnloadServer();
+            }
+        }
+    }
+}
