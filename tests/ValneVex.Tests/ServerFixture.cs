@@ -78,6 +78,45 @@ namespace ValneVex.Tests
             File.AppendAllText(Path.Combine(Folder, "pilots.txt"), line + "\n");
         }
 
+        /// <summary>
+        /// Runs a race of two pilots on the started server: Anna finishes, Bert lands.
+        /// </summary>
+        public void RunRace(ServerItem server)
+        {
+            PilotLine("Anna (1) connected.");
+            PilotLine("Bert (2) connected.");
+            PilotLine("Anna entered the game.");
+            PilotLine("Bert entered the game.");
+            WaitFor(() => server.Users.Count == 2);
+            server.SendText("/start");
+            WaitFor(() => server.State == ServerState.RaceRunning || server.State == ServerState.FlightRunning);
+            PilotLine("Anna started task.");
+            PilotLine("Bert started task.");
+            PilotLine("Anna completed task.");
+            PilotLine("Bert landed.");
+            WaitFor(() => server.LastRaceId > 0);
+        }
+
+        /// <summary>
+        /// Starts a program of the machine for the test, and ends it with the test.
+        /// </summary>
+        public static Process StartService(string filename, string arguments)
+        {
+            Process process = Process.Start(new ProcessStartInfo(filename, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            return process;
+        }
+
+        public static int FreePort()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
         public ServerItem NewServerItem(ServerSettings serverSettings = null)
         {
             return new ServerItem(serverSettings ?? ServerSettings, new Control());

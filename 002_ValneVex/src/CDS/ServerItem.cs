@@ -541,13 +541,13 @@ namespace ValneVex.CDS
             try
             {
                 database.AddTask(task);
-                LastRaceId = database.AddRace(database.GetTaskId(task), raceStart, DateTime.UtcNow, raceResults.Items.Count);
+                long raceId = database.AddRace(database.GetTaskId(task), raceStart, DateTime.UtcNow, raceResults.Items.Count);
                 if (resultFile != null)
                 {
                     foreach (string line in File.ReadAllLines(resultFile).Skip(1).Where(l => l.Trim().Length > 0))
                     {
                         string[] c = line.Split(',');
-                        database.AddRaceResult(LastRaceId, ConvertTools.StrToInt(c[0], 0), c[1], c[2], c[3], c[4], c[5], c[6],
+                        database.AddRaceResult(raceId, ConvertTools.StrToInt(c[0], 0), c[1], c[2], c[3], c[4], c[5], c[6],
                             c[7].ConvertRaceResultValue(-1), (long)TimeSpan.Parse(c[8]).TotalSeconds, c[9].ConvertRaceResultValue(0),
                             ConvertTools.StrToDouble(c[10], 0), ConvertTools.StrToDouble(c[11], 0), ConvertTools.StrToDouble(c[12], 0), ConvertTools.StrToInt(c[13], 0));
                     }
@@ -558,12 +558,13 @@ namespace ValneVex.CDS
                         File.Copy(resultFile, copy, true);
                     }
                 }
-                List<string> logs = serverHistory.Save(LastRaceId, searchItem.ProcessItem?.Windows.FirstOrDefault()?.FindControl(CONTROL_LOG)?.Text ?? string.Empty);
+                List<string> logs = serverHistory.Save(raceId, searchItem.ProcessItem?.Windows.FirstOrDefault()?.FindControl(CONTROL_LOG)?.Text ?? string.Empty);
                 Upload(task, resultFile, logs);
                 if (resultFile != null && settings.User.UseCondorClub)
                 {
-                    ctdb.UploadResults(resultFile, LastRaceId.ToString());
+                    ctdb.UploadResults(resultFile, raceId.ToString());
                 }
+                LastRaceId = raceId;
             }
             catch (Exception ex)
             {
