@@ -44,7 +44,7 @@ namespace ValneVex.Tests
         public string Plan(string name, int condorVersion = 2300)
         {
             string filename = Path.Combine(PlanFolder, name + ".fpl");
-            File.WriteAllText(filename, string.Format("[Version]\r\nCondor version={0}\r\n[Task]\r\nTaskName={1}\r\nTaskID={2}\r\nCount=0\r\n", condorVersion, name, Guid.NewGuid()));
+            File.WriteAllText(filename, string.Format("[Version]\r\nCondor version={0}\r\n[Task]\r\nTaskName={1}\r\nTaskID={2}\r\nTaskVersion=1\r\nCount=0\r\n", condorVersion, name, Guid.NewGuid()));
             return filename;
         }
 
