@@ -1,11 +1,15 @@
 using Programsettings;
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ValneVex.CDS;
 using ValneVex.Common;
+using ValneVex.FTP;
 using ValneVex.LanguageSupport;
 using ValneVex.Pages;
+using ValneVex.Scheduler;
 using ValneVex.Web;
 
 namespace ValneVex
@@ -21,6 +25,11 @@ namespace ValneVex
         private readonly TabControl tabControl;
         private readonly ToolStripMenuItem startServerItem;
         private readonly ToolStripMenuItem stopServerItem;
+        private readonly Scheduler.Scheduler scheduler;
+        /// <summary>
+        /// Servers that the scheduler closes as soon as no pilot is left.
+        /// </summary>
+        private readonly List<ServerItem> closeWhenEmpty = new List<ServerItem>();
 
         public List<ServerItem> Servers { get; } = new List<ServerItem>();
 
@@ -49,11 +58,16 @@ namespace ValneVex
             ToolStripMenuItem flightplansMenu = AddMenu(menuStrip.Items, CreateDefaultLanguage.MAINWINDOW_MENU_FLIGHTPLANS);
             AddMenu(flightplansMenu.DropDownItems, CreateDefaultLanguage.MAINWINDOW_MENU_FLIGHTPLANS_HISTORY).Click += (s, e) => ShowTaskHistory(null);
             ToolStripMenuItem toolsMenu = AddMenu(menuStrip.Items, CreateDefaultLanguage.MAINWINDOW_MENU_TOOLS);
-            AddMenu(toolsMenu.DropDownItems, CreateDefaultLanguage.MAINWINDOW_MENU_TOOLS_SCHEDULER).Enabled = false;
+            AddMenu(toolsMenu.DropDownItems, CreateDefaultLanguage.MAINWINDOW_MENU_TOOLS_SCHEDULER).Click += (s, e) =>
+                ShowPage(new SchedulerPage(), GetText(CreateDefaultLanguage.MAINWINDOW_MENU_TOOLS_SCHEDULER));
 
             Controls.Add(tabControl);
             Controls.Add(menuStrip);
             MainMenuStrip = menuStrip;
+
+            scheduler = new Scheduler.Scheduler(this);
+            scheduler.OnSchedulerServerStart += SchedulerServerStart;
+            scheduler.OnSchedulerServerClose += SchedulerServerClose;
 
             Load += (s, e) => LoadServers();
             FormClosing += (s, e) => UnloadPages();
@@ -67,6 +81,7 @@ namespace ValneVex
             ServerItem server = new ServerItem(serverSettings, this);
             server.OnShowTaskHistory += ShowTaskHistory;
             server.OnShowTaskEditor += taskItem => ShowPage(new TaskEditorPage(taskItem), taskItem.Displayname);
+            server.OnUserRemoved += name => CloseWhenEmpty(server, name);
             Servers.Add(server);
             ShowPage(new ServerPage(server), serverSettings.Displayname);
             return server;
@@ -83,6 +98,123 @@ namespace ValneVex
             {
                 tabControl.SelectedIndex = 0;
             }
+            scheduler.Start();
+        }
+
+        /// <summary>
+        /// The scheduler's start action: a new server from the simulator install, a free server or
+        /// the named one starts with the action's flightplan, name and password.
+        /// </summary>
+        private void SchedulerServerStart(SchedulerActionStartServer action, ref bool okay, ref string message)
+        {
+            ServerItem server = null;
+            switch (action.ServerAction)
+            {
+                case SchedulerActionStartServer.ServerActionType.CreateNewServer:
+                    server = CreateServer(action.Version, ref message);
+                    break;
+                case SchedulerActionStartServer.ServerActionType.TakeExistingServer:
+                    server = Servers.FirstOrDefault(s => !s.IsRunning);
+                    message = server == null ? GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_NO_FREE_SERVER_FOUND_ERROR) : message;
+                    break;
+                case SchedulerActionStartServer.ServerActionType.TakeThisServer:
+                    server = Servers.FirstOrDefault(s => string.Equals(s.ServerSettings.Filename, action.ServerPath, StringComparison.OrdinalIgnoreCase));
+                    message = string.Format(GetSchedulerText(server == null ? CreateDefaultLanguage.SCHEDULER_RUN_SERVER_NOT_FOUND_ERROR :
+                        CreateDefaultLanguage.SCHEDULER_RUN_SERVER_ALREADY_INUSE_ERROR), action.ServerPath);
+                    server = server != null && server.IsRunning ? null : server;
+                    break;
+            }
+            if (server == null)
+            {
+                return;
+            }
+
+            string flightplan = action.UseLocalFile ? action.LocalFlightplan :
+                new FTPServer().Download(settings.User.FTPServers.FirstOrDefault(f => f.Id == action.FTPServerId), action.FTPFilename, HelperFunctions.GetAppTempFolder());
+            if (!File.Exists(flightplan) || !server.AddFlightplan(flightplan))
+            {
+                message = string.Format(GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_FLIGHTPLAN_NOT_FOUND_ERROR), flightplan);
+                return;
+            }
+            // The name and password of the action go into host.ini for this start only.
+            HostFile hostfile = server.ServerSettings.Hostfile;
+            string serverName = hostfile.ServerName;
+            string password = hostfile.Password;
+            hostfile.ServerName = action.UseOriginalServername ? serverName : action.Servername;
+            hostfile.Password = action.UseOriginalPassword ? password : action.Password;
+            server.FullStart(server.FlightplanCount - 1);
+            hostfile.ServerName = serverName;
+            hostfile.Password = password;
+            okay = server.IsRunning;
+            message = string.Empty;
+        }
+
+        /// <summary>
+        /// A new server folder below the new-server directory of the settings, with the next free
+        /// port, added to the settings with its own tab.
+        /// </summary>
+        private ServerItem CreateServer(CondorVersion.CondorMainVersion version, ref string message)
+        {
+            if (string.IsNullOrEmpty(settings.User.NewServerDirectory))
+            {
+                message = GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_NEW_SERVER_DIRECTORY_MISSING_ERROR);
+                return null;
+            }
+            int id = settings.User.Servers.Select(s => s.Id).DefaultIfEmpty(0).Max() + 1;
+            string filename = Tools.CreateNewServer(version, Path.Combine(settings.User.NewServerDirectory, string.Format("Server{0}", id)));
+            if (filename.Length == 0)
+            {
+                message = GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_CANT_CREATE_NEW_SERVER_ERROR);
+                return null;
+            }
+            ServerSettings serverSettings = new ServerSettings { Id = id, Filename = filename, Displayname = string.Format("Server{0}", id) };
+            serverSettings.Hostfile.ServerName = serverSettings.Displayname;
+            serverSettings.Hostfile.Port = settings.User.Servers.Select(s => s.Hostfile.Port).DefaultIfEmpty(serverSettings.Hostfile.Port - 1).Max() + 1;
+            settings.User.Servers.Add(serverSettings);
+            settings.Save();
+            return AddServer(serverSettings);
+        }
+
+        /// <summary>
+        /// The scheduler's close action: by force after the warning text, or as soon as no pilot
+        /// is left.
+        /// </summary>
+        private void SchedulerServerClose(SchedulerActionCloseServer action, ref bool okay, ref string message)
+        {
+            ServerItem server = Servers.FirstOrDefault(s => s.IsRunning && string.Equals(s.ServerSettings.Filename, action.ServerPath, StringComparison.OrdinalIgnoreCase));
+            if (server == null)
+            {
+                message = string.Format(GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_SERVER_NOT_RUNNING_ERROR), action.ServerPath);
+                return;
+            }
+            if (action.CloseMode == SchedulerActionCloseServer.CloseModeType.ForceClose)
+            {
+                server.SendText(action.ForceCloseWarning);
+                server.StopServer();
+            }
+            else
+            {
+                closeWhenEmpty.Add(server);
+                CloseWhenEmpty(server, null);
+            }
+            okay = true;
+        }
+
+        /// <summary>
+        /// The leaving pilot is still listed as connected while his removal is reported.
+        /// </summary>
+        private void CloseWhenEmpty(ServerItem server, string leavingPilot)
+        {
+            if (closeWhenEmpty.Contains(server) && server.Users.All(u => u.Status == UserItem.UserStatus.Disconnected || u.Name == leavingPilot))
+            {
+                closeWhenEmpty.Remove(server);
+                server.StopServer();
+            }
+        }
+
+        private string GetSchedulerText(string key)
+        {
+            return language.GetText(CreateDefaultLanguage.SECTION_SCHEDULER, key);
         }
 
         private void ShowTaskHistory(TaskItem taskItem)
@@ -115,6 +247,7 @@ namespace ValneVex
             {
                 page.UnloadPage();
             }
+            scheduler.Stop();
             WebPool.Instance.Stop();
         }
 

@@ -127,6 +127,8 @@ namespace ValneVex.Tests
             Stopwatch stopwatch = Stopwatch.StartNew();
             while (!condition() && stopwatch.ElapsedMilliseconds < milliseconds)
             {
+                // Work that a shown window hands to its own thread runs here.
+                Application.DoEvents();
                 Thread.Sleep(50);
             }
         }

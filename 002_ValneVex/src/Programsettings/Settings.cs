@@ -65,5 +65,6 @@ namespace Programsettings
         public List<FTPServerItem> FTPServers { get; set; } = new List<FTPServerItem>();
         public SMTPServerItem SMTPServer { get; set; } = new SMTPServerItem();
         public string ServerlistCrawlerName { get; set; } = string.Empty;
+        public string NewServerDirectory { get; set; } = string.Empty;
     }
 }
