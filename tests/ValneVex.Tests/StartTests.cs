@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -32,6 +33,23 @@ namespace ValneVex.Tests
             program.DropDownItems[1].PerformClick();
             Application.DoEvents();
             Assert.True(form.IsDisposed || !form.Visible);
+        }
+
+        [Fact]
+        public void TheUserInterfaceTakesTheLanguageOfTheCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentUICulture;
+            try
+            {
+                CultureInfo.CurrentUICulture = new CultureInfo("de-AT");
+                Assert.Equal("Beenden", new LanguageAPI(true).GetText(CreateDefaultLanguage.SECTION_MAINWINDOW, CreateDefaultLanguage.MAINWINDOW_MENU_PROGRAM_EXIT));
+                CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
+                Assert.Equal("Exit", new LanguageAPI(true).GetText(CreateDefaultLanguage.SECTION_MAINWINDOW, CreateDefaultLanguage.MAINWINDOW_MENU_PROGRAM_EXIT));
+            }
+            finally
+            {
+                CultureInfo.CurrentUICulture = culture;
+            }
         }
     }
 }
