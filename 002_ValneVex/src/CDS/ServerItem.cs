@@ -7,7 +7,6 @@ using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using ValneVex.Common;
 using ValneVex.Email;
@@ -161,6 +160,8 @@ namespace ValneVex.CDS
         public ServerItem(ServerSettings serverSettings, Control parentControl)
         {
             ServerSettings = serverSettings;
+            // The host file read from the settings file gets the version of the server program.
+            ServerSettings.RefreshCondorVersion();
             this.parentControl = parentControl;
             settings = Settings.Instance;
             processStartPool = new ProcessStartPool();
