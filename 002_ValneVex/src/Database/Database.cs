@@ -100,31 +100,15 @@ namespace ValneVex.Database
         /// </summary>
         public DataTable Query(string sql, List<SQLiteParameter> parameters)
         {
-            DataTable dataTable = new DataTable();
-            lock (lockObject)
+            return Run(sql, parameters, command =>
             {
-                bool ownConnection = connection == null;
-                if (ownConnection)
+                DataTable dataTable = new DataTable();
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(command))
                 {
-                    OpenConnection();
+                    adapter.Fill(dataTable);
                 }
-                try
-                {
-                    using (SQLiteCommand command = CreateCommand(sql, parameters))
-                    using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(command))
-                    {
-                        adapter.Fill(dataTable);
-                    }
-                }
-                finally
-                {
-                    if (ownConnection)
-                    {
-                        CloseConnection();
-                    }
-                }
-            }
-            return dataTable;
+                return dataTable;
+            });
         }
 
         /// <summary>
@@ -132,7 +116,18 @@ namespace ValneVex.Database
         /// </summary>
         private long Execute(string sql, List<SQLiteParameter> parameters)
         {
-            long rowId;
+            return Run(sql, parameters, command =>
+            {
+                command.ExecuteNonQuery();
+                return connection.LastInsertRowId;
+            });
+        }
+
+        /// <summary>
+        /// Runs the command on the open connection, or on one opened and closed for this call.
+        /// </summary>
+        private T Run<T>(string sql, List<SQLiteParameter> parameters, Func<SQLiteCommand, T> run)
+        {
             lock (lockObject)
             {
                 bool ownConnection = connection == null;
@@ -144,9 +139,8 @@ namespace ValneVex.Database
                 {
                     using (SQLiteCommand command = CreateCommand(sql, parameters))
                     {
-                        command.ExecuteNonQuery();
+                        return run(command);
                     }
-                    rowId = connection.LastInsertRowId;
                 }
                 finally
                 {
@@ -156,7 +150,6 @@ namespace ValneVex.Database
                     }
                 }
             }
-            return rowId;
         }
 
         private SQLiteCommand CreateCommand(string sql, List<SQLiteParameter> parameters)
