@@ -115,13 +115,22 @@ namespace ValneVex
                     break;
                 case SchedulerActionStartServer.ServerActionType.TakeExistingServer:
                     server = Servers.FirstOrDefault(s => !s.IsRunning);
-                    message = server == null ? GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_NO_FREE_SERVER_FOUND_ERROR) : message;
+                    if (server == null)
+                    {
+                        message = GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_NO_FREE_SERVER_FOUND_ERROR);
+                    }
                     break;
                 case SchedulerActionStartServer.ServerActionType.TakeThisServer:
                     server = Servers.FirstOrDefault(s => string.Equals(s.ServerSettings.Filename, action.ServerPath, StringComparison.OrdinalIgnoreCase));
-                    message = string.Format(GetSchedulerText(server == null ? CreateDefaultLanguage.SCHEDULER_RUN_SERVER_NOT_FOUND_ERROR :
-                        CreateDefaultLanguage.SCHEDULER_RUN_SERVER_ALREADY_INUSE_ERROR), action.ServerPath);
-                    server = server != null && server.IsRunning ? null : server;
+                    if (server == null)
+                    {
+                        message = string.Format(GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_SERVER_NOT_FOUND_ERROR), action.ServerPath);
+                    }
+                    else if (server.IsRunning)
+                    {
+                        message = GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_SERVER_ALREADY_INUSE_ERROR);
+                        server = null;
+                    }
                     break;
             }
             if (server == null)
@@ -146,7 +155,6 @@ namespace ValneVex
             hostfile.ServerName = serverName;
             hostfile.Password = password;
             okay = server.IsRunning;
-            message = string.Empty;
         }
 
         /// <summary>

@@ -536,8 +536,8 @@ namespace ValneVex.CDS
         {
             Database.Database database = Database.Database.Instance;
             TaskItem task = CurrentTask;
-            string resultFile = Directory.Exists(Path.Combine(Path.GetDirectoryName(ServerSettings.Filename), RACE_RESULT_FOLDER)) ?
-                new DirectoryInfo(Path.Combine(Path.GetDirectoryName(ServerSettings.Filename), RACE_RESULT_FOLDER)).GetFiles(RACE_RESULT_PATTERN)
+            DirectoryInfo resultFolder = new DirectoryInfo(Path.Combine(Path.GetDirectoryName(ServerSettings.Filename), RACE_RESULT_FOLDER));
+            string resultFile = resultFolder.Exists ? resultFolder.GetFiles(RACE_RESULT_PATTERN)
                 .Where(f => f.LastWriteTimeUtc >= raceStart.AddSeconds(-1)).OrderByDescending(f => f.LastWriteTimeUtc).FirstOrDefault()?.FullName : null;
             try
             {
