@@ -69,7 +69,9 @@ namespace ValneVex
             scheduler.OnSchedulerServerStart += SchedulerServerStart;
             scheduler.OnSchedulerServerClose += SchedulerServerClose;
 
-            Load += (s, e) => LoadServers();
+            // Once shown, the servers' refresh timers reach the window's thread, so each page
+            // gets its server's events from the first on.
+            Shown += (s, e) => LoadServers();
             FormClosing += (s, e) => UnloadPages();
         }
 

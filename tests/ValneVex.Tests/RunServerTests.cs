@@ -1,6 +1,10 @@
+using Programsettings;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using ValneVex.CDS;
 using Xunit;
 
@@ -119,6 +123,60 @@ namespace ValneVex.Tests
             {
                 server.UnloadServer();
             }
+        }
+    
+        private static long Races(TaskItem task)
+        {
+            return Database.Database.Instance.Query("select count(*) as n from races where taskid = @taskid",
+                new List<SQLiteParameter> { new SQLiteParameter("taskid", Database.Database.Instance.GetTaskId(task)) }).Rows[0].Field<long>("n");
+        }
+
+        [Fact]
+        public void AServerRunningAtStartIsWatchedWithItsListAndPilotsAndClosedAsOneStartedHere()
+        {
+            HostFile original = new HostFile(fixture.ServerSettings.GetCondorVersion(), fixture.Folder) { ServerName = "Original" };
+            original.Save();
+            string before = File.ReadAllText(Path.Combine(fixture.Folder, "Settings", "host.ini"));
+            Settings.Instance.User.TaskSearchPaths.Add(fixture.PlanFolder);
+            ServerItem first = fixture.NewServerItem();
+            ServerFixture.WaitFor(() => first.StateAfterFirstStartFinished);
+            first.AddFlightplan(fixture.Plan("A"));
+            first.AddFlightplan(fixture.Plan("B"));
+            first.FullStart(0);
+            TaskItem a = first.CurrentTask;
+            ServerFixture.WaitFor(() => first.State == ServerState.TaskRunning);
+            fixture.PilotLine("Anna (1) connected.");
+            fixture.PilotLine("Anna entered the game.");
+            first.SendText("/start");
+            fixture.PilotLine("Anna started task.");
+            fixture.PilotLine("Anna completed task.");
+            ServerFixture.WaitFor(() => first.FlightplanIsRunning(1));
+            Assert.Equal(1, Races(a));
+            // ValneVex ends without closing the server, as when its process is killed.
+            ((System.Threading.Timer)typeof(ServerItem).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(first)).Dispose();
+
+            ServerItem again = fixture.NewServerItem();
+            ServerFixture.WaitFor(() => again.StateAfterFirstStartFinished && again.Status == ServerStatus.CDSStatus.JoiningEnabled);
+            Assert.Equal(new[] { "A", "B" }, Enumerable.Range(0, again.FlightplanCount).Select(i => again.GetFlightplan(i, true, false).Displayname));
+            Assert.True(again.FlightplanIsRunning(1));
+            Assert.Equal(2, fixture.ServerSettings.LastFlightplans.Count);
+            Assert.Equal("1", Assert.Single(again.Users).Id);
+            Assert.Equal(1, Races(a));
+
+            fixture.PilotLine("Anna entered the game.");
+            again.SendText("/start");
+            fixture.PilotLine("Anna started task.");
+            fixture.PilotLine("Anna landed.");
+            ServerFixture.WaitFor(() => again.FlightplanIsRunning(0));
+            Assert.Equal(1, Races(again.GetFlightplan(1, true, false)));
+            Assert.Equal(1, Races(a));
+
+            again.StopServer();
+            again.UnloadServer();
+            Assert.Equal(before, File.ReadAllText(Path.Combine(fixture.Folder, "Settings", "host.ini")));
+            Assert.Equal(new[] { "CondorDedicated.exe", "Log", "Settings", "input.txt", "pilots.txt" },
+                Directory.GetFileSystemEntries(fixture.Folder).Select(Path.GetFileName).OrderBy(f => f, System.StringComparer.Ordinal));
+            Assert.Equal(new[] { "host.ini" }, Directory.GetFiles(Path.Combine(fixture.Folder, "Settings")).Select(Path.GetFileName));
         }
     }
 }

@@ -177,6 +177,8 @@ namespace ValneVex.CDS
                 }
                 filename = Path.Combine(path, HOST_FILENAME);
                 filename = hasWriteAcces ? filename : HelperFunctions.GetRightFilename(filename);
+                // A backup left by a start of a server that still runs is restored at its stop.
+                backupFilename = File.Exists(Path.Combine(path, HOST_BACKUP_FILENAME)) ? Path.Combine(path, HOST_BACKUP_FILENAME) : backupFilename;
 
                 if (File.Exists(filename))
                 {

@@ -31,6 +31,7 @@ namespace ValneVex.CDS
         private const string CONTROL_LOG = "Log";
         private const string CONTROL_FLIGHTPLANS = "Flightplans";
         private const string CONTROL_INPUT = "Input";
+        private const string CONTROL_PILOTS = "Pilots";
         private const string CLASS_LABEL = "TLabel";
         private const string RACE_RESULT_FOLDER = "Log";
         private const string RACE_RESULT_PATTERN = "*.csv";
@@ -406,7 +407,17 @@ namespace ValneVex.CDS
                 firstLoad = true;
                 SetState(ServerState.ServerExecuted);
                 tasklist.LoadListBox(GetControlLines(CONTROL_FLIGHTPLANS));
+                // What the start wrote is put back at stop as for a server started here.
+                hostFile = new HostFile(ServerSettings.GetCondorVersion(), Path.GetDirectoryName(ServerSettings.Filename));
+                for (int i = 0; i < tasklist.Count; i++)
+                {
+                    TaskItem task = GetFlightplan(i, true, false);
+                    task.FullDSHFilename = Path.Combine(Path.GetDirectoryName(SFLFilename), task.DSHFilename);
+                }
+                serverAddress = GetServerAddress();
+                serverlist.DoEvent(serverAddress, ServerSettings.Filename, EventDeclaration.EventType.ServerAddressComplete, new List<DataResult>());
                 Watch();
+                userList.LoadListBox(GetControlLines(CONTROL_PILOTS));
             }
             parentControl.MyInvoke(() => OnProgramStateAfterFirstRun?.Invoke(running));
         }
@@ -458,7 +469,9 @@ namespace ValneVex.CDS
                 tasklist.RemoveDSHTask();
                 for (int i = 0; i < tasklist.Count; i++)
                 {
-                    if (string.Equals(Path.GetFileName(GetFlightplan(i, true, false).Filename), flightplan, StringComparison.OrdinalIgnoreCase))
+                    TaskItem task = GetFlightplan(i, true, false);
+                    if (string.Equals(Path.GetFileName(task.Filename), flightplan, StringComparison.OrdinalIgnoreCase) ||
+                        string.Equals(task.DSHFilename, flightplan, StringComparison.OrdinalIgnoreCase))
                     {
                         tasklist.SetActiveTask(i);
                         break;
@@ -474,7 +487,7 @@ namespace ValneVex.CDS
             serverVariables.FlightplanName = current?.Displayname ?? string.Empty;
             interactList.Load(tasklist.DSHSettings.InteractList);
             interactList.StartPeriodicalText();
-            if (current != null && settings.User.UseCondorClub)
+            if (current != null && settings.User.UseCondorClub && !firstLoad)
             {
                 ctdb.StartTask(current, ServerSettings.Hostfile.ServerName, serverAddress);
             }
@@ -494,7 +507,8 @@ namespace ValneVex.CDS
         private void DoOnServerRestarted(string text)
         {
             SetState(ServerState.TaskStopping);
-            if (raceResults.CompetitionStarted())
+            // The races of a log that was there before the attach are stored already.
+            if (raceResults.CompetitionStarted() && !firstLoad)
             {
                 StoreRace();
             }

@@ -156,6 +156,8 @@ namespace ValneVex.CDS
                 bool isActive = content[i].IndexOf('*') == 0;
                 if (!wasActive & isActive) wasActive = true;
                 string displayname = Path.GetFileNameWithoutExtension(isActive ? content[i].Substring(2) : content[i]);
+                // The running copy is listed under its prefixed name.
+                if (displayname.StartsWith(TaskItem.DSH_CURRENT_TASK, StringComparison.CurrentCultureIgnoreCase)) displayname = displayname.Substring(TaskItem.DSH_CURRENT_TASK.Length);
                 // Matches only if the task at display position i has this name; otherwise a task
                 // file is searched and appended.
                 int pos = FindTask(displayname, true, i);
@@ -170,7 +172,7 @@ namespace ValneVex.CDS
                     }
                     else DoOnTaskfileNotFound(displayname);
                 }
-                else items[pos].DeleteCheck = true;
+                if (pos > -1) items[pos].DeleteCheck = false;
                 if (pos > -1 && isActive)
                 {
                     SetActiveTaskWithIndex(pos);
@@ -582,7 +584,7 @@ namespace ValneVex.CDS
         {
             log.Write("Start", "SetDeleteCheck");
 
-            for (int i = 0; i < items.Count; i++) items[i].DeleteCheck = false;
+            for (int i = 0; i < items.Count; i++) items[i].DeleteCheck = true;
         }
 
         /// <summary>

@@ -38,9 +38,8 @@ namespace ValneVex.CDS
 
             for (int i = 0; i < content.Count; i++)
             {
-                // Snapshot lines carry no id, so every listed pilot's Id is reset to the empty
-                // string here.
-                AddUser(content[i], string.Empty);
+                // Snapshot lines carry no id, so a known pilot keeps the id he connected with.
+                AddUser(content[i], GetUserId(content[i]));
             }
             RemoveUsers();
         }
