@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ValneVex.CDS;
 using ValneVex.Common;
@@ -123,6 +124,45 @@ namespace ValneVex.Tests
                 ServerFixture.WaitFor(() => errors.Count > 0);
                 Assert.Contains(LanguageSupport.LanguageAPI.Instance.GetText(LanguageSupport.CreateDefaultLanguage.SECTION_CTDB, "ErrorBadCRC"), errors);
                 Assert.Contains("\"registrations\": []", Get("/status"));
+            }
+            finally
+            {
+                server.UnloadServer();
+            }
+        }
+    
+        [Fact]
+        public void TwoRacesInARowReachTheResultsSiteEachWithItsOwnTicket()
+        {
+            Settings.Instance.User.UseCondorClub = true;
+            // As with the main form, the server's refresh and the web replies run on one window's thread.
+            Control window = new Control();
+            window.CreateControl();
+            WebPool.Instance.Start(window);
+            ServerItem server = new ServerItem(fixture.ServerSettings, window);
+            ServerFixture.WaitFor(() => server.StateAfterFirstStartFinished);
+            foreach (string plan in new[] { fixture.Plan("First"), fixture.Plan("Second") })
+            {
+                TaskItem task = new TaskItem(plan, TaskItem.ADDTYPE.ValneVex);
+                Get(string.Format("/addtask?idtask={0}&version={1}&crc={2}", task.TaskId, task.TaskVersion, task.Checksum));
+                server.AddFlightplan(plan);
+            }
+            server.FullStart(0);
+            try
+            {
+                fixture.PilotLine("Anna (1) connected.");
+                for (int race = 1; race <= 2; race++)
+                {
+                    ServerFixture.WaitFor(() => server.FlightplanIsRunning(race - 1) && Regex.Matches(Get("/status"), "\"ticket\"").Count == race * 2 - 1);
+                    fixture.PilotLine("Anna entered the game.");
+                    server.SendText("/start");
+                    fixture.PilotLine("Anna started task.");
+                    fixture.PilotLine("Anna completed task.");
+                    ServerFixture.WaitFor(() => Regex.Matches(Get("/status"), "\"serverid\"").Count == race);
+                }
+                string status = Get("/status");
+                Assert.Equal(2, Regex.Matches(status, "\"serverid\"").Count);
+                Assert.Contains("\"refused\": []", status);
             }
             finally
             {

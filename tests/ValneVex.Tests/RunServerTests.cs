@@ -50,14 +50,16 @@ namespace ValneVex.Tests
         }
 
         [Fact]
-        public void ChatIsSaidAndAKickedPilotLeavesTheList()
+        public void ChatIsSaidAndAKickedPilotLeavesTheListAndIsListedAgainWhenHeReturns()
         {
             ServerItem server = StartTask();
             try
             {
                 List<string> talk = new List<string>();
+                List<string> added = new List<string>();
                 List<string> removed = new List<string>();
                 server.OnUserTalked += (user, text) => talk.Add(text);
+                server.OnUserAdded += index => added.Add(server.Users[index].Name);
                 server.OnUserRemoved += name => removed.Add(name);
                 Assert.True(server.SendText("Welcome"));
                 File.AppendAllText(Path.Combine(fixture.Folder, "pilots.txt"), "Anna (7) connected.\n");
@@ -67,6 +69,14 @@ namespace ValneVex.Tests
                 server.KickUser("Anna");
                 ServerFixture.WaitFor(() => removed.Contains("Anna"));
                 Assert.Contains("Anna", removed);
+
+                fixture.PilotLine("Anna (7) connected.");
+                fixture.PilotLine("Anna landed.");
+                ServerFixture.WaitFor(() => server.Users.Single().Status == UserItem.UserStatus.Landed);
+                Assert.Equal(new[] { "Anna", "Anna" }, added);
+                server.KickUser("Anna");
+                ServerFixture.WaitFor(() => removed.Count == 2);
+                Assert.Equal(UserItem.UserStatus.Disconnected, server.Users.Single().Status);
             }
             finally
             {
@@ -156,23 +166,27 @@ namespace ValneVex.Tests
             ((System.Threading.Timer)typeof(ServerItem).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(first)).Dispose();
 
             ServerItem again = fixture.NewServerItem();
-            ServerFixture.WaitFor(() => again.StateAfterFirstStartFinished && again.Status == ServerStatus.CDSStatus.JoiningEnabled);
-            Assert.Equal(new[] { "A", "B" }, Enumerable.Range(0, again.FlightplanCount).Select(i => again.GetFlightplan(i, true, false).Displayname));
-            Assert.True(again.FlightplanIsRunning(1));
-            Assert.Equal(2, fixture.ServerSettings.LastFlightplans.Count);
-            Assert.Equal("1", Assert.Single(again.Users).Id);
-            Assert.Equal(1, Races(a));
+            try
+            {
+                ServerFixture.WaitFor(() => again.StateAfterFirstStartFinished && again.Status == ServerStatus.CDSStatus.JoiningEnabled);
+                Assert.Equal(new[] { "A", "B" }, Enumerable.Range(0, again.FlightplanCount).Select(i => again.GetFlightplan(i, true, false).Displayname));
+                Assert.True(again.FlightplanIsRunning(1));
+                Assert.Equal(2, fixture.ServerSettings.LastFlightplans.Count);
+                Assert.Equal("1", Assert.Single(again.Users).Id);
+                Assert.Equal(1, Races(a));
 
-            fixture.PilotLine("Anna entered the game.");
-            again.SendText("/start");
-            fixture.PilotLine("Anna started task.");
-            fixture.PilotLine("Anna landed.");
-            ServerFixture.WaitFor(() => again.FlightplanIsRunning(0));
-            Assert.Equal(1, Races(again.GetFlightplan(1, true, false)));
-            Assert.Equal(1, Races(a));
-
-            again.StopServer();
-            again.UnloadServer();
+                fixture.PilotLine("Anna entered the game.");
+                again.SendText("/start");
+                fixture.PilotLine("Anna started task.");
+                fixture.PilotLine("Anna landed.");
+                ServerFixture.WaitFor(() => again.FlightplanIsRunning(0));
+                Assert.Equal(1, Races(again.GetFlightplan(1, true, false)));
+                Assert.Equal(1, Races(a));
+            }
+            finally
+            {
+                again.UnloadServer();
+            }
             Assert.Equal(before, File.ReadAllText(Path.Combine(fixture.Folder, "Settings", "host.ini")));
             Assert.Equal(new[] { "CondorDedicated.exe", "Log", "Settings", "input.txt", "pilots.txt" },
                 Directory.GetFileSystemEntries(fixture.Folder).Select(Path.GetFileName).OrderBy(f => f, System.StringComparer.Ordinal));

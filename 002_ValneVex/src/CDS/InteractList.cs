@@ -190,6 +190,10 @@ namespace ValneVex.CDS
             dataResult.Add(new DataResult(DataDeclaration.TypeOfData.FlightplanName, serverVariables.FlightplanName));
             dataResult.Add(new DataResult(DataDeclaration.TypeOfData.FlightplanPath, serverVariables.FlightplanPath));
             dataResult.Add(new DataResult(DataDeclaration.TypeOfData.Servername, serverVariables.Servername));
+            if (serverVariables.LocalResultPilots.TryGetValue(EventDeclaration.GetUserDataText(dataResult, DataDeclaration.TypeOfData.User1), out string localResult))
+            {
+                dataResult.Add(new DataResult(DataDeclaration.TypeOfData.LocalResultPilot, localResult));
+            }
 
             return dataResult;
         }

@@ -38,6 +38,12 @@ namespace ValneVex.CDS
             HistoryItem item = new HistoryItem(DateTime.UtcNow, eventType, dataResult);
             lock (lockObject)
             {
+                // A race's history begins when the server starts its plan.
+                if (eventType == EventDeclaration.EventType.ServerStarted)
+                {
+                    Items.Clear();
+                    logFilename = null;
+                }
                 Items.Add(item);
                 if (serverSettings.SaveLogs && liveSave && IsLogged(item))
                 {
@@ -81,15 +87,6 @@ namespace ValneVex.CDS
                 logFilename = null;
             }
             return files;
-        }
-
-        public void Clear()
-        {
-            lock (lockObject)
-            {
-                Items.Clear();
-                logFilename = null;
-            }
         }
 
         private bool IsLogged(HistoryItem item)

@@ -9,6 +9,7 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using ValneVex.Common;
+using ValneVex.Database;
 using ValneVex.Email;
 using ValneVex.FTP;
 using ValneVex.LanguageSupport;
@@ -50,7 +51,10 @@ namespace ValneVex.CDS
         private readonly SearchItem searchItem;
         private readonly ServerRaceResults raceResults;
         private readonly Serverlist serverlist;
-        private readonly CTDB.CTDB ctdb;
+        /// <summary>
+        /// The results site's state of the task started last; each start gets its own.
+        /// </summary>
+        private CTDB.CTDB ctdb;
         private string serverAddress = string.Empty;
         private DateTime raceStart;
         private HostFile hostFile;
@@ -157,6 +161,7 @@ namespace ValneVex.CDS
         public event OnTooLateToChangeStopJoinHandler OnTooLateToChangeStopJoin { add { serverOutput.OnTooLateToChangeStopJoin += value; } remove { serverOutput.OnTooLateToChangeStopJoin -= value; } }
         public event OnUserAddedHandler OnUserAdded { add { userList.OnUserAdded += value; } remove { userList.OnUserAdded -= value; } }
         public event OnUserRemovedHandler OnUserRemoved { add { userList.OnUserRemoved += value; } remove { userList.OnUserRemoved -= value; } }
+        public event OnTaskfileNotFoundHandler OnTaskfileNotFound { add { tasklist.OnTaskfileNotFound += value; } remove { tasklist.OnTaskfileNotFound -= value; } }
 
         public ServerItem(ServerSettings serverSettings, Control parentControl)
         {
@@ -176,7 +181,6 @@ namespace ValneVex.CDS
             searchItem = new SearchItem(serverSettings.Filename);
             raceResults = new ServerRaceResults();
             serverlist = new Serverlist();
-            ctdb = new CTDB.CTDB();
             serverHistory.EventList = serverOutput.EventList;
             State = ServerState.ServerNotRunning;
 
@@ -194,8 +198,6 @@ namespace ValneVex.CDS
             interactList.OnInteractListSay += text => SendText(text);
             interactList.OnTaskinfo += DoOnTaskinfo;
             serverlist.OnWebError += (groupId, status, url) => OnWebError?.Invoke(groupId, status, url);
-            ctdb.OnCTDBMessage += DoOnDisplayMessage;
-            ctdb.OnCTDBError += message => DoOnError(CreateDefaultLanguage.CTDB, message);
 
             refreshTimer = new System.Threading.Timer(state => parentControl.MyInvoke(Refresh), null, 0, REFRESH_INTERVAL);
         }
@@ -429,10 +431,11 @@ namespace ValneVex.CDS
                 SetState(ServerState.ServerExecuted);
                 SetState(ServerState.TaskStarting);
             }
+            // The log first: a new flight is created on the server lists before its status.
             WindowItem window = searchItem.ProcessItem.Windows[0];
-            serverStatus.Load(window.Controls.Where(c => c.Classname == CLASS_LABEL).Select(c => c.Text).ToList());
             serverOutput.Load(window.FindControl(CONTROL_LOG)?.Text ?? string.Empty, firstLoad, HideAdminPassword, ServerSettings.LiveSave,
                 ServerSettings.IgnoreServerlistCrawler, settings.User.ServerlistCrawlerName);
+            serverStatus.Load(window.Controls.Where(c => c.Classname == CLASS_LABEL).Select(c => c.Text).ToList());
             firstLoad = false;
             parentControl.MyInvoke(() => OnRefresh?.Invoke(searchItem));
         }
@@ -479,7 +482,6 @@ namespace ValneVex.CDS
                 }
             }
             tasklist.SetActiveTaskRunning();
-            serverHistory.Clear();
             raceResults.Reset();
             current = CurrentTask;
             serverVariables.Servername = ServerSettings.Hostfile.ServerName;
@@ -489,8 +491,13 @@ namespace ValneVex.CDS
             interactList.StartPeriodicalText();
             if (current != null && settings.User.UseCondorClub && !firstLoad)
             {
+                ctdb = new CTDB.CTDB();
+                ctdb.OnCTDBMessage += DoOnDisplayMessage;
+                ctdb.OnCTDBError += message => DoOnError(CreateDefaultLanguage.CTDB, message);
+                ctdb.OnIsTaskCTDB += DoOnIsTaskCTDB;
                 ctdb.StartTask(current, ServerSettings.Hostfile.ServerName, serverAddress);
             }
+            SetTaskData();
             SetState(ServerState.TaskRunning);
         }
 
@@ -521,6 +528,7 @@ namespace ValneVex.CDS
         private void DoOnEvent(EventDeclaration.EventType eventType, List<DataResult> dataResult, string text)
         {
             raceResults.AddEvent(eventType, dataResult);
+            userList.AddEvent(EventDeclaration.GetUserDataText(dataResult, DataDeclaration.TypeOfData.User1), eventType);
             serverlist.DoEvent(serverAddress, ServerSettings.Filename, eventType,
                 eventType == EventDeclaration.EventType.ServerStarted ? GetServerData() : dataResult);
         }
@@ -533,10 +541,12 @@ namespace ValneVex.CDS
             {
                 new DataResult(DataDeclaration.TypeOfData.Servername, host.ServerName),
                 new DataResult(DataDeclaration.TypeOfData.LandscapeName, task?.Landscape ?? string.Empty),
+                new DataResult(DataDeclaration.TypeOfData.LandscapeVersion, new LandscapeItem(Path.Combine(CondorDirectories.Instance.GetLandscapes(MainVersion), task?.Landscape ?? string.Empty), MainVersion).Version),
                 new DataResult(DataDeclaration.TypeOfData.TaskLength, ((task?.Distance ?? 0) * 1000).ToString("0")),
                 new DataResult(DataDeclaration.TypeOfData.ServerUsesPassword, (!string.IsNullOrEmpty(host.Password)).ToString().ToLower()),
                 new DataResult(DataDeclaration.TypeOfData.Jointime, host.JoinTimeLimit.ToString()),
-                new DataResult(DataDeclaration.TypeOfData.JointimeLeft, ((int)serverStatus.RestTime.TotalSeconds).ToString()),
+                // The flight is created as its plan is loaded, before its status is read: the whole join time is left.
+                new DataResult(DataDeclaration.TypeOfData.JointimeLeft, (host.JoinTimeLimit * 60).ToString()),
                 new DataResult(DataDeclaration.TypeOfData.MaxUsers, host.MaxPlayers.ToString()),
                 new DataResult(DataDeclaration.TypeOfData.CondorVersion, ServerSettings.GetVersionsText())
             };
@@ -575,10 +585,12 @@ namespace ValneVex.CDS
                 }
                 List<string> logs = serverHistory.Save(raceId, searchItem.ProcessItem?.Windows.FirstOrDefault()?.FindControl(CONTROL_LOG)?.Text ?? string.Empty);
                 Upload(task, resultFile, logs);
-                if (resultFile != null && settings.User.UseCondorClub)
+                if (settings.User.UseCondorClub)
                 {
-                    ctdb.UploadResults(resultFile, raceId.ToString());
+                    // Without a result file the ticket is closed with no results.
+                    ctdb?.UploadResults(resultFile, raceId.ToString());
                 }
+                SetTaskData();
                 LastRaceId = raceId;
             }
             catch (Exception ex)
@@ -619,13 +631,63 @@ namespace ValneVex.CDS
         }
 
         /// <summary>
+        /// The running task's data for the variables of the event actions: the values that task
+        /// info reads from the task, its best local results and its results-site scores.
+        /// </summary>
+        private void SetTaskData()
+        {
+            TaskItem task = CurrentTask;
+            List<DataResult> data = GetCTDBData();
+            serverVariables.LocalResultPilots.Clear();
+            if (task != null && File.Exists(task.Filename))
+            {
+                data.AddRange(TaskInfo.GetValues(task, LanguageAPI.Instance));
+                DataDeclaration.TypeOfData[] places = { DataDeclaration.TypeOfData.LocalResult1, DataDeclaration.TypeOfData.LocalResult2, DataDeclaration.TypeOfData.LocalResult3 };
+                List<DBRaceResultItem> records = Database.Database.Instance.GetBestResultsWithTaskId(Database.Database.Instance.GetTaskId(task));
+                for (int i = 0; i < records.Count; i++)
+                {
+                    string result = TaskInfo.GetLocalResult(LanguageAPI.Instance, records[i], i + 1);
+                    serverVariables.LocalResultPilots[records[i].Player ?? string.Empty] = result;
+                    if (i < places.Length)
+                    {
+                        data.Add(new DataResult(places[i], result));
+                    }
+                }
+            }
+            serverOutput.ClearExtraDataResult();
+            serverOutput.AddExtraDataResult(data);
+            interactList.AddExtraDataResult(data);
+        }
+
+        private List<DataResult> GetCTDBData()
+        {
+            return new List<DataResult>
+            {
+                new DataResult(DataDeclaration.TypeOfData.CTDBOfflineResults, ctdb?.TaskBestScore ?? string.Empty),
+                new DataResult(DataDeclaration.TypeOfData.CTDBOnlineResults, ctdb?.TaskBestOnlineScore ?? string.Empty)
+            };
+        }
+
+        private void DoOnIsTaskCTDB(bool isCTDBTask)
+        {
+            if (isCTDBTask)
+            {
+                DoOnDisplayMessage(UserVariables.ReplaceVariables(LanguageAPI.Instance.GetText(CreateDefaultLanguage.SECTION_SERVER_STATUS_MESSAGES, CreateDefaultLanguage.TASKINFO_CTDB_TASKNAME),
+                    new List<DataResult> { new DataResult(DataDeclaration.TypeOfData.Taskname, CurrentTask?.Displayname) }, false));
+            }
+            SetTaskData();
+        }
+
+        /// <summary>
         /// The task info in the asked language, said line by line.
         /// </summary>
         private void DoOnTaskinfo(int languageLCID)
         {
             LanguageAPI taskinfoLanguage = new LanguageAPI(false);
             taskinfoLanguage.LoadLanguageFile(languageLCID);
-            foreach (string line in TaskInfo.GetLines(CurrentTask, taskinfoLanguage))
+            List<DataResult> values = GetCTDBData();
+            values.Add(new DataResult(DataDeclaration.TypeOfData.JointimeLeft, Math.Round(serverStatus.RestTime.TotalMinutes).ToString()));
+            foreach (string line in TaskInfo.GetLines(CurrentTask, taskinfoLanguage, values, ctdb?.IsCTDBTask ?? false))
             {
                 SendText(line);
             }
@@ -666,7 +728,6 @@ namespace ValneVex.CDS
         private void DoOnUserConnected(string username, string userId, string text)
         {
             userList.AddUser(username, userId);
-            userList.AddEvent(username, EventDeclaration.EventType.UserConnected);
             interactList.UserCountChanged(userList.CountConnectedUser());
             if (IsServerlistCrawler(username))
             {

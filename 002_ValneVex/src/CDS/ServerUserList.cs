@@ -69,19 +69,17 @@ namespace ValneVex.CDS
                 // New entries start as Unknown, and Unknown counts as connected in
                 // CountConnectedUser and Clear.
                 users = true;
-                // New entries are not marked Checked. On the LoadListBox path that means
-                // RemoveUsers marks a pilot added by the same snapshot Disconnected again, and
-                // raises OnUserRemoved for it.
                 Items.Add(new UserItem(name, userId, UserItem.UserStatus.Unknown, UserItem.RaceStatus.Unknown));
                 DoOnUserAdded(Items.Count - 1);
             }
             else
             {
                 // A returning pilot goes back to Unknown, not Connected, until a UserConnected
-                // event arrives.
+                // event arrives, and is listed again.
                 if (Items[index].Status == UserItem.UserStatus.Disconnected)
                 {
                     Items[index].Status = UserItem.UserStatus.Unknown;
+                    DoOnUserAdded(index);
                 }
                 if (Items[index].Id != userId)
                 {

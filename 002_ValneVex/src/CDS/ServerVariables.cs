@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace ValneVex.CDS
 {
     /// <summary>
@@ -8,6 +11,10 @@ namespace ValneVex.CDS
         public string Servername { get; set; }
         public string FlightplanPath { get; set; }
         public string FlightplanName { get; set; }
+        /// <summary>
+        /// Each pilot's best local result of the running task, by pilot name.
+        /// </summary>
+        public Dictionary<string, string> LocalResultPilots { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public ServerVariables()
         {

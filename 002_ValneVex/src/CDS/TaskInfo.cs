@@ -1,3 +1,4 @@
+using ValneVex.Database;
 using ValneVex.LanguageSupport;
 using System;
 using System.Collections.Generic;
@@ -67,7 +68,59 @@ namespace ValneVex.CDS
             CreateDefaultLanguage.TASKINFO_WIDE, CreateDefaultLanguage.TASKINFO_VERYWIDE
         };
 
-        public static List<string> GetLines(TaskItem taskItem, LanguageAPI language)
+        /// <summary>
+        /// The values of a task that the texts and the event actions' variables name: landscape,
+        /// name, waypoints, distance, start window, wind and thermals. The task file must exist.
+        /// </summary>
+        public static List<DataResult> GetValues(TaskItem taskItem, LanguageAPI language)
+        {
+            // Most flightplans have no task name, then the name of the file is said.
+            string name = string.IsNullOrEmpty(taskItem.TaskName) ? taskItem.Displayname : taskItem.TaskName;
+            var wind = taskItem.Weather.Wind;
+            var thermals = taskItem.Weather.Thermals;
+            double cloudbase = (thermals.Temperature - thermals.Dew) * CLOUDBASE_PER_DEGREE;
+            return new List<DataResult>
+            {
+                new DataResult(DataDeclaration.TypeOfData.LandscapeName, taskItem.Landscape),
+                new DataResult(DataDeclaration.TypeOfData.Flightplan, name),
+                new DataResult(DataDeclaration.TypeOfData.Taskname, name),
+                // Turnpoint 0 is the takeoff; the others are flown through.
+                new DataResult(DataDeclaration.TypeOfData.WaypointCount, (taskItem.Turnpoints.Count - 1).ToString()),
+                new DataResult(DataDeclaration.TypeOfData.TaskLength, taskItem.Distance.ToString()),
+                new DataResult(DataDeclaration.TypeOfData.StartWindowTime, Math.Round(taskItem.StartTimeWindow.TotalMinutes).ToString()),
+                new DataResult(DataDeclaration.TypeOfData.WindDirection, GetText(language, directions[(int)Math.Round(wind.Direction / 22.5) % 16])),
+                new DataResult(DataDeclaration.TypeOfData.WindSpeed, ((int)Math.Round(wind.Speed * MS_TO_KMH)).ToString()),
+                new DataResult(DataDeclaration.TypeOfData.Turbulences, GetText(language, turbulences[wind.Turbulence])),
+                new DataResult(DataDeclaration.TypeOfData.ThermalsStrength, GetText(language, strengths[thermals.Strength])),
+                new DataResult(DataDeclaration.TypeOfData.ThermalsWidth, GetText(language, widths[thermals.Width])),
+                new DataResult(DataDeclaration.TypeOfData.ThermalsHeight, Math.Round(Math.Min(cloudbase, thermals.InversionHeight)).ToString())
+            };
+        }
+
+        /// <summary>
+        /// A pilot's best result of a task, as the local result text says it.
+        /// </summary>
+        public static string GetLocalResult(LanguageAPI language, DBRaceResultItem result, int place)
+        {
+            string penalty = language.GetText(CreateDefaultLanguage.SECTION_DB, result.Penalty == "0" ? CreateDefaultLanguage.DB_NO_PENALTY : CreateDefaultLanguage.DB_WITH_PENALTY);
+            return UserVariables.ReplaceVariables(language.GetText(CreateDefaultLanguage.SECTION_DB, CreateDefaultLanguage.DB_LOCALRESULT), new List<DataResult>
+            {
+                new DataResult(DataDeclaration.TypeOfData.LocalPlace, place.ToString()),
+                new DataResult(DataDeclaration.TypeOfData.LocalUser, result.Player),
+                new DataResult(DataDeclaration.TypeOfData.LocalRN, result.RN),
+                new DataResult(DataDeclaration.TypeOfData.LocalCN, result.CN),
+                new DataResult(DataDeclaration.TypeOfData.LocalPlane, result.Plane),
+                new DataResult(DataDeclaration.TypeOfData.LocalTaskTime, result.Time),
+                new DataResult(DataDeclaration.TypeOfData.LocalPenaltyText, penalty),
+                new DataResult(DataDeclaration.TypeOfData.LocalPenaltyPoints, result.Penalty)
+            }, false);
+        }
+
+        /// <summary>
+        /// The lines of the task info; serverValues holds what the running server adds (the
+        /// minutes left until the race starts, the results site's scores).
+        /// </summary>
+        public static List<string> GetLines(TaskItem taskItem, LanguageAPI language, List<DataResult> serverValues, bool ctdbTask)
         {
             var lines = new List<string>();
 
@@ -77,21 +130,18 @@ namespace ValneVex.CDS
                 return lines;
             }
 
-            var values = new List<DataResult>
-            {
-                new DataResult(DataDeclaration.TypeOfData.LandscapeName, taskItem.Landscape),
-                // Most flightplans have no task name, then the name of the file is said.
-                new DataResult(DataDeclaration.TypeOfData.Flightplan, string.IsNullOrEmpty(taskItem.TaskName) ? taskItem.Displayname : taskItem.TaskName),
-                // Turnpoint 0 is the takeoff; the others are flown through.
-                new DataResult(DataDeclaration.TypeOfData.WaypointCount, (taskItem.Turnpoints.Count - 1).ToString()),
-                new DataResult(DataDeclaration.TypeOfData.TaskLength, taskItem.Distance.ToString()),
-                new DataResult(DataDeclaration.TypeOfData.JointimeLeft, Math.Round(taskItem.RaceStartDelay.TotalMinutes).ToString()),
-                new DataResult(DataDeclaration.TypeOfData.StartWindowTime, Math.Round(taskItem.StartTimeWindow.TotalMinutes).ToString())
-            };
+            var values = GetValues(taskItem, language);
+            values.AddRange(serverValues);
 
             lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_WELCOME, values));
             lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_TASKNAME, values));
             lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_FLIGHT_SUMMARY, values));
+            if (ctdbTask)
+            {
+                lines.Add(GetText(language, CreateDefaultLanguage.TASKINFO_CTDB_TASK));
+                lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_CTDB_RESULTS_TASKNAME, values));
+                lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_CTDB_RESULTS, values));
+            }
             // A start window of 0 is a regatta start: every pilot starts at the race start.
             lines.Add(Fill(language, taskItem.StartTimeWindow.TotalMinutes > 0 ? CreateDefaultLanguage.TASKINFO_RACESTART_WITH_STARTWINDOW : CreateDefaultLanguage.TASKINFO_RACESTART_WITH_REGATTA, values));
 
@@ -103,16 +153,9 @@ namespace ValneVex.CDS
             }
 
             var wind = taskItem.Weather.Wind;
-            string turbulence = GetText(language, turbulences[wind.Turbulence]);
-            int windSpeed = (int)Math.Round(wind.Speed * MS_TO_KMH);
-            if (windSpeed > 0)
+            if ((int)Math.Round(wind.Speed * MS_TO_KMH) > 0)
             {
-                lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_WIND, new List<DataResult>
-                {
-                    new DataResult(DataDeclaration.TypeOfData.WindDirection, GetText(language, directions[(int)Math.Round(wind.Direction / 22.5) % 16])),
-                    new DataResult(DataDeclaration.TypeOfData.WindSpeed, windSpeed.ToString()),
-                    new DataResult(DataDeclaration.TypeOfData.Turbulences, turbulence)
-                }));
+                lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_WIND, values));
             }
             else
             {
@@ -120,7 +163,7 @@ namespace ValneVex.CDS
                 string line = GetText(language, CreateDefaultLanguage.TASKINFO_NOWIND);
                 if (wind.Turbulence > 0)
                 {
-                    line += " " + Fill(language, CreateDefaultLanguage.TASKINFO_NOWIND_BUT_TURBULENCES, new List<DataResult> { new DataResult(DataDeclaration.TypeOfData.Turbulences, turbulence) });
+                    line += " " + Fill(language, CreateDefaultLanguage.TASKINFO_NOWIND_BUT_TURBULENCES, values);
                 }
                 lines.Add(line);
             }
@@ -142,12 +185,7 @@ namespace ValneVex.CDS
 
             if (hasThermals)
             {
-                lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_THERMALS, new List<DataResult>
-                {
-                    new DataResult(DataDeclaration.TypeOfData.ThermalsStrength, GetText(language, strengths[thermals.Strength])),
-                    new DataResult(DataDeclaration.TypeOfData.ThermalsWidth, GetText(language, widths[thermals.Width])),
-                    new DataResult(DataDeclaration.TypeOfData.ThermalsHeight, Math.Round(Math.Min(cloudbase, thermals.InversionHeight)).ToString())
-                }));
+                lines.Add(Fill(language, CreateDefaultLanguage.TASKINFO_THERMALS, values));
             }
             else
             {

@@ -186,6 +186,7 @@ namespace ValneVex.Pages
                 Server.OnTaskStarted += DoOnTaskStarted;
                 Server.OnTaskStopped += DoOnTaskStopped;
                 Server.OnTaskMoved += DoOnTaskMoved;
+                Server.OnTaskfileNotFound += DoOnTaskfileNotFound;
                 Server.OnAllTasksRemoved += DoOnAllTasksRemoved;
                 Server.OnServerOutputAdded += DoOnServerOutputAdded;
                 Server.OnServerOutputCleared += DoOnServerOutputCleared;
@@ -457,7 +458,7 @@ namespace ValneVex.Pages
 
         private void DOOnWebError(int groupId, string status, string url)
         {
-            DisplayMsg(string.Format("{0}: {1}\r\n{2}: {3}", language.GetText(CreateDefaultLanguage.SECTION_SERVER_STATUS_MESSAGES, "ServerlistError"), status, url, language.GetText(CreateDefaultLanguage.SECTION_SERVER_STATUS_MESSAGES, "ServerlistErrorUrl")));
+            DisplayMsg(string.Format("{0}: {1}\r\n{2}: {3}", language.GetText(CreateDefaultLanguage.SECTION_SERVER_STATUS_MESSAGES, "ServerlistError"), status, language.GetText(CreateDefaultLanguage.SECTION_SERVER_STATUS_MESSAGES, "ServerlistErrorUrl"), url));
         }
 
         private delegate void DoOnServerStateChangedDelegate(int serverId, CDS.ServerState serverState);
@@ -819,6 +820,12 @@ namespace ValneVex.Pages
         {
             SetTaskColor(displayIndex, SystemColors.WindowText);
             DisplayMsg(string.Format("{0}: {1}", language.GetText(CreateDefaultLanguage.SECTION_SERVER_STATUS_MESSAGES, "TaskStopped"), Server.GetFlightplan(displayIndex, true, false).Displayname));
+        }
+
+        private void DoOnTaskfileNotFound(string taskname)
+        {
+            DisplayMsg(UserVariables.ReplaceVariables(language.GetText(CreateDefaultLanguage.SECTION_SERVER_STATUS_MESSAGES, CreateDefaultLanguage.SERVER_STATUS_MESSAGES_TASKFILE_NOT_FOUND),
+                new List<DataResult> { new DataResult(DataDeclaration.TypeOfData.Taskname, taskname) }, false));
         }
 
         private void DoOnTaskAdded(int taskId, int displayIndex)
