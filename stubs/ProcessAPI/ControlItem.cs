@@ -12,7 +12,7 @@ namespace ValneVex.ProcessAPI
     {
         private readonly string directory;
 
-        public string Name { get; }
+        internal string Name { get; }
         public string Classname { get; }
         public List<string> Lines { get; }
         public string Text => string.Join(Environment.NewLine, Lines);

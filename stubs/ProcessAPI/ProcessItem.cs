@@ -9,16 +9,16 @@ namespace ValneVex.ProcessAPI
 {
     public class ProcessItem
     {
-        public int ProcessId { get; }
+        private readonly int processId;
         public List<WindowItem> Windows { get; }
 
-        public bool HasExited
+        internal bool HasExited
         {
             get
             {
                 try
                 {
-                    using (Process process = Process.GetProcessById(ProcessId))
+                    using (Process process = Process.GetProcessById(processId))
                     {
                         return process.HasExited;
                     }
@@ -33,7 +33,7 @@ namespace ValneVex.ProcessAPI
 
         internal ProcessItem(int processId)
         {
-            ProcessId = processId;
+            this.processId = processId;
             Windows = new List<WindowItem>();
         }
 

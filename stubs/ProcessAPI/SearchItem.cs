@@ -20,15 +20,15 @@ using System.Xml;
 namespace ValneVex.ProcessAPI
 {
     /// <summary>
-    /// Finds the window that the program at Filename publishes beside itself.
+    /// Finds the window that the program at the given filename publishes beside itself.
     /// </summary>
     public class SearchItem
     {
-        public const string WINDOW_FILENAME = "window.xml";
-        public const string INPUT_FILENAME = "input.txt";
-        public const string CLOSE_FILENAME = "close.txt";
+        private const string WINDOW_FILENAME = "window.xml";
+        internal const string INPUT_FILENAME = "input.txt";
+        internal const string CLOSE_FILENAME = "close.txt";
 
-        public string Filename { get; }
+        private readonly string filename;
 
         /// <summary>
         /// The process found by the last successful Refresh; null until then.
@@ -37,7 +37,7 @@ namespace ValneVex.ProcessAPI
 
         public SearchItem(string filename)
         {
-            Filename = filename;
+            this.filename = filename;
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace ValneVex.ProcessAPI
         /// </summary>
         public bool Refresh()
         {
-            string directory = Path.GetDirectoryName(Filename);
+            string directory = Path.GetDirectoryName(filename);
             string windowFilename = Path.Combine(directory, WINDOW_FILENAME);
             if (!File.Exists(windowFilename))
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ValneVex.CDS;
@@ -12,18 +11,24 @@ namespace ValneVex.Tests
 {
     public class DatabaseTests
     {
-        private readonly Database.Database database;
+        private readonly ServerFixture fixture = new ServerFixture();
+        private readonly Database.Database database = Database.Database.Instance;
 
-        public DatabaseTests()
+        /// <summary>
+        /// Adds the flightplan to a server, as the server page does; the server records it in the
+        /// tasks table.
+        /// </summary>
+        private TaskItem AddFlightplan(string filename)
         {
-            TestEnvironment.Init();
-            database = Database.Database.Instance;
-        }
-
-        private TaskItem NewTask(string name)
-        {
-            string filename = Path.Combine(TestEnvironment.NewFolder(), name + ".fpl");
-            File.WriteAllText(filename, string.Format("[Version]\r\nCondor version=2300\r\n[Task]\r\nTaskName={0}\r\nTaskID={1}\r\nCount=0\r\n", name, Guid.NewGuid()));
+            ServerItem server = fixture.NewServerItem();
+            try
+            {
+                Assert.True(server.AddFlightplan(filename));
+            }
+            finally
+            {
+                server.UnloadServer();
+            }
             return new TaskItem(filename, TaskItem.ADDTYPE.ValneVex);
         }
 
@@ -39,12 +44,12 @@ namespace ValneVex.Tests
         }
 
         [Fact]
-        public void AddingATaskTwiceKeepsOneRowThatGetTaskIdFinds()
+        public void AddingAFlightplanTwiceKeepsOneTaskRowThatGetTaskIdFinds()
         {
-            TaskItem task = NewTask("Twice");
-            Assert.Equal(-1, database.GetTaskId(task));
-            database.AddTask(task);
-            database.AddTask(new TaskItem(task.Filename, TaskItem.ADDTYPE.ValneVex));
+            string plan = fixture.Plan("Twice");
+            Assert.Equal(-1, database.GetTaskId(new TaskItem(plan, TaskItem.ADDTYPE.ValneVex)));
+            AddFlightplan(plan);
+            TaskItem task = AddFlightplan(plan);
             long taskId = database.GetTaskId(task);
             Assert.True(taskId > 0);
             Assert.Equal(1, database.Query("select count(*) as n from tasks where displayname = 'Twice'", null).Rows[0].Field<long>("n"));
@@ -58,8 +63,7 @@ namespace ValneVex.Tests
             long usersToday = statistics.GetDSHUserCount(false, true), finishedToday = statistics.GetDSHUserCount(true, true);
             double kmToday = statistics.GetDSHFlownKM(true), km = statistics.GetDSHFlownKM(false);
 
-            TaskItem task = NewTask("Statistics");
-            database.AddTask(task);
+            TaskItem task = AddFlightplan(fixture.Plan("Statistics"));
             long taskId = database.GetTaskId(task);
             AddRace(taskId, DateTime.UtcNow, ("Anna", "Finished", 50000, 3600, 13.9), ("Bert", "Landed", 20000, 1800, 11.1));
             AddRace(taskId, DateTime.UtcNow.AddDays(-3), ("Anna", "Finished", 40000, 3000, 13.3));
@@ -78,8 +82,7 @@ namespace ValneVex.Tests
         [Fact]
         public void BestResultsKeepEachPilotsFastestFinish()
         {
-            TaskItem task = NewTask("Best");
-            database.AddTask(task);
+            TaskItem task = AddFlightplan(fixture.Plan("Best"));
             long taskId = database.GetTaskId(task);
             AddRace(taskId, DateTime.UtcNow.AddDays(-1), ("Anna", "Finished", 50000, 4000, 12.5), ("Bert", "Finished", 50000, 3000, 16.6));
             AddRace(taskId, DateTime.UtcNow, ("Anna", "Finished", 50000, 3500, 14.2), ("Carl", "Landed", 10000, 900, 11.1));
@@ -92,8 +95,7 @@ namespace ValneVex.Tests
         [Fact]
         public void TaskHistoryShowsFlightsRecordsResultsAndServerLog()
         {
-            TaskItem task = NewTask("History");
-            database.AddTask(task);
+            TaskItem task = AddFlightplan(fixture.Plan("History"));
             long taskId = database.GetTaskId(task);
             long raceId = AddRace(taskId, DateTime.UtcNow, ("Anna", "Finished", 50000, 3600, 13.9), ("Bert", "Landed", 20000, 1800, 11.1));
             database.AddServerLog(raceId, DateTime.UtcNow, (int)EventDeclaration.EventType.UserConnected,

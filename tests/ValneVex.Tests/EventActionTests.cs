@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -121,13 +122,16 @@ namespace ValneVex.Tests
         [Fact]
         public void RepeatingActionRepeatsWhilePilotsAreOn()
         {
+            const int repeatEveryMinute = 1;
+            // The action's timer starts with the task and says the text after its interval.
+            Stopwatch stopwatch = Stopwatch.StartNew();
             ServerItem server = fixture.StartTask(fixture.Plan("Repeat", Action(EventDeclaration.EventType.RepeatingEvent, EventActionItem.EventActionType.Say,
-                new ActionSaySettings { Text = "Fly safe", RepeatEveryMinute = 1 })));
+                new ActionSaySettings { Text = "Fly safe", RepeatEveryMinute = repeatEveryMinute })));
             List<string> chat = Chat(server);
             try
             {
                 fixture.PilotLine("Emil (3) connected.");
-                ServerFixture.WaitFor(() => Said(chat, "Fly safe"), 75000);
+                ServerFixture.WaitFor(() => Said(chat, "Fly safe"), repeatEveryMinute * 60000 + 5000 - (int)stopwatch.ElapsedMilliseconds);
                 Assert.True(Said(chat, "Fly safe"));
             }
             finally

@@ -31,11 +31,11 @@ namespace ValneVex.Tests
             ServerItem server = fixture.StartTask(fixture.Plan("Race"));
             try
             {
-                fixture.RunRace(server);
+                long raceId = fixture.RunRace(server);
 
-                DataTable race = Query("select users, taskid from races where rowid = @raceid", server.LastRaceId);
+                DataTable race = Query("select users, taskid from races where rowid = @raceid", raceId);
                 Assert.Equal(2, race.Rows[0].Field<long>("users"));
-                DataTable results = Query("select player, status from raceresults where raceid = @raceid order by rank", server.LastRaceId);
+                DataTable results = Query("select player, status from raceresults where raceid = @raceid order by rank", raceId);
                 Assert.Equal(new[] { "Anna:Finished", "Bert:Landed" }, results.Rows.Cast<DataRow>().Select(r => r.Field<string>("player") + ":" + r.Field<string>("status")));
                 Assert.Single(Directory.GetFiles(Path.Combine(fixture.PlanFolder, "copies"), "*.csv"));
             }
@@ -54,9 +54,9 @@ namespace ValneVex.Tests
             ServerItem server = fixture.StartTask(fixture.Plan("Logged"));
             try
             {
-                fixture.RunRace(server);
+                long raceId = fixture.RunRace(server);
 
-                DataTable log = Query("select eventtype, dataresult from serverlog where raceid = @raceid", server.LastRaceId);
+                DataTable log = Query("select eventtype, dataresult from serverlog where raceid = @raceid", raceId);
                 Assert.Contains(log.Rows.Cast<DataRow>(), r => r.Field<long>("eventtype") == (long)EventDeclaration.EventType.UserCompletedTask
                     && r.Field<string>("dataresult").Split(new[] { "\r\n" }, System.StringSplitOptions.None).Contains(string.Format("{0}|Anna", (int)DataDeclaration.TypeOfData.User1)));
                 string logFile = Directory.GetFiles(fixture.ServerSettings.LogDirectory).Single();

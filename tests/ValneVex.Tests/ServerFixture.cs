@@ -1,11 +1,15 @@
 using Programsettings;
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ValneVex.CDS;
+using Xunit;
 
 namespace ValneVex.Tests
 {
@@ -79,10 +83,12 @@ namespace ValneVex.Tests
         }
 
         /// <summary>
-        /// Runs a race of two pilots on the started server: Anna finishes, Bert lands.
+        /// Runs a race of two pilots on the started server: Anna finishes, Bert lands. Returns the
+        /// race's row in the races table.
         /// </summary>
-        public void RunRace(ServerItem server)
+        public long RunRace(ServerItem server)
         {
+            TaskItem task = server.CurrentTask;
             PilotLine("Anna (1) connected.");
             PilotLine("Bert (2) connected.");
             PilotLine("Anna entered the game.");
@@ -94,7 +100,11 @@ namespace ValneVex.Tests
             PilotLine("Bert started task.");
             PilotLine("Anna completed task.");
             PilotLine("Bert landed.");
-            WaitFor(() => server.LastRaceId > 0);
+            // The server restarts with its next task once the race is over; ValneVex stores the race before.
+            WaitFor(() => server.State == ServerState.TaskRunning);
+            Database.Database database = Database.Database.Instance;
+            return database.Query("select max(rowid) as id from races where taskid = @taskid",
+                new List<SQLiteParameter> { new SQLiteParameter("taskid", database.GetTaskId(task)) }).Rows[0].Field<long>("id");
         }
 
         /// <summary>
@@ -122,11 +132,18 @@ namespace ValneVex.Tests
             return new ServerItem(serverSettings ?? ServerSettings, new Control());
         }
 
+        /// <summary>
+        /// Waits until the condition comes true; the test fails when it does not within the time.
+        /// </summary>
         public static void WaitFor(Func<bool> condition, int milliseconds = 15000)
         {
             Stopwatch stopwatch = Stopwatch.StartNew();
-            while (!condition() && stopwatch.ElapsedMilliseconds < milliseconds)
+            while (!condition())
             {
+                if (stopwatch.ElapsedMilliseconds >= milliseconds)
+                {
+                    Assert.Fail(string.Format("The condition did not come true within {0} ms.", milliseconds));
+                }
                 // Work that a shown window hands to its own thread runs here.
                 Application.DoEvents();
                 Thread.Sleep(50);

@@ -36,6 +36,21 @@ namespace ValneVex.Tests
         }
 
         [Fact]
+        public void AMissingLanguageFileIsWrittenAndTheOtherKeepsTheUsersEdit()
+        {
+            string languages = Path.Combine(HelperFunctions.GetUserConfigPath(), "Languages");
+            string english = Path.Combine(languages, "9.xml"), german = Path.Combine(languages, "1031.xml");
+            new LanguageAPI(true);
+            File.WriteAllText(german, File.ReadAllText(german).Replace("Jan Beispiel", "Edited by the user"));
+            File.Delete(english);
+
+            new LanguageAPI(true);
+
+            Assert.True(File.Exists(english));
+            Assert.Contains("Edited by the user", File.ReadAllText(german));
+        }
+
+        [Fact]
         public void TheUserInterfaceTakesTheLanguageOfTheCulture()
         {
             CultureInfo culture = CultureInfo.CurrentUICulture;

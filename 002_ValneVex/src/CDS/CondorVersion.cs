@@ -15,7 +15,6 @@ namespace ValneVex.CDS
             v2
         }
 
-        public string Filename { get; }
         public int MajorPart { get; private set; }
         public int MinorPart { get; private set; }
         public int BuildPart { get; private set; }
@@ -31,7 +30,6 @@ namespace ValneVex.CDS
 
         public CondorVersion(string filename, bool load)
         {
-            Filename = filename;
             if (load && File.Exists(filename))
             {
                 FileVersionInfo info = FileVersionInfo.GetVersionInfo(filename);

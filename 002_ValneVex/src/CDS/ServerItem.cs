@@ -75,7 +75,6 @@ namespace ValneVex.CDS
         public bool HideAdminPassword => ServerSettings.HideAdminPassword;
         public List<UserItem> Users => userList.Items;
         public int FlightplanCount => tasklist.Count;
-        public long LastRaceId { get; private set; } = -1;
 
         public event OnServerStateChangedWithIdHandler OnServerStateChanged;
         public event OnRefreshHandler OnRefresh;
@@ -565,7 +564,6 @@ namespace ValneVex.CDS
                 {
                     ctdb.UploadResults(resultFile, raceId.ToString());
                 }
-                LastRaceId = raceId;
             }
             catch (Exception ex)
             {

@@ -47,14 +47,11 @@ namespace ValneVex.Database
 
         public static Database Instance => instance ?? (instance = new Database());
 
-        public string Filename { get; }
-
         private Database()
         {
             string path = HelperFunctions.GetUserConfigPath();
             Directory.CreateDirectory(path);
-            Filename = Path.Combine(path, DATABASE_FILENAME);
-            connectionString = new SQLiteConnectionStringBuilder { DataSource = Filename }.ConnectionString;
+            connectionString = new SQLiteConnectionStringBuilder { DataSource = Path.Combine(path, DATABASE_FILENAME) }.ConnectionString;
 
             // The file is created by the first open.
             Execute(SQL_CREATE_TASKS, null);

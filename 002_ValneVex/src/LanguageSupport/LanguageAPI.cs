@@ -56,7 +56,7 @@ namespace ValneVex.LanguageSupport
         /// <summary>
         /// Creates an empty text store.
         /// </summary>
-        /// <param name="load">true: write the English and German files if one of them is missing,
+        /// <param name="load">true: write the English or the German file where it is missing,
         /// list the language files and load the language of the current UI culture (English when
         /// there is no file for it); false: no file is touched, as the generators of
         /// CreateDefaultLanguage need it before CreateAndLoadLanguageFile.</param>
@@ -68,9 +68,14 @@ namespace ValneVex.LanguageSupport
 
             if (load)
             {
-                if (!File.Exists(GetLanguageFilename(LCID_ENGLISH)) || !File.Exists(GetLanguageFilename(LCID_GERMAN)))
+                if (!File.Exists(GetLanguageFilename(LCID_ENGLISH)))
                 {
-                    CreateDefaultLanguage.CreateAndSave();
+                    CreateDefaultLanguage.CreateAndSaveEnglish();
+                }
+
+                if (!File.Exists(GetLanguageFilename(LCID_GERMAN)))
+                {
+                    CreateDefaultLanguage.CreateAndSaveGerman();
                 }
 
                 ReadLanguages();
@@ -151,6 +156,29 @@ namespace ValneVex.LanguageSupport
             }
         }
 
+        public void LoadLanguageFile(int lcid)
+        {
+            texts.Clear();
+            selectedLCID = lcid;
+            selectedAuthor = string.Empty;
+
+            string filename = GetLanguageFilename(lcid);
+            if (File.Exists(filename))
+            {
+                // PreserveWhitespace keeps texts that are only blanks.
+                XElement root = XDocument.Load(filename, LoadOptions.PreserveWhitespace).Root;
+                selectedAuthor = (string)root.Attribute(ATTRIBUTE_AUTHOR) ?? string.Empty;
+
+                foreach (XElement section in root.Elements(ELEMENT_SECTION))
+                {
+                    foreach (XElement text in section.Elements(ELEMENT_TEXT))
+                    {
+                        SetText((string)section.Attribute(ATTRIBUTE_NAME), (string)text.Attribute(ATTRIBUTE_KEY), text.Value);
+                    }
+                }
+            }
+        }
+
         /// <summary>
         /// Name of a language in that language, for example "Deutsch (Deutschland)" for 1031.
         /// </summary>
@@ -207,29 +235,6 @@ namespace ValneVex.LanguageSupport
             }
 
             return LCID_ENGLISH;
-        }
-
-        public void LoadLanguageFile(int lcid)
-        {
-            texts.Clear();
-            selectedLCID = lcid;
-            selectedAuthor = string.Empty;
-
-            string filename = GetLanguageFilename(lcid);
-            if (File.Exists(filename))
-            {
-                // PreserveWhitespace keeps texts that are only blanks.
-                XElement root = XDocument.Load(filename, LoadOptions.PreserveWhitespace).Root;
-                selectedAuthor = (string)root.Attribute(ATTRIBUTE_AUTHOR) ?? string.Empty;
-
-                foreach (XElement section in root.Elements(ELEMENT_SECTION))
-                {
-                    foreach (XElement text in section.Elements(ELEMENT_TEXT))
-                    {
-                        SetText((string)section.Attribute(ATTRIBUTE_NAME), (string)text.Attribute(ATTRIBUTE_KEY), text.Value);
-                    }
-                }
-            }
         }
 
         #endregion

@@ -13,14 +13,13 @@ namespace Logging
 
         private static Log instance;
         private readonly object lockObject = new object();
+        private readonly string filename;
 
         public static Log Instance => instance ?? (instance = new Log());
 
-        public string Filename { get; }
-
         private Log()
         {
-            Filename = Path.Combine(HelperFunctions.GetUserConfigPath(), LOG_FILENAME);
+            filename = Path.Combine(HelperFunctions.GetUserConfigPath(), LOG_FILENAME);
         }
 
         public void Write(string message)
@@ -33,8 +32,8 @@ namespace Logging
             string line = string.Format("{0:yyyy-MM-dd HH:mm:ss.fff} {1}{2}", DateTime.Now, method.Length > 0 ? method + ": " : string.Empty, message);
             lock (lockObject)
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(Filename));
-                File.AppendAllText(Filename, line + Environment.NewLine);
+                Directory.CreateDirectory(Path.GetDirectoryName(filename));
+                File.AppendAllText(filename, line + Environment.NewLine);
             }
         }
     }

@@ -3,15 +3,13 @@ using ValneVex.Common;
 using ValneVex.LanguageSupport;
 using Programsettings;
 
-namespace ValneVex.Scheduler
-{
+namespace ValneVex.Scheduler {
     /// <summary>
     /// Scheduler action that starts a server: a new one made from the simulator install, any
     /// existing one that is free, or the configured server at ServerPath; with a local flightplan
     /// or one fetched from an FTP server.
     /// </summary>
-    public class SchedulerActionStartServer : ISchedulerAction
-    {
+    public class SchedulerActionStartServer : ISchedulerAction {
         public ServerActionType ServerAction { get; set; }
         public string ServerPath { get; set; }
         public string Servername { get; set; }
@@ -27,27 +25,22 @@ namespace ValneVex.Scheduler
 
         private readonly LanguageAPI language = LanguageAPI.Instance;
 
-        public SchedulerActionStartServer()
-        {
+        public SchedulerActionStartServer() {
             SetDefaultValues();
         }
 
-        public SchedulerActionList.ActionType GetActionType()
-        {
+        public SchedulerActionList.ActionType GetActionType() {
             return SchedulerActionList.ActionType.StartServer;
         }
 
-        public string GetCaption()
-        {
+        public string GetCaption() {
             return language.GetText(CreateDefaultLanguage.SECTION_SCHEDULER, CreateDefaultLanguage.SCHEDULER_STARTSERVER);
         }
 
-        public string GetDetailsText()
-        {
+        public string GetDetailsText() {
             string flightplan = UseLocalFile ? LocalFlightplan : FTPFilename;
             string text;
-            switch (ServerAction)
-            {
+            switch (ServerAction) {
                 case ServerActionType.CreateNewServer:
                     text = string.Format(language.GetText(CreateDefaultLanguage.SECTION_SCHEDULER, CreateDefaultLanguage.SCHEDULER_STARTNEWSERVERTEXT_CAPTION), flightplan);
                     break;
@@ -61,19 +54,16 @@ namespace ValneVex.Scheduler
             return text;
         }
 
-        public string GetXMLData()
-        {
+        public string GetXMLData() {
             return this.SerializeObject();
         }
 
         /// <summary>
         /// Data that does not deserialize resets every field to its default, like the close action.
         /// </summary>
-        public void SetXMLData(string data)
-        {
+        public void SetXMLData(string data) {
             var tmp = this.DeserializeObject(data);
-            if (tmp != null)
-            {
+            if (tmp != null) {
                 ServerAction = tmp.ServerAction;
                 ServerPath = tmp.ServerPath;
                 Servername = tmp.Servername;
@@ -87,20 +77,16 @@ namespace ValneVex.Scheduler
                 StopAfterOneFlight = tmp.StopAfterOneFlight;
                 Version = tmp.Version;
             }
-            else
-            {
+            else {
                 SetDefaultValues();
             }
         }
 
-        private string GetServerName()
-        {
+        private string GetServerName() {
             string result = string.Empty;
             var settings = Settings.Instance;
-            for (int i = 0; i < settings.User.Servers.Count; i++)
-            {
-                if (settings.User.Servers[i].Filename.ToLower() == ServerPath.ToLower())
-                {
+            for (int i = 0; i < settings.User.Servers.Count; i++) {
+                if (settings.User.Servers[i].Filename.ToLower() == ServerPath.ToLower()) {
                     result = settings.User.Servers[i].Displayname;
                     break;
                 }
@@ -112,8 +98,7 @@ namespace ValneVex.Scheduler
         /// A new action names no server yet (TakeThisServer with an empty path), so the settings
         /// page starts without a selection.
         /// </summary>
-        private void SetDefaultValues()
-        {
+        private void SetDefaultValues() {
             ServerAction = ServerActionType.TakeThisServer;
             ServerPath = string.Empty;
             Servername = string.Empty;
@@ -128,8 +113,7 @@ namespace ValneVex.Scheduler
             Version = CondorVersion.CondorMainVersion.v2;
         }
 
-        public enum ServerActionType
-        {
+        public enum ServerActionType {
             CreateNewServer,
             TakeExistingServer,
             TakeThisServer

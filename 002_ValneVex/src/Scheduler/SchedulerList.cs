@@ -15,20 +15,19 @@ namespace ValneVex.Scheduler
         public const string SCHEDULER_FILENAME = "scheduler.xml";
 
         private static SchedulerList instance;
+        private readonly string filename;
 
         public static SchedulerList Instance => instance ?? (instance = new SchedulerList());
 
         public List<SchedulerItem> Items { get; private set; }
 
-        public string Filename { get; }
-
         private SchedulerList()
         {
-            Filename = Path.Combine(HelperFunctions.GetUserConfigPath(), SCHEDULER_FILENAME);
+            filename = Path.Combine(HelperFunctions.GetUserConfigPath(), SCHEDULER_FILENAME);
             Items = new List<SchedulerItem>();
-            if (File.Exists(Filename))
+            if (File.Exists(filename))
             {
-                using (FileStream stream = File.OpenRead(Filename))
+                using (FileStream stream = File.OpenRead(filename))
                 {
                     Items = (List<SchedulerItem>)new XmlSerializer(typeof(List<SchedulerItem>)).Deserialize(stream);
                 }
@@ -85,8 +84,8 @@ namespace ValneVex.Scheduler
 
         public void Save()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(Filename));
-            using (FileStream stream = File.Create(Filename))
+            Directory.CreateDirectory(Path.GetDirectoryName(filename));
+            using (FileStream stream = File.Create(filename))
             {
                 new XmlSerializer(typeof(List<SchedulerItem>)).Serialize(stream, Items);
             }
