@@ -80,7 +80,6 @@ namespace ValneVex.CDS
         public bool HideAdminPassword => ServerSettings.HideAdminPassword;
         public List<UserItem> Users => userList.Items;
         public int FlightplanCount => tasklist.Count;
-        public long LastRaceId { get; private set; } = -1;
 
         public event OnServerStateChangedWithIdHandler OnServerStateChanged;
         public event OnRefreshHandler OnRefresh;
@@ -591,7 +590,6 @@ namespace ValneVex.CDS
                     ctdb?.UploadResults(resultFile, raceId.ToString());
                 }
                 SetTaskData();
-                LastRaceId = raceId;
             }
             catch (Exception ex)
             {
