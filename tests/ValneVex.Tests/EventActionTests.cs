@@ -37,16 +37,15 @@ namespace ValneVex.Tests
         }
 
         [Fact]
-        public void SayTextAnswersAPilotsJoinWithHisName()
+        public void SayTextAnswersAPilotsJoinWithHisNameAndTheRunningTasksData()
         {
             ServerItem server = fixture.StartTask(fixture.Plan("Say",
-                Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.Say, new ActionSaySettings { Text = "Welcome %user%" })));
+                Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.Say, new ActionSaySettings { Text = "Welcome %user% to %taskname% in %landscapename%" })));
             List<string> chat = Chat(server);
             try
             {
                 fixture.PilotLine("Anna entered the game.");
-                ServerFixture.WaitFor(() => Said(chat, "Welcome Anna"));
-                Assert.True(Said(chat, "Welcome Anna"));
+                ServerFixture.WaitFor(() => Said(chat, "Welcome Anna to Say in Slovenia"));
             }
             finally
             {
@@ -102,10 +101,10 @@ namespace ValneVex.Tests
         }
 
         [Fact]
-        public void TaskinfoSaysTheTasksText()
+        public void TaskinfoWithNoLanguageChosenSaysTheTasksEnglishText()
         {
             ServerItem server = fixture.StartTask(fixture.Plan("Info", Action(EventDeclaration.EventType.TaskInfo, EventActionItem.EventActionType.Taskinfo,
-                new ActionSayTaskinfoSettings { LanguageLCID = 9 })));
+                new ActionSayTaskinfoSettings())));
             List<string> chat = Chat(server);
             try
             {

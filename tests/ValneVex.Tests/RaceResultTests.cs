@@ -49,19 +49,49 @@ namespace ValneVex.Tests
         public void ServerLogRowsAndLogFileHoldTheRacesEvents()
         {
             fixture.ServerSettings.SaveLogs = true;
+            fixture.ServerSettings.LiveSave = true;
             fixture.ServerSettings.LogDirectory = Path.Combine(fixture.PlanFolder, "logs");
-            fixture.ServerSettings.LogLanguageLCID = 9;
             ServerItem server = fixture.StartTask(fixture.Plan("Logged"));
             try
             {
                 long raceId = fixture.RunRace(server);
 
                 DataTable log = Query("select eventtype, dataresult from serverlog where raceid = @raceid", raceId);
+                Assert.Contains(log.Rows.Cast<DataRow>(), r => r.Field<long>("eventtype") == (long)EventDeclaration.EventType.ServerStarted);
                 Assert.Contains(log.Rows.Cast<DataRow>(), r => r.Field<long>("eventtype") == (long)EventDeclaration.EventType.UserCompletedTask
                     && r.Field<string>("dataresult").Split(new[] { "\r\n" }, System.StringSplitOptions.None).Contains(string.Format("{0}|Anna", (int)DataDeclaration.TypeOfData.User1)));
-                string logFile = Directory.GetFiles(fixture.ServerSettings.LogDirectory).Single();
+                // Written as it goes: the race's file begins with the start of its plan; the next plan has a file of its own.
+                string logFile = Directory.GetFiles(fixture.ServerSettings.LogDirectory).OrderBy(f => f).First();
+                Assert.Contains("ValneVex_Logged.fpl", File.ReadAllText(logFile));
                 Assert.Contains("Anna", File.ReadAllText(logFile));
                 Assert.Contains("Bert", File.ReadAllText(logFile));
+            }
+            finally
+            {
+                server.UnloadServer();
+            }
+        }
+
+        [Fact]
+        public void EachRaceIsStoredUnderThePlanThatRanWhenTheListComesRoundAgain()
+        {
+            ServerItem server = fixture.NewServerItem();
+            ServerFixture.WaitFor(() => server.StateAfterFirstStartFinished);
+            server.AddFlightplan(fixture.Plan("Alpha"));
+            server.AddFlightplan(fixture.Plan("Beta"));
+            server.FullStart(0);
+            try
+            {
+                ServerFixture.WaitFor(() => server.State == ServerState.TaskRunning);
+                for (int race = 0; race < 3; race++)
+                {
+                    fixture.RunRace(server);
+                }
+
+                Assert.True(server.FlightplanIsRunning(1));
+                DataTable races = Database.Database.Instance.Query("select t.displayname from races r join tasks t on t.rowid = r.taskid where t.filename like @folder order by r.rowid",
+                    new System.Collections.Generic.List<SQLiteParameter> { new SQLiteParameter("folder", fixture.PlanFolder + "%") });
+                Assert.Equal(new[] { "Alpha", "Beta", "Alpha" }, races.Rows.Cast<DataRow>().Select(r => r.Field<string>("displayname")));
             }
             finally
             {

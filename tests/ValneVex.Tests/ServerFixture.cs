@@ -48,7 +48,7 @@ namespace ValneVex.Tests
         public string Plan(string name, int condorVersion = 2300)
         {
             string filename = Path.Combine(PlanFolder, name + ".fpl");
-            File.WriteAllText(filename, string.Format("[Version]\r\nCondor version={0}\r\n[Task]\r\nTaskName={1}\r\nTaskID={2}\r\nTaskVersion=1\r\nCount=0\r\n", condorVersion, name, Guid.NewGuid()));
+            File.WriteAllText(filename, string.Format("[Version]\r\nCondor version={0}\r\n[Task]\r\nTaskName={1}\r\nLandscape=Slovenia\r\nTaskID={2}\r\nTaskVersion=1\r\nCount=0\r\n", condorVersion, name, Guid.NewGuid()));
             return filename;
         }
 
@@ -95,7 +95,7 @@ namespace ValneVex.Tests
             PilotLine("Bert entered the game.");
             WaitFor(() => server.Users.Count == 2);
             server.SendText("/start");
-            WaitFor(() => server.State == ServerState.RaceRunning || server.State == ServerState.FlightRunning);
+            WaitFor(() => server.State >= ServerState.FlightRunning);
             PilotLine("Anna started task.");
             PilotLine("Bert started task.");
             PilotLine("Anna completed task.");

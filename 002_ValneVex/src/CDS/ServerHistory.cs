@@ -99,7 +99,7 @@ namespace ValneVex.CDS
             if (logLanguage == null)
             {
                 logLanguage = new LanguageAPI(false);
-                logLanguage.LoadLanguageFile(serverSettings.LogLanguageLCID > 0 ? serverSettings.LogLanguageLCID : 9);
+                logLanguage.LoadLanguageFile(serverSettings.LogLanguageLCID);
             }
             DateTime time = serverSettings.LogUseUTC ? item.Time : item.Time.ToLocalTime();
             return string.Format("{0:yyyy-MM-dd HH:mm:ss}:> {1}", time, EventList?.GetEventText(item.EventType, item.Data, logLanguage, serverSettings.HideAdminPassword));

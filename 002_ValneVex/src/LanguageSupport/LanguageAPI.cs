@@ -156,13 +156,17 @@ namespace ValneVex.LanguageSupport
             }
         }
 
+        /// <summary>
+        /// Selects the language of the LCID; its texts are read from its file, or from the English
+        /// file when there is none for it (as for 0, no language chosen).
+        /// </summary>
         public void LoadLanguageFile(int lcid)
         {
             texts.Clear();
             selectedLCID = lcid;
             selectedAuthor = string.Empty;
 
-            string filename = GetLanguageFilename(lcid);
+            string filename = GetLanguageFilename(File.Exists(GetLanguageFilename(lcid)) ? lcid : LCID_ENGLISH);
             if (File.Exists(filename))
             {
                 // PreserveWhitespace keeps texts that are only blanks.
