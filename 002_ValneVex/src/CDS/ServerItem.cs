@@ -418,6 +418,8 @@ namespace ValneVex.CDS
                 serverAddress = GetServerAddress();
                 serverlist.DoEvent(serverAddress, ServerSettings.Filename, EventDeclaration.EventType.ServerAddressComplete, new List<DataResult>());
                 Watch();
+                // The task that runs now is registered on the results site as at its start.
+                StartCTDBTask();
                 userList.LoadListBox(GetControlLines(CONTROL_PILOTS));
             }
             parentControl.MyInvoke(() => OnProgramStateAfterFirstRun?.Invoke(running));
@@ -488,16 +490,24 @@ namespace ValneVex.CDS
             serverVariables.FlightplanName = current?.Displayname ?? string.Empty;
             interactList.Load(tasklist.DSHSettings.InteractList);
             interactList.StartPeriodicalText();
-            if (current != null && settings.User.UseCondorClub && !firstLoad)
+            if (!firstLoad)
+            {
+                StartCTDBTask();
+            }
+            SetTaskData();
+            SetState(ServerState.TaskRunning);
+        }
+
+        private void StartCTDBTask()
+        {
+            if (CurrentTask != null && settings.User.UseCondorClub)
             {
                 ctdb = new CTDB.CTDB();
                 ctdb.OnCTDBMessage += DoOnDisplayMessage;
                 ctdb.OnCTDBError += message => DoOnError(CreateDefaultLanguage.CTDB, message);
                 ctdb.OnIsTaskCTDB += DoOnIsTaskCTDB;
-                ctdb.StartTask(current, ServerSettings.Hostfile.ServerName, serverAddress);
+                ctdb.StartTask(CurrentTask, ServerSettings.Hostfile.ServerName, serverAddress);
             }
-            SetTaskData();
-            SetState(ServerState.TaskRunning);
         }
 
         private void DoOnFlightStarted(string text)
