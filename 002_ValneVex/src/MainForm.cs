@@ -30,6 +30,10 @@ namespace ValneVex
         /// Servers that the scheduler closes as soon as no pilot is left.
         /// </summary>
         private readonly List<ServerItem> closeWhenEmpty = new List<ServerItem>();
+        /// <summary>
+        /// Servers that the scheduler started to fly one flight only.
+        /// </summary>
+        private readonly List<ServerItem> stopAfterOneFlight = new List<ServerItem>();
 
         public List<ServerItem> Servers { get; } = new List<ServerItem>();
 
@@ -84,6 +88,22 @@ namespace ValneVex
             server.OnShowTaskHistory += ShowTaskHistory;
             server.OnShowTaskEditor += taskItem => ShowPage(new TaskEditorPage(taskItem), taskItem.Displayname);
             server.OnUserRemoved += name => CloseWhenEmpty(server, name);
+            // The server restarts when its flight is over, after the race is stored.
+            server.OnServerRestarted += text =>
+            {
+                if (stopAfterOneFlight.Remove(server))
+                {
+                    BeginInvoke(new Action(server.StopServer));
+                }
+            };
+            server.OnServerStateChanged += (id, state) =>
+            {
+                if (state == ServerState.ServerNotRunning)
+                {
+                    closeWhenEmpty.Remove(server);
+                    stopAfterOneFlight.Remove(server);
+                }
+            };
             Servers.Add(server);
             ShowPage(new ServerPage(server), serverSettings.Displayname);
             return server;
@@ -140,23 +160,28 @@ namespace ValneVex
                 return;
             }
 
+            string ftpError = null;
+            FTPServer ftp = new FTPServer();
+            ftp.OnFTPError += (part, error) => ftpError = string.Format("{0} - {1}", part, error);
             string flightplan = action.UseLocalFile ? action.LocalFlightplan :
-                new FTPServer().Download(settings.User.FTPServers.FirstOrDefault(f => f.Id == action.FTPServerId), action.FTPFilename, HelperFunctions.GetAppTempFolder());
+                ftp.Download(settings.User.FTPServers.FirstOrDefault(f => f.Id == action.FTPServerId), action.FTPFilename, HelperFunctions.GetAppTempFolder());
             if (!File.Exists(flightplan) || !server.AddFlightplan(flightplan))
             {
-                message = string.Format(GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_FLIGHTPLAN_NOT_FOUND_ERROR), flightplan);
+                message = ftpError ?? string.Format(GetSchedulerText(CreateDefaultLanguage.SCHEDULER_RUN_FLIGHTPLAN_NOT_FOUND_ERROR), flightplan);
                 return;
             }
-            // The name and password of the action go into host.ini for this start only.
-            HostFile hostfile = server.ServerSettings.Hostfile;
-            string serverName = hostfile.ServerName;
-            string password = hostfile.Password;
-            hostfile.ServerName = action.UseOriginalServername ? serverName : action.Servername;
-            hostfile.Password = action.UseOriginalPassword ? password : action.Password;
-            server.FullStart(server.FlightplanCount - 1);
-            hostfile.ServerName = serverName;
-            hostfile.Password = password;
+            // The name and password of the action are the server's for this start only.
+            server.FullStart(server.FlightplanCount - 1, action.UseOriginalServername ? null : action.Servername, action.UseOriginalPassword ? null : action.Password);
             okay = server.IsRunning;
+            if (!okay)
+            {
+                // A start is refused only when the server's port is in use.
+                message = language.GetText(CreateDefaultLanguage.SECTION_SERVERWINDOW, "CantStart");
+            }
+            else if (action.StopAfterOneFlight)
+            {
+                stopAfterOneFlight.Add(server);
+            }
         }
 
         /// <summary>
@@ -246,7 +271,8 @@ namespace ValneVex
         {
             page.UnloadPage();
             // Another tab is selected first: removing the selected tab leaves a stale selection.
-            tabControl.SelectedIndex = tabControl.TabPages.IndexOf(tab) > 0 ? tabControl.TabPages.IndexOf(tab) - 1 : 0;
+            // The only tab is unselected, as no tab is left to select.
+            tabControl.SelectedIndex = tabControl.TabPages.IndexOf(tab) > 0 ? tabControl.TabPages.IndexOf(tab) - 1 : tabControl.TabCount > 1 ? 0 : -1;
             tabControl.TabPages.Remove(tab);
             tab.Dispose();
         }

@@ -130,11 +130,16 @@ namespace CondorDedicated
             }
 
             StartFlightplan(0);
-            while (!File.Exists(closeFilename))
+            while (true)
             {
+                // Text typed just before the window is closed is still said.
                 foreach (string line in input.ReadNew())
                 {
                     Typed(line);
+                }
+                if (File.Exists(closeFilename))
+                {
+                    break;
                 }
                 foreach (string line in pilotLines.ReadNew())
                 {

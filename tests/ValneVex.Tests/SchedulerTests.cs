@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
 using System.Linq;
+using System.Windows.Forms;
 using ValneVex.CDS;
 using ValneVex.Scheduler;
 using Xunit;
@@ -92,6 +96,61 @@ namespace ValneVex.Tests
             Assert.True(next > DateTime.UtcNow && next <= DateTime.UtcNow.AddDays(3));
             Assert.Equal(first.TimeOfDay, next.TimeOfDay);
             Assert.Equal(0, (next - first).Days % 3);
+        }
+    
+        [Fact]
+        public void AStartForOneFlightStopsTheServerWhenItsFirstRaceIsStored()
+        {
+            string plan = fixture.Plan("Once");
+            RunSoon(SchedulerActionList.ActionType.StartServer, new SchedulerActionStartServer
+            {
+                ServerAction = SchedulerActionStartServer.ServerActionType.TakeThisServer,
+                ServerPath = fixture.ServerSettings.Filename,
+                UseLocalFile = true,
+                LocalFlightplan = plan,
+                UseOriginalServername = true,
+                UseOriginalPassword = true,
+                StopAfterOneFlight = true
+            });
+            ServerFixture.WaitFor(() => Server.State == ServerState.TaskRunning);
+            fixture.PilotLine("Anna (1) connected.");
+            fixture.PilotLine("Anna entered the game.");
+            ServerFixture.WaitFor(() => Server.Users.Count == 1);
+            Server.SendText("/start");
+            fixture.PilotLine("Anna started task.");
+            fixture.PilotLine("Anna completed task.");
+
+            ServerFixture.WaitFor(() => Server.State == ServerState.ServerNotRunning);
+            Database.Database database = Database.Database.Instance;
+            Assert.Equal(1, database.Query("select count(*) as n from races where taskid = @taskid",
+                new List<SQLiteParameter> { new SQLiteParameter("taskid", database.GetTaskId(new TaskItem(plan, TaskItem.ADDTYPE.ValneVex))) }).Rows[0].Field<long>("n"));
+        }
+
+        [Fact]
+        public void ATriggersStartIsTheLocalDateAndTimeOfTheDialogInUTC()
+        {
+            string timeZone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                DateTime tomorrow = DateTime.Today.AddDays(1);
+                SchedulerTriggerItem trigger = new SchedulerTriggerItem(1, true, DateTime.UtcNow, TriggerType.OneTime, new SchedulerOneTimeTrigger().GetXMLData());
+                using (TriggerForm dialog = new TriggerForm(trigger, addTrigger: true))
+                {
+                    dialog.Show();
+                    // The date picker keeps the time of day it was opened with.
+                    ((DateTimePicker)dialog.Controls.Find("dateTimePickerStartdate", true)[0]).Value = tomorrow.AddHours(12);
+                    ((DateTimePicker)dialog.Controls.Find("dateTimePickerStarttime", true)[0]).Value = tomorrow.AddHours(2);
+                    ((Button)dialog.Controls.Find("buttonSave", true)[0]).PerformClick();
+                }
+                Assert.Equal(tomorrow.AddHours(2), trigger.StartTime.ToLocalTime());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", timeZone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
     }
 }

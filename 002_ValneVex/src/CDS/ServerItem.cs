@@ -58,6 +58,11 @@ namespace ValneVex.CDS
         private string serverAddress = string.Empty;
         private DateTime raceStart;
         private HostFile hostFile;
+        /// <summary>
+        /// The host settings of the running start: those of the server, or a start's own name and
+        /// password; the server's settings stay as they are.
+        /// </summary>
+        private HostFile runHostfile;
         private DateTime startTime;
         private bool firstLoad;
         private bool refreshing;
@@ -70,6 +75,7 @@ namespace ValneVex.CDS
         public bool RunningAfterFirstStart { get; private set; }
         public ServerState State { get; private set; }
         public ServerState ServerState => State;
+        private HostFile Hostfile => runHostfile ?? ServerSettings.Hostfile;
         public ServerStatus.CDSStatus Status => serverStatus.Status;
         public CondorVersion.CondorMainVersion MainVersion => ServerSettings.GetCondorVersion().MainVersion;
         public bool IsRunning => State != ServerState.ServerNotRunning && State != ServerState.ServerStartTimeout;
@@ -251,8 +257,9 @@ namespace ValneVex.CDS
 
         /// <summary>
         /// Starts the server with the flightplan at displayIndex; a running server is closed first.
+        /// A server name or password given here is used for this start instead of the settings'.
         /// </summary>
-        public void FullStart(int displayIndex)
+        public void FullStart(int displayIndex, string serverName = null, string password = null)
         {
             if (IsRunning)
             {
@@ -271,6 +278,9 @@ namespace ValneVex.CDS
             hostFile = new HostFile(ServerSettings.GetCondorVersion(), Path.GetDirectoryName(ServerSettings.Filename));
             hostFile.Backup();
             hostFile.LoadValuesFromServerSettings(ServerSettings);
+            runHostfile = ServerSettings.Hostfile.Clone();
+            hostFile.ServerName = runHostfile.ServerName = serverName ?? runHostfile.ServerName;
+            hostFile.Password = runHostfile.Password = password ?? runHostfile.Password;
             hostFile.LastSFL = SFLFilename;
             hostFile.Save();
 
@@ -289,6 +299,8 @@ namespace ValneVex.CDS
             serverStatus.Reset();
             serverOutput.Reset();
             firstLoad = false;
+            // A start made before the check for an already running server replaces that check.
+            StateAfterFirstStartFinished = true;
             startTime = DateTime.Now;
             SetState(ServerState.ServerExecuting);
             processStartPool.Start(ServerSettings.Filename, string.Empty, Path.GetDirectoryName(ServerSettings.Filename),
@@ -455,6 +467,7 @@ namespace ValneVex.CDS
             tasklist.RemoveSFL(SFLFilename);
             hostFile?.Restore();
             hostFile = null;
+            runHostfile = null;
             serverStatus.Reset();
             serverOutput.Reset();
             userList.Clear();
@@ -485,7 +498,7 @@ namespace ValneVex.CDS
             tasklist.SetActiveTaskRunning();
             raceResults.Reset();
             current = CurrentTask;
-            serverVariables.Servername = ServerSettings.Hostfile.ServerName;
+            serverVariables.Servername = Hostfile.ServerName;
             serverVariables.FlightplanPath = current?.Filename ?? string.Empty;
             serverVariables.FlightplanName = current?.Displayname ?? string.Empty;
             interactList.Load(tasklist.DSHSettings.InteractList);
@@ -506,7 +519,7 @@ namespace ValneVex.CDS
                 ctdb.OnCTDBMessage += DoOnDisplayMessage;
                 ctdb.OnCTDBError += message => DoOnError(CreateDefaultLanguage.CTDB, message);
                 ctdb.OnIsTaskCTDB += DoOnIsTaskCTDB;
-                ctdb.StartTask(CurrentTask, ServerSettings.Hostfile.ServerName, serverAddress);
+                ctdb.StartTask(CurrentTask, Hostfile.ServerName, serverAddress);
             }
         }
 
@@ -545,7 +558,7 @@ namespace ValneVex.CDS
         private List<DataResult> GetServerData()
         {
             TaskItem task = CurrentTask;
-            HostFile host = ServerSettings.Hostfile;
+            HostFile host = Hostfile;
             return new List<DataResult>
             {
                 new DataResult(DataDeclaration.TypeOfData.Servername, host.ServerName),

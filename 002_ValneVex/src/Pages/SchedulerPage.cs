@@ -523,6 +523,8 @@ namespace ValneVex.Pages
         this.schedulerList.Remove(this.currentSchedulerItem.Id);
         Int32 index = this.listViewTasks.SelectedIndices[0];
         this.listViewTasks.Items.RemoveAt(index);
+        // The row that takes the removed row's index is another task.
+        this.currentIndex = -1;
         if (this.listViewTasks.Items.Count > 0)
           this.listViewTasks.SelectedIndices.Add(this.listViewTasks.Items.Count>index ? index : index - 1);
         this.removingTask = false;

@@ -205,11 +205,13 @@ namespace ValneVex.Scheduler
 
         private void SaveSettings()
         {
-            DateTime date = Programsettings.Settings.Instance.User.UseUTC ? dateTimePickerStartdate.Value : HelperFunctions.DateTimeToUTC(dateTimePickerStartdate.Value);
-            DateTime time = Programsettings.Settings.Instance.User.UseUTC ? dateTimePickerStarttime.Value : HelperFunctions.DateTimeToUTC(dateTimePickerStarttime.Value);
+            DateTime date = dateTimePickerStartdate.Value;
+            DateTime time = dateTimePickerStarttime.Value;
             // The year, month and day come from the date picker, and the hour, minute and second
-            // from the time picker. Milliseconds are dropped.
-            SchedulerTriggerItem.StartTime = new DateTime(date.Year, date.Month, date.Day, time.Hour, time.Minute, time.Second);
+            // from the time picker. Milliseconds are dropped. Both are combined before the start
+            // is converted to UTC.
+            DateTime start = new DateTime(date.Year, date.Month, date.Day, time.Hour, time.Minute, time.Second);
+            SchedulerTriggerItem.StartTime = Programsettings.Settings.Instance.User.UseUTC ? start : HelperFunctions.DateTimeToUTC(start);
             SchedulerTriggerItem.Active = checkBoxActive.Checked;
             SchedulerTriggerItem.Options = currentTriggerSetting.GetSettingsAsXML();
             // The cast assumes the TriggerType values follow the combo order used in
