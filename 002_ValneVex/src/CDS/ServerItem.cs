@@ -612,7 +612,6 @@ namespace ValneVex.CDS
                     // Without a result file the ticket is closed with no results.
                     ctdb?.UploadResults(resultFile, raceId.ToString());
                 }
-                SetTaskData();
             }
             catch (Exception ex)
             {

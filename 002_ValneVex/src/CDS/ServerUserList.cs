@@ -38,7 +38,7 @@ namespace ValneVex.CDS
 
             for (int i = 0; i < content.Count; i++)
             {
-                // Snapshot lines carry no id, so a known pilot keeps the id he connected with.
+                // Snapshot lines carry no id, so a known pilot keeps the id of his connection.
                 AddUser(content[i], GetUserId(content[i]));
             }
             RemoveUsers();
