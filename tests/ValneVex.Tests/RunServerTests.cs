@@ -1,7 +1,5 @@
 using Programsettings;
 using System.Collections.Generic;
-using System.Data;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -135,12 +133,6 @@ namespace ValneVex.Tests
             }
         }
     
-        private static long Races(TaskItem task)
-        {
-            return Database.Database.Instance.Query("select count(*) as n from races where taskid = @taskid",
-                new List<SQLiteParameter> { new SQLiteParameter("taskid", Database.Database.Instance.GetTaskId(task)) }).Rows[0].Field<long>("n");
-        }
-
         [Fact]
         public void AServerRunningAtStartIsWatchedWithItsListAndPilotsAndClosedAsOneStartedHere()
         {
@@ -161,7 +153,7 @@ namespace ValneVex.Tests
             fixture.PilotLine("Anna started task.");
             fixture.PilotLine("Anna completed task.");
             ServerFixture.WaitFor(() => first.FlightplanIsRunning(1));
-            Assert.Equal(1, Races(a));
+            Assert.Equal(1, ServerFixture.Races(a));
             // ValneVex ends without closing the server, as when its process is killed.
             ((System.Threading.Timer)typeof(ServerItem).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(first)).Dispose();
 
@@ -173,15 +165,15 @@ namespace ValneVex.Tests
                 Assert.True(again.FlightplanIsRunning(1));
                 Assert.Equal(2, fixture.ServerSettings.LastFlightplans.Count);
                 Assert.Equal("1", Assert.Single(again.Users).Id);
-                Assert.Equal(1, Races(a));
+                Assert.Equal(1, ServerFixture.Races(a));
 
                 fixture.PilotLine("Anna entered the game.");
                 again.SendText("/start");
                 fixture.PilotLine("Anna started task.");
                 fixture.PilotLine("Anna landed.");
                 ServerFixture.WaitFor(() => again.FlightplanIsRunning(0));
-                Assert.Equal(1, Races(again.GetFlightplan(1, true, false)));
-                Assert.Equal(1, Races(a));
+                Assert.Equal(1, ServerFixture.Races(again.GetFlightplan(1, true, false)));
+                Assert.Equal(1, ServerFixture.Races(a));
             }
             finally
             {

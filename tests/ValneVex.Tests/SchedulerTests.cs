@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Forms;
 using ValneVex.CDS;
@@ -121,9 +118,7 @@ namespace ValneVex.Tests
             fixture.PilotLine("Anna completed task.");
 
             ServerFixture.WaitFor(() => Server.State == ServerState.ServerNotRunning);
-            Database.Database database = Database.Database.Instance;
-            Assert.Equal(1, database.Query("select count(*) as n from races where taskid = @taskid",
-                new List<SQLiteParameter> { new SQLiteParameter("taskid", database.GetTaskId(new TaskItem(plan, TaskItem.ADDTYPE.ValneVex))) }).Rows[0].Field<long>("n"));
+            Assert.Equal(1, ServerFixture.Races(new TaskItem(plan, TaskItem.ADDTYPE.ValneVex)));
         }
 
         [Fact]

@@ -108,6 +108,15 @@ namespace ValneVex.Tests
         }
 
         /// <summary>
+        /// How many races of the task the program has stored.
+        /// </summary>
+        public static long Races(TaskItem task)
+        {
+            return Database.Database.Instance.Query("select count(*) as n from races where taskid = @taskid",
+                new List<SQLiteParameter> { new SQLiteParameter("taskid", Database.Database.Instance.GetTaskId(task)) }).Rows[0].Field<long>("n");
+        }
+
+        /// <summary>
         /// Starts a program of the machine for the test, and ends it with the test.
         /// </summary>
         public static Process StartService(string filename, string arguments)

@@ -78,7 +78,7 @@ namespace ValneVex.CDS
             string name = string.IsNullOrEmpty(taskItem.TaskName) ? taskItem.Displayname : taskItem.TaskName;
             var wind = taskItem.Weather.Wind;
             var thermals = taskItem.Weather.Thermals;
-            double cloudbase = (thermals.Temperature - thermals.Dew) * CLOUDBASE_PER_DEGREE;
+            double cloudbase = GetCloudbase(taskItem);
             return new List<DataResult>
             {
                 new DataResult(DataDeclaration.TypeOfData.LandscapeName, taskItem.Landscape),
@@ -171,7 +171,7 @@ namespace ValneVex.CDS
             // Thermals end at the cloud base, or at the inversion when the air is too dry for
             // clouds. Activity 0 means no thermals, and so no clouds.
             var thermals = taskItem.Weather.Thermals;
-            double cloudbase = (thermals.Temperature - thermals.Dew) * CLOUDBASE_PER_DEGREE;
+            double cloudbase = GetCloudbase(taskItem);
             bool hasThermals = thermals.Activity > 0;
             bool hasClouds = hasThermals && cloudbase < thermals.InversionHeight;
             if (!hasClouds)
@@ -236,6 +236,11 @@ namespace ValneVex.CDS
                 new DataResult(DataDeclaration.TypeOfData.WaypointBottom, bottomText),
                 new DataResult(DataDeclaration.TypeOfData.WaypointTop, Math.Round(top).ToString())
             }, false);
+        }
+
+        private static double GetCloudbase(TaskItem taskItem)
+        {
+            return (taskItem.Weather.Thermals.Temperature - taskItem.Weather.Thermals.Dew) * CLOUDBASE_PER_DEGREE;
         }
 
         private static string Fill(LanguageAPI language, string key, List<DataResult> values)
