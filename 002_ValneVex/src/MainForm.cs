@@ -261,8 +261,9 @@ namespace ValneVex
         {
             TabPage tab = new TabPage(caption);
             page.Dock = DockStyle.Fill;
-            tab.Controls.Add(page);
+            // The tab is in place first: the page is laid out at the tab's size.
             tabControl.TabPages.Add(tab);
+            tab.Controls.Add(page);
             tabControl.SelectedTab = tab;
             page.OnUserControlClosed += () => ClosePage(tab, page);
         }

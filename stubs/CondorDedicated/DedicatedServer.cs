@@ -132,13 +132,14 @@ namespace CondorDedicated
             StartFlightplan(0);
             while (true)
             {
-                // Text typed just before the window is closed is still said.
+                // Text typed just before the window is closed is still said and shown.
                 foreach (string line in input.ReadNew())
                 {
                     Typed(line);
                 }
                 if (File.Exists(closeFilename))
                 {
+                    Publish();
                     break;
                 }
                 foreach (string line in pilotLines.ReadNew())

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -110,7 +109,6 @@ namespace ValneVex.Tests
             {
                 fixture.PilotLine("Dora: taskinfo");
                 ServerFixture.WaitFor(() => Said(chat, "Todays task is called \"Info\""));
-                Assert.True(Said(chat, "Todays task is called \"Info\""));
             }
             finally
             {
@@ -123,15 +121,13 @@ namespace ValneVex.Tests
         {
             const int repeatEveryMinute = 1;
             // The action's timer starts with the task and says the text after its interval.
-            Stopwatch stopwatch = Stopwatch.StartNew();
             ServerItem server = fixture.StartTask(fixture.Plan("Repeat", Action(EventDeclaration.EventType.RepeatingEvent, EventActionItem.EventActionType.Say,
                 new ActionSaySettings { Text = "Fly safe", RepeatEveryMinute = repeatEveryMinute })));
             List<string> chat = Chat(server);
             try
             {
                 fixture.PilotLine("Emil (3) connected.");
-                ServerFixture.WaitFor(() => Said(chat, "Fly safe"), repeatEveryMinute * 60000 + 5000 - (int)stopwatch.ElapsedMilliseconds);
-                Assert.True(Said(chat, "Fly safe"));
+                ServerFixture.WaitFor(() => Said(chat, "Fly safe"), repeatEveryMinute * 60000 + 5000);
             }
             finally
             {

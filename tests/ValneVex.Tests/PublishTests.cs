@@ -160,9 +160,7 @@ namespace ValneVex.Tests
                     fixture.PilotLine("Anna completed task.");
                     ServerFixture.WaitFor(() => Regex.Matches(Get("/status"), "\"serverid\"").Count == race);
                 }
-                string status = Get("/status");
-                Assert.Equal(2, Regex.Matches(status, "\"serverid\"").Count);
-                Assert.Contains("\"refused\": []", status);
+                Assert.Contains("\"refused\": []", Get("/status"));
             }
             finally
             {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using ValneVex.CDS;
+using ValneVex.Common;
 using Xunit;
 
 namespace ValneVex.Tests
@@ -66,7 +67,6 @@ namespace ValneVex.Tests
 
                 server.KickUser("Anna");
                 ServerFixture.WaitFor(() => removed.Contains("Anna"));
-                Assert.Contains("Anna", removed);
 
                 fixture.PilotLine("Anna (7) connected.");
                 fixture.PilotLine("Anna landed.");
@@ -143,8 +143,10 @@ namespace ValneVex.Tests
             ServerItem first = fixture.NewServerItem();
             ServerFixture.WaitFor(() => first.StateAfterFirstStartFinished);
             first.AddFlightplan(fixture.Plan("A"));
-            first.AddFlightplan(fixture.Plan("B"));
-            first.FullStart(0);
+            first.AddFlightplan(fixture.Plan("B", new InteractItem(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.Say,
+                new ActionSaySettings { Text = "Hello %user% on %servername%" }.SerializeObject())));
+            // A start with its own name, as a scheduler action makes it.
+            first.FullStart(0, "Evening Cup");
             TaskItem a = first.CurrentTask;
             ServerFixture.WaitFor(() => first.State == ServerState.TaskRunning);
             fixture.PilotLine("Anna (1) connected.");
@@ -158,6 +160,8 @@ namespace ValneVex.Tests
             ((System.Threading.Timer)typeof(ServerItem).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(first)).Dispose();
 
             ServerItem again = fixture.NewServerItem();
+            List<string> talk = new List<string>();
+            again.OnUserTalked += (user, text) => { lock (talk) talk.Add(text); };
             try
             {
                 ServerFixture.WaitFor(() => again.StateAfterFirstStartFinished && again.Status == ServerStatus.CDSStatus.JoiningEnabled);
@@ -168,6 +172,7 @@ namespace ValneVex.Tests
                 Assert.Equal(1, ServerFixture.Races(a));
 
                 fixture.PilotLine("Anna entered the game.");
+                ServerFixture.WaitFor(() => { lock (talk) return talk.Any(t => t.Contains("Hello Anna on Evening Cup")); });
                 again.SendText("/start");
                 fixture.PilotLine("Anna started task.");
                 fixture.PilotLine("Anna landed.");
@@ -178,6 +183,7 @@ namespace ValneVex.Tests
             finally
             {
                 again.UnloadServer();
+                Settings.Instance.User.TaskSearchPaths.Remove(fixture.PlanFolder);
             }
             Assert.Equal(before, File.ReadAllText(Path.Combine(fixture.Folder, "Settings", "host.ini")));
             Assert.Equal(new[] { "CondorDedicated.exe", "Log", "Settings", "input.txt", "pilots.txt" },

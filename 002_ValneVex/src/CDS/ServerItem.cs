@@ -57,12 +57,11 @@ namespace ValneVex.CDS
         private CTDB.CTDB ctdb;
         private string serverAddress = string.Empty;
         private DateTime raceStart;
-        private HostFile hostFile;
         /// <summary>
         /// The host settings of the running start: those of the server, or a start's own name and
         /// password; the server's settings stay as they are.
         /// </summary>
-        private HostFile runHostfile;
+        private HostFile hostFile;
         private DateTime startTime;
         private bool firstLoad;
         private bool refreshing;
@@ -75,7 +74,7 @@ namespace ValneVex.CDS
         public bool RunningAfterFirstStart { get; private set; }
         public ServerState State { get; private set; }
         public ServerState ServerState => State;
-        private HostFile Hostfile => runHostfile ?? ServerSettings.Hostfile;
+        private HostFile Hostfile => hostFile ?? ServerSettings.Hostfile;
         public ServerStatus.CDSStatus Status => serverStatus.Status;
         public CondorVersion.CondorMainVersion MainVersion => ServerSettings.GetCondorVersion().MainVersion;
         public bool IsRunning => State != ServerState.ServerNotRunning && State != ServerState.ServerStartTimeout;
@@ -278,9 +277,8 @@ namespace ValneVex.CDS
             hostFile = new HostFile(ServerSettings.GetCondorVersion(), Path.GetDirectoryName(ServerSettings.Filename));
             hostFile.Backup();
             hostFile.LoadValuesFromServerSettings(ServerSettings);
-            runHostfile = ServerSettings.Hostfile.Clone();
-            hostFile.ServerName = runHostfile.ServerName = serverName ?? runHostfile.ServerName;
-            hostFile.Password = runHostfile.Password = password ?? runHostfile.Password;
+            hostFile.ServerName = serverName ?? hostFile.ServerName;
+            hostFile.Password = password ?? hostFile.Password;
             hostFile.LastSFL = SFLFilename;
             hostFile.Save();
 
@@ -467,7 +465,6 @@ namespace ValneVex.CDS
             tasklist.RemoveSFL(SFLFilename);
             hostFile?.Restore();
             hostFile = null;
-            runHostfile = null;
             serverStatus.Reset();
             serverOutput.Reset();
             userList.Clear();
