@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using ValneVex.CDS;
-using ValneVex.Common;
 using ValneVex.Web;
 using Xunit;
 
@@ -18,33 +16,16 @@ namespace ValneVex.Tests
     {
         private readonly ServerFixture fixture = new ServerFixture();
 
-        private static InteractItem Action(EventDeclaration.EventType eventType, EventActionItem.EventActionType action, object settings)
-        {
-            return new InteractItem(eventType, action, settings.SerializeObject());
-        }
-
-        private static List<string> Chat(ServerItem server)
-        {
-            List<string> chat = new List<string>();
-            server.OnUserTalked += (user, text) => { lock (chat) chat.Add(text); };
-            return chat;
-        }
-
-        private static bool Said(List<string> chat, string text)
-        {
-            lock (chat) return chat.Any(t => t.Contains(text));
-        }
-
         [Fact]
         public void SayTextAnswersAPilotsJoinWithHisNameAndTheRunningTasksData()
         {
             ServerItem server = fixture.StartTask(fixture.Plan("Say",
-                Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.Say, new ActionSaySettings { Text = "Welcome %user% to %taskname% in %landscapename%" })));
-            List<string> chat = Chat(server);
+                ServerFixture.Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.Say, new ActionSaySettings { Text = "Welcome %user% to %taskname% in %landscapename%" })));
+            List<string> chat = ServerFixture.Chat(server);
             try
             {
                 fixture.PilotLine("Anna entered the game.");
-                ServerFixture.WaitFor(() => Said(chat, "Welcome Anna to Say in Slovenia"));
+                ServerFixture.WaitFor(() => ServerFixture.Said(chat, "Welcome Anna to Say in Slovenia"));
             }
             finally
             {
@@ -59,7 +40,7 @@ namespace ValneVex.Tests
             string output = Path.Combine(fixture.PlanFolder, "joined.txt");
             File.WriteAllText(script, "#!/bin/sh\necho \"$1\" > \"$2\"\n");
             System.Diagnostics.Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
-            ServerItem server = fixture.StartTask(fixture.Plan("File", Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.StartFile,
+            ServerItem server = fixture.StartTask(fixture.Plan("File", ServerFixture.Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.StartFile,
                 new ActionLocalFileSettings { Filename = script, Arguments = "%user% \"" + output + "\"", WorkingDirectory = fixture.PlanFolder })));
             try
             {
@@ -81,7 +62,7 @@ namespace ValneVex.Tests
             listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
             listener.Start();
             WebPool.Instance.Start(new Control());
-            ServerItem server = fixture.StartTask(fixture.Plan("Url", Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.StartUrl,
+            ServerItem server = fixture.StartTask(fixture.Plan("Url", ServerFixture.Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.StartUrl,
                 new ActionUrlSettings { Url = string.Format("http://127.0.0.1:{0}/joined?user=%user%", port) })));
             try
             {
@@ -102,13 +83,13 @@ namespace ValneVex.Tests
         [Fact]
         public void TaskinfoWithNoLanguageChosenSaysTheTasksEnglishText()
         {
-            ServerItem server = fixture.StartTask(fixture.Plan("Info", Action(EventDeclaration.EventType.TaskInfo, EventActionItem.EventActionType.Taskinfo,
+            ServerItem server = fixture.StartTask(fixture.Plan("Info", ServerFixture.Action(EventDeclaration.EventType.TaskInfo, EventActionItem.EventActionType.Taskinfo,
                 new ActionSayTaskinfoSettings())));
-            List<string> chat = Chat(server);
+            List<string> chat = ServerFixture.Chat(server);
             try
             {
                 fixture.PilotLine("Dora: taskinfo");
-                ServerFixture.WaitFor(() => Said(chat, "Todays task is called \"Info\""));
+                ServerFixture.WaitFor(() => ServerFixture.Said(chat, "Todays task is called \"Info\""));
             }
             finally
             {
@@ -121,13 +102,13 @@ namespace ValneVex.Tests
         {
             const int repeatEveryMinute = 1;
             // The action's timer starts with the task and says the text after its interval.
-            ServerItem server = fixture.StartTask(fixture.Plan("Repeat", Action(EventDeclaration.EventType.RepeatingEvent, EventActionItem.EventActionType.Say,
+            ServerItem server = fixture.StartTask(fixture.Plan("Repeat", ServerFixture.Action(EventDeclaration.EventType.RepeatingEvent, EventActionItem.EventActionType.Say,
                 new ActionSaySettings { Text = "Fly safe", RepeatEveryMinute = repeatEveryMinute })));
-            List<string> chat = Chat(server);
+            List<string> chat = ServerFixture.Chat(server);
             try
             {
                 fixture.PilotLine("Emil (3) connected.");
-                ServerFixture.WaitFor(() => Said(chat, "Fly safe"), repeatEveryMinute * 60000 + 5000);
+                ServerFixture.WaitFor(() => ServerFixture.Said(chat, "Fly safe"), repeatEveryMinute * 60000 + 5000);
             }
             finally
             {

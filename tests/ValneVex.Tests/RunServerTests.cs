@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using ValneVex.CDS;
-using ValneVex.Common;
 using Xunit;
 
 namespace ValneVex.Tests
@@ -54,15 +53,14 @@ namespace ValneVex.Tests
             ServerItem server = StartTask();
             try
             {
-                List<string> talk = new List<string>();
+                List<string> chat = ServerFixture.Chat(server);
                 List<string> added = new List<string>();
                 List<string> removed = new List<string>();
-                server.OnUserTalked += (user, text) => talk.Add(text);
                 server.OnUserAdded += index => added.Add(server.Users[index].Name);
                 server.OnUserRemoved += name => removed.Add(name);
                 Assert.True(server.SendText("Welcome"));
                 File.AppendAllText(Path.Combine(fixture.Folder, "pilots.txt"), "Anna (7) connected.\n");
-                ServerFixture.WaitFor(() => talk.Any(t => t.Contains("Welcome")) && server.Users.Any(u => u.Name == "Anna"));
+                ServerFixture.WaitFor(() => ServerFixture.Said(chat, "Welcome") && server.Users.Any(u => u.Name == "Anna"));
                 Assert.Contains(server.Users, u => u.Name == "Anna" && u.Id == "7");
 
                 server.KickUser("Anna");
@@ -143,8 +141,8 @@ namespace ValneVex.Tests
             ServerItem first = fixture.NewServerItem();
             ServerFixture.WaitFor(() => first.StateAfterFirstStartFinished);
             first.AddFlightplan(fixture.Plan("A"));
-            first.AddFlightplan(fixture.Plan("B", new InteractItem(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.Say,
-                new ActionSaySettings { Text = "Hello %user% on %servername%" }.SerializeObject())));
+            first.AddFlightplan(fixture.Plan("B", ServerFixture.Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.Say,
+                new ActionSaySettings { Text = "Hello %user% on %servername%" })));
             // A start with its own name, as a scheduler action makes it.
             first.FullStart(0, "Evening Cup");
             TaskItem a = first.CurrentTask;
@@ -160,8 +158,7 @@ namespace ValneVex.Tests
             ((System.Threading.Timer)typeof(ServerItem).GetField("refreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(first)).Dispose();
 
             ServerItem again = fixture.NewServerItem();
-            List<string> talk = new List<string>();
-            again.OnUserTalked += (user, text) => { lock (talk) talk.Add(text); };
+            List<string> chat = ServerFixture.Chat(again);
             try
             {
                 ServerFixture.WaitFor(() => again.StateAfterFirstStartFinished && again.Status == ServerStatus.CDSStatus.JoiningEnabled);
@@ -172,7 +169,7 @@ namespace ValneVex.Tests
                 Assert.Equal(1, ServerFixture.Races(a));
 
                 fixture.PilotLine("Anna entered the game.");
-                ServerFixture.WaitFor(() => { lock (talk) return talk.Any(t => t.Contains("Hello Anna on Evening Cup")); });
+                ServerFixture.WaitFor(() => ServerFixture.Said(chat, "Hello Anna on Evening Cup"));
                 again.SendText("/start");
                 fixture.PilotLine("Anna started task.");
                 fixture.PilotLine("Anna landed.");

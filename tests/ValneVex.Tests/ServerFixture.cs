@@ -9,6 +9,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ValneVex.CDS;
+using ValneVex.Common;
 using Xunit;
 
 namespace ValneVex.Tests
@@ -139,6 +140,29 @@ namespace ValneVex.Tests
         public ServerItem NewServerItem(ServerSettings serverSettings = null)
         {
             return new ServerItem(serverSettings ?? ServerSettings, new Control());
+        }
+
+        /// <summary>
+        /// An event action, as the task editor saves it.
+        /// </summary>
+        public static InteractItem Action(EventDeclaration.EventType eventType, EventActionItem.EventActionType action, object settings)
+        {
+            return new InteractItem(eventType, action, settings.SerializeObject());
+        }
+
+        /// <summary>
+        /// The texts that the server's chat shows from now on.
+        /// </summary>
+        public static List<string> Chat(ServerItem server)
+        {
+            List<string> chat = new List<string>();
+            server.OnUserTalked += (user, text) => { lock (chat) chat.Add(text); };
+            return chat;
+        }
+
+        public static bool Said(List<string> chat, string text)
+        {
+            lock (chat) return chat.Any(t => t.Contains(text));
         }
 
         /// <summary>
