@@ -52,10 +52,17 @@ namespace Updater
 
                 foreach (Process p in Process.GetProcessesByName("valnevex").Where(p => p.SessionId == currentSessionId).ToArray())
                 {
-                    if (dsh.ToLower() == p.MainModule.FileName.ToLower())
+                    try
                     {
-                        isDSHFind = true;
-                        break;
+                        if (dsh.ToLower() == p.MainModule.FileName.ToLower())
+                        {
+                            isDSHFind = true;
+                            break;
+                        }
+                    }
+                    catch (Exception ex) when (ex is InvalidOperationException || ex is System.ComponentModel.Win32Exception)
+                    {
+                        // The process ended after it was listed.
                     }
                 }
 

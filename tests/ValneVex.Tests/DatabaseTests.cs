@@ -114,6 +114,10 @@ namespace ValneVex.Tests
             Assert.Equal(new[] { "Anna" }, records.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal(new[] { "Anna", "Bert" }, results.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
             Assert.Contains("Anna", page.Controls.Find("textBoxServerLog", true)[0].Text);
+            // No task chosen: the lists and the statistics are empty.
+            ((ComboBox)page.Controls.Find("comboBoxTasks", true)[0]).SelectedIndex = -1;
+            Assert.Empty(flights.Items);
+            Assert.Equal("0", page.Controls.Find("labelPilotCountValue", true)[0].Text);
             form.Close();
         }
     }

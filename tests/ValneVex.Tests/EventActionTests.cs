@@ -4,6 +4,7 @@ using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using ValneVex.CDS;
+using ValneVex.Common;
 using ValneVex.Web;
 using Xunit;
 
@@ -40,6 +41,9 @@ namespace ValneVex.Tests
             string output = Path.Combine(fixture.PlanFolder, "joined.txt");
             File.WriteAllText(script, "#!/bin/sh\necho \"$1\" > \"$2\"\n");
             System.Diagnostics.Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
+            // The action's page keeps a saved working directory that is not the file's folder.
+            string saved = new ActionLocalFileSettings { Filename = script, WorkingDirectory = Path.GetTempPath() }.SerializeObject();
+            Assert.Equal(Path.GetTempPath(), new ActionLocalFileSettings().DeserializeObject(new Pages.SettingsEventLokalFilePage(saved, false).GetSettingsAsXML()).WorkingDirectory);
             ServerItem server = fixture.StartTask(fixture.Plan("File", ServerFixture.Action(EventDeclaration.EventType.UserJoined, EventActionItem.EventActionType.StartFile,
                 new ActionLocalFileSettings { Filename = script, Arguments = "%user% \"" + output + "\"", WorkingDirectory = fixture.PlanFolder })));
             try

@@ -119,7 +119,7 @@ namespace ValneVex.Tests
             ServerItem server = fixture.StartTask(fixture.Plan("Mailed"));
             try
             {
-                ServerFixture.WaitFor(() => new System.Net.Sockets.TcpClient().ConnectAsync("127.0.0.1", port).Wait(100));
+                ServerFixture.WaitForPort(port);
                 fixture.RunRace(server);
                 ServerFixture.WaitFor(() => Directory.GetFiles(mails).Length > 0);
                 string mail = File.ReadAllText(Directory.GetFiles(mails).Single());
@@ -150,7 +150,7 @@ namespace ValneVex.Tests
             ServerItem server = fixture.StartTask(fixture.Plan("Uploaded"));
             try
             {
-                ServerFixture.WaitFor(() => new System.Net.Sockets.TcpClient().ConnectAsync("127.0.0.1", port).Wait(100));
+                ServerFixture.WaitForPort(port);
                 fixture.RunRace(server);
                 ServerFixture.WaitFor(() => Directory.GetFiles(ftpFolder, "*.csv").Any(f => File.ReadAllText(f).Contains("Anna")));
                 Assert.Contains("Anna", File.ReadAllText(Directory.GetFiles(ftpFolder, "*.csv").Single()));

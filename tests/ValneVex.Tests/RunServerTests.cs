@@ -188,4 +188,42 @@ namespace ValneVex.Tests
             Assert.Equal(new[] { "host.ini" }, Directory.GetFiles(Path.Combine(fixture.Folder, "Settings")).Select(Path.GetFileName));
         }
     }
+    /// <summary>
+    /// What ServerItem reads from the server's window: the log and the User list.
+    /// </summary>
+    public class ServerWatchTests
+    {
+        [Fact]
+        public void ALogThatShrinksOrIsClearedIsReadAgainAndALeftCloudIsSaidSo()
+        {
+            TestEnvironment.Init();
+            ServerOutput output = new ServerOutput(new System.Windows.Forms.Control(), new InteractList(new ServerVariables()), new ServerHistory(new ServerSettings()));
+            List<string> lines = new List<string>();
+            List<string> texts = new List<string>();
+            output.OnServerOutputAdded += added => lines.AddRange(added);
+            output.OnEvent += (eventType, data, text) => texts.Add(text);
+            string nl = System.Environment.NewLine;
+
+            output.Load("Anna entered cloud." + nl + "Anna left cloud." + nl + "Bert entered cloud.", false, false, false, false, string.Empty);
+            Assert.Equal(new[] { "Anna entered cloud", "Anna left cloud", "Bert entered cloud" }, texts);
+            output.Load("Carl entered cloud.", false, false, false, false, string.Empty);
+            output.Load(string.Empty, false, false, false, false, string.Empty);
+            output.Load("Dora entered cloud." + nl + "Dora left cloud." + nl + "Emil entered cloud." + nl + "Emil left cloud.", false, false, false, false, string.Empty);
+            Assert.Equal(new[] { "Carl entered cloud.", "Dora entered cloud.", "Dora left cloud.", "Emil entered cloud.", "Emil left cloud." }, lines.Skip(3));
+        }
+
+        [Fact]
+        public void APilotFirstSeenInTheUserListStaysAndALeftPilotIsRemovedOnce()
+        {
+            ServerUserList users = new ServerUserList(new System.Windows.Forms.Control());
+            List<string> removed = new List<string>();
+            users.OnUserRemoved += name => removed.Add(name);
+            users.LoadListBox(new List<string> { "Anna" });
+            Assert.Empty(removed);
+            Assert.Equal(UserItem.UserStatus.Unknown, users.Items.Single().Status);
+            users.LoadListBox(new List<string>());
+            users.LoadListBox(new List<string>());
+            Assert.Equal(new[] { "Anna" }, removed);
+        }
+    }
 }

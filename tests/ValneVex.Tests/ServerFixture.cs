@@ -128,6 +128,15 @@ namespace ValneVex.Tests
             return process;
         }
 
+        public static void WaitForPort(int port)
+        {
+            WaitFor(() =>
+            {
+                System.Threading.Tasks.Task<bool> connected = new System.Net.Sockets.TcpClient().ConnectAsync("127.0.0.1", port).ContinueWith(t => !t.IsFaulted);
+                return connected.Wait(100) && connected.Result;
+            });
+        }
+
         public static int FreePort()
         {
             System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);

@@ -1,8 +1,10 @@
 using Programsettings;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using ValneVex.CDS;
+using ValneVex.Common;
 using Xunit;
 
 namespace ValneVex.Tests
@@ -39,6 +41,43 @@ namespace ValneVex.Tests
             restarted.LoadLastFlightplans();
             Assert.Equal(new[] { "C", "B" }, Plans(restarted));
             restarted.UnloadServer();
+        }
+
+        [Fact]
+        public void TaskSettingsKeepTheirServerListsAndVersion()
+        {
+            ServerFixture fixture = new ServerFixture();
+            string plan = fixture.Plan("Listed");
+            DSHTaskSettingsFile settings = new DSHTaskSettingsFile(plan)
+            {
+                Serverlists = new List<ServerlistSettings> { new ServerlistSettings { Id = 3, Location = "http://127.0.0.1:8089/list" } },
+                CondorVersion = CondorVersion.CondorMainVersion.v2
+            };
+            settings.Add("Serverlists");
+            settings.Add("CondorVersion");
+            settings.Save();
+
+            DSHTaskSettingsFile loaded = new DSHTaskSettingsFile(plan);
+            Assert.Equal("http://127.0.0.1:8089/list", loaded.Serverlists.Single().Location);
+            Assert.Equal(CondorVersion.CondorMainVersion.v2, loaded.CondorVersion);
+        }
+
+        [Fact]
+        public void AnIniFileNamedWithoutAFolderIsSavedInTheCurrentOne()
+        {
+            string folder = System.Environment.CurrentDirectory;
+            System.Environment.CurrentDirectory = TestEnvironment.NewFolder();
+            try
+            {
+                Inifile inifile = new Inifile("host.ini", Inifile.DEFAULT_ENCODING);
+                inifile.Add("Host", "Port", "56300", false);
+                inifile.Save();
+                Assert.Contains("Port=56300", File.ReadAllText("host.ini"));
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = folder;
+            }
         }
     }
 }

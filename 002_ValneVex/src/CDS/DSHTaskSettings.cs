@@ -15,6 +15,8 @@ namespace ValneVex.CDS {
     [XmlInclude(typeof (ServerlistSettings))]
     [XmlInclude(typeof (FTPServerItem))]
     [XmlInclude(typeof (List<InteractItem>))]
+    [XmlInclude(typeof (List<ServerlistSettings>))]
+    [XmlInclude(typeof (CondorVersion.CondorMainVersion))]
     public class DSHTaskSettingItem {
         public string Variable { get; set; }
         public object Value { get; set; }
@@ -126,10 +128,9 @@ namespace ValneVex.CDS {
                 var x = new XmlSerializer(settings.GetType());
                 // FileMode.Create truncates an existing file, so a shorter list leaves no trailing
                 // data.
-                var o = new FileStream(filename, FileMode.Create);
-
-                x.Serialize(o, settings);
-                o.Close();
+                using (var o = new FileStream(filename, FileMode.Create)) {
+                    x.Serialize(o, settings);
+                }
             } else if (File.Exists(filename)) {
                 // Remove if no settings available
                 File.Delete(filename);

@@ -380,7 +380,7 @@ namespace ValneVex.CDS
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERENTEREDCLOUD, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserLeftCloud, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERLEFTCLOUD_CAPTION), string.Format(IDENT_USERLEFTCLOUD), CreateDefaultLanguage.USERENTEREDCLOUD, string.Empty,
+                CreateDefaultLanguage.USERLEFTCLOUD_CAPTION), string.Format(IDENT_USERLEFTCLOUD), CreateDefaultLanguage.USERLEFTCLOUD, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERLEFTCLOUD, DataDeclaration.TypeOfData.User1) });
 
 			DeclareEvent(EventDeclaration.EventType.UserTestedFlutter, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,

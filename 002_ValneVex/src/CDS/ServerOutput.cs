@@ -172,9 +172,8 @@ namespace ValneVex.CDS
 				if (length != lastPos)
 				{
 					lastText = text;
-					// If the log became shorter but is still non-empty, lastPos can exceed the
-					// length and Substring throws.
-					text = text.Substring(lastPos).Trim();
+					// A log that became shorter, e.g. after a restart, is parsed again as a whole.
+					text = text.Substring(lastPos < length ? lastPos : 0).Trim();
 					doCheck = true;
 				}
 				else if (text != lastText)
@@ -222,6 +221,7 @@ namespace ValneVex.CDS
 				if (text != lastText)
 				{
 					lastText = text;
+					lastPos = 0;
 					DoOnServerOutputCleared();
 				}
 			}

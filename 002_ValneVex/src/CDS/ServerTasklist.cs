@@ -111,6 +111,9 @@ namespace ValneVex.CDS
                     if (activeTaskIndex == index - 1) activeTaskIndex++;
                     else if (activeTaskIndex == index) activeTaskIndex--;
                 }
+                // The last active task keeps its index too, so RemoveDSHTask finds its file.
+                if (lastActiveTaskIndex == index - 1) lastActiveTaskIndex++;
+                else if (lastActiveTaskIndex == index) lastActiveTaskIndex--;
 
                 DoOnTaskMoved(displayIndex, displayIndex - 1);
             }
@@ -135,6 +138,8 @@ namespace ValneVex.CDS
                     if (activeTaskIndex == index + 1) activeTaskIndex--;
                     else if (activeTaskIndex == index) activeTaskIndex++;
                 }
+                if (lastActiveTaskIndex == index + 1) lastActiveTaskIndex--;
+                else if (lastActiveTaskIndex == index) lastActiveTaskIndex++;
 
                 DoOnTaskMoved(displayIndex, displayIndex + 1);
             }
@@ -329,7 +334,7 @@ namespace ValneVex.CDS
 
             if (items.Count > 0)
             {
-                if (activeTaskIndex < 0 || activeTaskIndex >= items.Count - 1)
+                if (activeTaskIndex < 0 || GetDisplayIndex(activeTaskIndex) >= GetCount() - 1)
                     nextTaskDisplayIndex = GetInternalIndex(0, false);
                 else
                     nextTaskDisplayIndex = GetInternalIndex(GetDisplayIndex(activeTaskIndex) + 1, false);
@@ -550,10 +555,12 @@ namespace ValneVex.CDS
 
             if (!withPendingDelete)
             {
+                // Counts the visible entries; -1 is returned when none has the display index.
+                int visibleIndex = -1;
                 for (int i = 0; i < items.Count; i++)
                 {
-                    if (!items[i].PendingDelete) internalIndex++;
-                    if (internalIndex == displayIndex)
+                    if (!items[i].PendingDelete) visibleIndex++;
+                    if (!items[i].PendingDelete && visibleIndex == displayIndex)
                     {
                         internalIndex = i;
                         break;
@@ -620,6 +627,7 @@ namespace ValneVex.CDS
                     items.RemoveAt(i);
                     // Keeps activeTaskIndex on the same task when an earlier entry goes.
                     if (activeTaskIndex > i) activeTaskIndex--;
+                    if (lastActiveTaskIndex > i) lastActiveTaskIndex--;
                 }
                 else i++;
             }
@@ -645,7 +653,7 @@ namespace ValneVex.CDS
                     if (path.IsPathVirtualized())
                     {
                         string searchDirectory = path.GetVirtualStorePath();
-                        string[] virtualFiles = Directory.GetFiles(searchDirectory, Path.ChangeExtension(displayname, TASKFILE_EXTENTION));
+                        string[] virtualFiles = Directory.GetFiles(searchDirectory, displayname + "." + TASKFILE_EXTENTION);
                         if (virtualFiles.Length > 0)
                         {
                             files.AddRange(virtualFiles);

@@ -67,9 +67,9 @@ namespace ValneVex.CDS
             if (index == -1) // Add user if it doesn't exist
             {
                 // New entries start as Unknown, and Unknown counts as connected in
-                // CountConnectedUser and Clear.
+                // CountConnectedUser and Clear. They are marked, as a snapshot has them.
                 users = true;
-                Items.Add(new UserItem(name, userId, UserItem.UserStatus.Unknown, UserItem.RaceStatus.Unknown));
+                Items.Add(new UserItem(name, userId, UserItem.UserStatus.Unknown, UserItem.RaceStatus.Unknown) { Checked = true });
                 DoOnUserAdded(Items.Count - 1);
             }
             else
@@ -359,7 +359,7 @@ namespace ValneVex.CDS
 
             while (i < Items.Count)
             {
-                if (!Items[i].Checked)
+                if (!Items[i].Checked && Items[i].Status != UserItem.UserStatus.Disconnected)
                 {
                     RemoveUser(i);
                 }

@@ -193,7 +193,7 @@ namespace ValneVex.CDS
         /// <summary>
         /// Derives two names from the file name alone, with the directory dropped. DSHFilename
         /// always starts with DSH_CURRENT_TASK, and the prefix is not doubled if already present.
-        /// FilenameWithoutDSH is meant to be the name with that prefix removed. The match is
+        /// FilenameWithoutDSH is the name with that prefix removed. The match is
         /// case-insensitive and counts only at position 0.
         /// </summary>
         private void BuildFilenames()
@@ -207,9 +207,8 @@ namespace ValneVex.CDS
             // The search runs again on the original name rather than on DSHFilename, so pos is the
             // same value as above.
             pos = filename.IndexOf(DSH_CURRENT_TASK, StringComparison.CurrentCultureIgnoreCase);
-            // Example: "ValneVex_Race1.fpl" gives "Race1.fpl", while "Race1.fpl" gives
-            // DSHFilename, which still carries the prefix.
-            FilenameWithoutDSH = pos == 0 ? DSHFilename.Substring(DSH_CURRENT_TASK.Length) : DSHFilename;
+            // Example: "ValneVex_Race1.fpl" and "Race1.fpl" both give "Race1.fpl".
+            FilenameWithoutDSH = pos == 0 ? DSHFilename.Substring(DSH_CURRENT_TASK.Length) : filename;
         }
 
         /// <summary>

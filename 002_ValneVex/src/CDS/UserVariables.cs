@@ -435,7 +435,7 @@ namespace ValneVex.CDS
 
             variableList.Add(new UserVariableItem(DataDeclaration.TypeOfData.LocalUser,
                                                   LOCALUSER,
-                                                  "LocalPlace",
+                                                  "LocalUser",
                                                   new EventDeclaration.EventType[] { }));
 
             variableList.Add(new UserVariableItem(DataDeclaration.TypeOfData.LocalRN,

@@ -74,6 +74,8 @@ namespace ValneVex.CTDB
             // earlier state is cleared instead.
             if (settings.User.UseCondorClub && task.TaskName.Length > 0 && task.TaskId.Length > 0 && task.TaskVersion.Length > 0)
             {
+                // What an earlier task left is cleared first.
+                ClearVariables();
                 this.task = task;
                 List<ParamItem> parameters = new List<ParamItem>() { new ParamItem(ParamItem.ParamType.TaskId, task.TaskId),
                 new ParamItem(ParamItem.ParamType.TaskVersion, task.TaskVersion),

@@ -56,8 +56,9 @@ namespace ValneVex.Common
                     double angle1 = Math.Atan2(currentPoint.Y - startPoint.Y, currentPoint.X - startPoint.X);
                     double angle2 = Math.Atan2(endPoint.Y - currentPoint.Y, endPoint.X - currentPoint.X);
 
-                    // Calculate the bisecting angle between the two angles
-                    double bisectAngle = NormalizeAngle((angle1 + angle2) / 2);
+                    // Calculate the bisecting angle between the two angles, as the direction of
+                    // the sum of their unit vectors, so 179 and -179 degrees give 180
+                    double bisectAngle = NormalizeAngle(Math.Atan2(Math.Sin(angle1) + Math.Sin(angle2), Math.Cos(angle1) + Math.Cos(angle2)));
 
                     double angle = bisectAngle - Math.PI / 4; // 45 degrees
                     double angle2B = bisectAngle + Math.PI / 4; // 45 degrees

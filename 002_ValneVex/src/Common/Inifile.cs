@@ -166,9 +166,8 @@ namespace ValneVex.Common
                         }
                         else if (line[0] == '[')
                         {
-                            // Assumes the line ends with ']'; "[" alone throws, and text after the
-                            // bracket is cut off wrongly.
-                            currentSection = line.Substring(1, line.Length - 2);
+                            // The name runs up to the closing bracket; text after it is ignored.
+                            currentSection = line.Substring(1).Split(']')[0];
                         }
                         else
                         {
@@ -238,9 +237,9 @@ namespace ValneVex.Common
             }
 
             // Falls nötig Pfad erstellen
-            if (!Directory.Exists(Path.GetDirectoryName(filename)))
+            if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(filename))))
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(filename));
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filename)));
             }
 
             // Inhalte schreiben

@@ -10,6 +10,7 @@ namespace ValneVex.Common
     /// </summary>
     public MySchedulerControl()
     {
+      InitializeComponent();
     }
 
     /// <summary>

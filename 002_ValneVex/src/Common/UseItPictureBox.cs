@@ -14,6 +14,7 @@ namespace ValneVex.Common
         private CheckBox parentCheckBox;
         private bool useIt;
         private string toolTipText;
+        private readonly ToolTip toolTip = new ToolTip();
 
         #region Konstruktoren
         public UseItPictureBox()
@@ -117,10 +118,9 @@ namespace ValneVex.Common
 
         private void UseItPictureBox_MouseHover(object sender, EventArgs e)
         {
-            // A new ToolTip is created on every hover.
+            // The one ToolTip of the box gets the text on every hover.
             if (ShowToolTip && toolTipText != string.Empty)
             {
-                ToolTip toolTip = new ToolTip();
                 toolTip.SetToolTip(this, toolTipText);
             }
         }

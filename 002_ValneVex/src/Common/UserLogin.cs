@@ -29,9 +29,6 @@ namespace ValneVex.Common
             set;
         }
 
-        /// <summary>
-        /// The constructor arguments are not stored; username and password stay null until set.
-        /// </summary>
         public UserLogin() : this(string.Empty, string.Empty)
         {
         }
@@ -45,6 +42,8 @@ namespace ValneVex.Common
             {
                 rng.GetBytes(Entropy);
             }
+            SetUsername(username);
+            SetPassword(password);
         }
 
         public string GetUsername()

@@ -109,8 +109,8 @@ namespace ValneVex.Database
             };
 
             DataTable Dist = database.Query(SQL_DISTANCE_FLIGHT, Parameters);
-            // Field<double> needs a real; sum() of integer distances divided by integer 1000 may
-            // come back as a long and fail the cast.
+            // Field<double> needs a real; distance is a real column, so sum() / 1000 is a real
+            // too.
             return Dist.Rows.Count > 0 && !Dist.Rows[0].IsNull(0) ? Dist.Rows[0].Field<double>("distance") : 0.0;
         }
 

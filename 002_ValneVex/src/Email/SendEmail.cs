@@ -47,7 +47,7 @@ namespace ValneVex.Email
             Multipart multiAll = new Multipart("mixed") { bodyText };
 
             // Attachment paths that do not exist are skipped silently. The opened file streams are
-            // never disposed in this method.
+            // disposed with the message at the end.
             for (int i = 0; i < attachmentFilenames.Count; i++)
             {
                 if (File.Exists(attachmentFilenames[i]))
@@ -88,15 +88,17 @@ namespace ValneVex.Email
 
                 if (!loginParsingFailed)
                 {
-                    SmtpClient client = new SmtpClient();
-                    client.Connect(settings.User.SMTPServer.Host, settings.User.SMTPServer.Port, GetSecureOption());
-                    // XOAUTH2 is removed, so authentication uses the plain username and password
-                    // even when the server offers OAuth.
-                    client.AuthenticationMechanisms.Remove("XOAUTH2");
-                    client.Authenticate(new System.Net.NetworkCredential(userName, password));
-                    client.Send(message);
-                    // If any SMTP step throws, the client is left without Disconnect.
-                    client.Disconnect(true);
+                    using (SmtpClient client = new SmtpClient())
+                    {
+                        client.Connect(settings.User.SMTPServer.Host, settings.User.SMTPServer.Port, GetSecureOption());
+                        // XOAUTH2 is removed, so authentication uses the plain username and password
+                        // even when the server offers OAuth.
+                        client.AuthenticationMechanisms.Remove("XOAUTH2");
+                        client.Authenticate(new System.Net.NetworkCredential(userName, password));
+                        client.Send(message);
+                        // If any SMTP step throws, disposing the client closes its connection.
+                        client.Disconnect(true);
+                    }
                 }
             }
             catch (Exception ex)
@@ -106,6 +108,7 @@ namespace ValneVex.Email
                     OnEmailError(language.GetText(CreateDefaultLanguage.SECTION_ERROR_PARTS, "Email"), ex.Message);
                 }
             }
+            message.Dispose();
         }
 
         /// <summary>

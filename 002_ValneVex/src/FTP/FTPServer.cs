@@ -93,11 +93,11 @@ namespace ValneVex.FTP
                     ftpDirectory = "/" + ftpDirectory;
                 }
 
-                // UsePassive is not set from the Passive setting here, unlike in Download.
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(BuildUploadFTPPath(ftpServerItem, ftpDirectory, localFilename));
                 request.Credentials = new NetworkCredential(ftpServerItem.Login.GetUsername(), ftpServerItem.Login.GetPassword());
                 request.Method = WebRequestMethods.Ftp.UploadFile;
                 request.EnableSsl = ftpServerItem.EnableSsl;
+                request.UsePassive = ftpServerItem.Passive;
 
                 using (Stream fileStream = File.OpenRead(localFilename))
                 {
@@ -122,7 +122,7 @@ namespace ValneVex.FTP
         /// <param name="ftpServerItem">FTPServer configuration</param>
         /// <param name="ftpFilename">Serverfile name</param>
         /// <param name="localDirectory">Directory to save the file</param>
-        /// <returns>Local filename</returns>
+        /// <returns>Local filename, or empty when the download failed</returns>
         public string Download(FTPServerItem ftpServerItem, string ftpFilename, string localDirectory)
         {
             string localFilename = string.Empty;
@@ -143,26 +143,25 @@ namespace ValneVex.FTP
                 request.EnableSsl = ftpServerItem.EnableSsl;
                 request.UsePassive = ftpServerItem.Passive;
 
-                // The whole file is read as text through StreamReader and written back with
-                // StreamWriter, so the content goes through text encoding.
-                FtpWebResponse ftpResponse = (FtpWebResponse)request.GetResponse();
-                Stream ftpStream = ftpResponse.GetResponseStream();
-                StreamReader ftpReader = new StreamReader(ftpStream);
-
-                localFilename = Path.Combine(localDirectory, GetFTPFilename(ftpFilename));
-                // Any existing local file with the same name is replaced.
-                if (File.Exists(localFilename))
+                // The file's bytes are copied as they are.
+                using (FtpWebResponse ftpResponse = (FtpWebResponse)request.GetResponse())
+                using (Stream ftpStream = ftpResponse.GetResponseStream())
                 {
-                    File.Delete(localFilename);
-                }
-                using (StreamWriter sw = new StreamWriter(localFilename))
-                {
-                    sw.Write(ftpReader.ReadToEnd());
-                    sw.Flush();
+                    localFilename = Path.Combine(localDirectory, GetFTPFilename(ftpFilename));
+                    // Any existing local file with the same name is replaced.
+                    if (File.Exists(localFilename))
+                    {
+                        File.Delete(localFilename);
+                    }
+                    using (FileStream fs = File.Create(localFilename))
+                    {
+                        ftpStream.CopyTo(fs);
+                    }
                 }
             }
             catch (Exception ex)
             {
+                localFilename = string.Empty;
                 if (OnFTPError != null)
                 {
                     OnFTPError(language.GetText(CreateDefaultLanguage.SECTION_ERROR_PARTS, "Ftp"), ex.Message);

@@ -544,7 +544,7 @@ namespace ValneVex.Pages
           {
             duplicatedItem.Description,
             NextStartAsString(duplicatedItem.NextStart),
-            (duplicatedItem.LastStart != DefaultVariables.Datetime) ? duplicatedItem.LastStart.ToString() : string.Empty
+            (duplicatedItem.LastStart != DefaultVariables.Datetime) ? (Settings.Instance.User.UseUTC ? duplicatedItem.LastStart : duplicatedItem.LastStart.ToLocalTime()).ToString() : string.Empty
           }));
         // Selecting the appended copy raises the selection handler, which first saves the task
         // that was shown.
@@ -588,6 +588,8 @@ namespace ValneVex.Pages
       // indices.
       this.schedulerList.Sort(column);
       LoadTasks();
+      // The rows now hold other tasks, so a click on any row loads its task.
+      this.currentIndex = -1;
     }
 
     private void SortActions(Int32 column)

@@ -118,9 +118,11 @@ namespace ValneVex.Pages
         private void DisplaySettings()
         {
             loading = true;
+            // Read first, as setting the file name changes the stored working directory.
+            string workingDirectory = actionLocalFileSettings.WorkingDirectory;
             textBoxFilename.Text = actionLocalFileSettings.Filename;
             textBoxArguments.Text = actionLocalFileSettings.Arguments;
-            textBoxWorkingDirectory.Text = actionLocalFileSettings.WorkingDirectory;
+            textBoxWorkingDirectory.Text = workingDirectory;
             // Assigning the index raises SelectedIndexChanged, which writes the same value back
             // into the settings.
             comboBoxWindowStyle.SelectedIndex = (int)actionLocalFileSettings.WindowStyle;
@@ -154,9 +156,17 @@ namespace ValneVex.Pages
                 // DisplaySettings keeps loading true until DisplaySettings finishes.
                 bool wasLoading = loading;
                 loading = true;
-                // Path.GetDirectoryName returns null for a root path or empty text, which leaves
-                // the box empty.
-                textBoxWorkingDirectory.Text = Path.GetDirectoryName(textBoxFilename.Text);
+                // Path.GetDirectoryName returns null for a root path, which leaves the box empty.
+                // Empty text or a character not allowed in a path throws on the .NET Framework,
+                // and the box is emptied too.
+                try
+                {
+                    textBoxWorkingDirectory.Text = Path.GetDirectoryName(textBoxFilename.Text);
+                }
+                catch (ArgumentException)
+                {
+                    textBoxWorkingDirectory.Text = string.Empty;
+                }
                 loading = wasLoading;
             }
 
@@ -201,6 +211,7 @@ namespace ValneVex.Pages
             {
                 textBoxFilename.Text = dialog.FileName;
             }
+            dialog.Dispose();
         }
 
         private void buttonSelectWorkingDirectory_Click(object sender, EventArgs e)
@@ -216,6 +227,7 @@ namespace ValneVex.Pages
             {
                 textBoxWorkingDirectory.Text = dialog.SelectedPath;
             }
+            dialog.Dispose();
         }
 
         private void textBoxRepeatEvery_TextChanged(object sender, EventArgs e)

@@ -211,13 +211,14 @@ namespace ValneVex.Pages
                     bestRaceIds.Add(raceResults[i].RaceId);
                 }
             }
-            // load statistics
+            // load statistics; with no task chosen, the id -1 finds no rows
+            long taskId = index > -1 ? taskNames[index].Id : -1;
             labelFlightCountValue.Text = $"{flightCount}";
-            labelPilotCountValue.Text = $"{statistics.GetUserFlightCount(taskNames[index].Id, false)}";
-            labelFinsisherCountValue.Text = $"{statistics.GetUserFlightCount(taskNames[index].Id, true)}";
-            labelFlownKMValue.Text = $"{statistics.GetDistance(taskNames[index].Id)}";
-            labelAverageTimeValue.Text = $"{statistics.GetAverageTime(taskNames[index].Id)}";
-            labelAverageSpeedValue.Text = $"{statistics.GetAverageSpeed(taskNames[index].Id)}";
+            labelPilotCountValue.Text = $"{statistics.GetUserFlightCount(taskId, false)}";
+            labelFinsisherCountValue.Text = $"{statistics.GetUserFlightCount(taskId, true)}";
+            labelFlownKMValue.Text = $"{statistics.GetDistance(taskId)}";
+            labelAverageTimeValue.Text = $"{statistics.GetAverageTime(taskId)}";
+            labelAverageSpeedValue.Text = $"{statistics.GetAverageSpeed(taskId)}";
             // Pairs with BeginUpdate above and must run on every path, or listViewFlights stops
             // repainting.
             listViewFlights.EndUpdate();

@@ -21,6 +21,7 @@ namespace ValneVex.ProcessAPI
             process.StartInfo.WorkingDirectory = workingDirectory;
             process.StartInfo.WindowStyle = windowStyle;
             process.Start();
+            process.Dispose();
         }
 
         /// <summary>

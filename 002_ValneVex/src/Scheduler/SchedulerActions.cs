@@ -22,7 +22,7 @@ namespace ValneVex.Scheduler {
             for(var i = 0; i < count.Length; i++) {
                 count[i] = -1;
             }
-            System.Globalization.Calendar c = System.Globalization.CultureInfo.CurrentCulture.Calendar;
+            System.Globalization.Calendar c = new System.Globalization.GregorianCalendar();
             int daysInMonth = c.GetDaysInMonth(Year, Month);
             for(int i = 1; i <= daysInMonth; i++) {
                 // Weekday is remapped so Monday is 0 and Sunday is 6; Sunday's DayOfWeek value 0

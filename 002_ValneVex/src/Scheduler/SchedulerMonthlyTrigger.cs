@@ -49,8 +49,7 @@ namespace ValneVex.Scheduler {
 		/// <returns>caption</returns>
 		public string GetCaption()
 		{
-			// Uses the weekly caption key.
-			return language.GetText(LanguageSupport.CreateDefaultLanguage.SECTION_SCHEDULER, "TriggerDialogWeeklyCaption");
+			return language.GetText(LanguageSupport.CreateDefaultLanguage.SECTION_SCHEDULER, "TriggerDialogMonthlyCaption");
 		}
 
 		/// <summary>
@@ -63,7 +62,7 @@ namespace ValneVex.Scheduler {
 			DateTime dateTime = Programsettings.Settings.Instance.User.UseUTC ? startTime : HelperFunctions.DateTimeToLocal(startTime);
 
 			if (!UseEvery) {
-				return string.Format(LanguageSupport.LanguageAPI.Instance.GetText(LanguageSupport.CreateDefaultLanguage.SECTION_SCHEDULER, "TriggerEveryMonthDayTextCaption"), dateTime.ToShortTimeString(), GetSelectedEveryText(), GetSelectedDaysText(), dateTime.ToShortDateString());
+				return string.Format(LanguageSupport.LanguageAPI.Instance.GetText(LanguageSupport.CreateDefaultLanguage.SECTION_SCHEDULER, "TriggerEveryMonthDayTextCaption"), dateTime.ToShortTimeString(), GetSelectedMonthText(), GetSelectedDaysText(), dateTime.ToShortDateString());
 			}
 			else {
 				return string.Format(LanguageSupport.LanguageAPI.Instance.GetText(LanguageSupport.CreateDefaultLanguage.SECTION_SCHEDULER, "TriggerEveryMonthEveryTextCaption"), GetSelectedEveryText(), GetSelectedWeekdaysText(), GetSelectedMonthText(), dateTime.ToShortDateString());
@@ -276,8 +275,11 @@ namespace ValneVex.Scheduler {
 			if (nextValidMonth != DefaultVariables.Datetime) {
 				if (IsValid(Days)) {
 					// Loops until a candidate lies in the future; run forces at least one pass
-					// even when the first month already starts in the future.
-					while (run || nextValidMonth < DateTime.UtcNow) {
+					// even when the first month already starts in the future. A chosen day comes
+					// round within eight years (29 February too), so a search beyond that ends
+					// with "no next run", e.g. for only day 31 in April.
+					DateTime searchEnd = DateTime.UtcNow.AddYears(8);
+					while ((run || nextValidMonth < DateTime.UtcNow) && nextValidMonth < searchEnd) {
 						int months = calendar.GetDaysInMonth(nextValidMonth.Year, nextValidMonth.Month);
 						for (int day = 1; day <= months; ++day) {
 							// Days holds 32 flags: indexes 0-30 are days 1-31 and index 31 means
@@ -290,13 +292,14 @@ namespace ValneVex.Scheduler {
 								if (nextValidMonth > DateTime.UtcNow) break;
 							}
 						}
-						// Every chosen day of this month is already past, so the search moves on
-						// to the next selected month.
-						if (nextValidMonth < DateTime.UtcNow) {
+						// Every chosen day of this month is already past, or the month has none of
+						// them, so the search moves on to the next selected month.
+						if (run || nextValidMonth < DateTime.UtcNow) {
 							nextValidMonth = GetNextValidMonth(calendar.AddMonths(nextValidMonth, 1), calendar);
 							run = true;
 						}
 					}
+					if (nextValidMonth >= searchEnd) nextValidMonth = DefaultVariables.Datetime;
 				}
 				else {
 					nextValidMonth = DefaultVariables.Datetime;
@@ -378,9 +381,9 @@ namespace ValneVex.Scheduler {
 		/// <returns>the next starttime</returns>
 		public DateTime GetNextStart(DateTime startTime)
 		{
-			// The current culture calendar decides month lengths and month steps for all day
-			// arithmetic.
-			Calendar calendar = CultureInfo.CurrentCulture.Calendar;
+			// The Gregorian calendar decides month lengths and month steps for all day arithmetic,
+			// as the dates it builds are Gregorian whatever the culture's calendar.
+			Calendar calendar = new GregorianCalendar();
 			if (!UseEvery) {
 				return GetNextValidDay(startTime, calendar);
 			}

@@ -376,9 +376,9 @@ namespace ValneVex.Scheduler {
 				next = GetDatetimeInXMonth(next);
 			}
 			// A day missing in this month, such as 31 in April, yields "no next run" instead of
-			// moving on. The new date drops the time of day.
+			// moving on. The new date keeps the time of day.
 			if (MontlyEveryXDay > 0 && MontlyEveryXDay <= DateTime.DaysInMonth(next.Year, next.Month)) {
-				next = new DateTime(next.Year, next.Month, MontlyEveryXDay);
+				next = new DateTime(next.Year, next.Month, MontlyEveryXDay, next.Hour, next.Minute, next.Second);
 			}
 			else {
 				next = DefaultVariables.Datetime;

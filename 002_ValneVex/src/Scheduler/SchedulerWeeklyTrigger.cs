@@ -139,8 +139,9 @@ namespace ValneVex.Scheduler
 			Calendar calendar = CultureInfo.CurrentCulture.Calendar;
 			DateTime nextValidDay = GetNextValidDayInWeek(startTime, calendar);
 			// With no weekday selected this loop keeps adding weeks until the start week lies in
-			// the future, and returns that date.
-			while (nextValidDay < DateTime.UtcNow)
+			// the future, and returns that date. A future start on a weekday that is not selected
+			// moves on to the next week too.
+			while (nextValidDay < DateTime.UtcNow || (Array.IndexOf(WeekDays, true) > -1 && !WeekDays[ConvertTools.ConvertWeekday(calendar.GetDayOfWeek(nextValidDay))]))
 			{
 				int dow = ConvertTools.ConvertWeekday(calendar.GetDayOfWeek(nextValidDay));
 				// Moves back to the Monday of the week, then forward by RepeatEveryXWeek weeks, so

@@ -37,7 +37,10 @@ namespace ValneVex.Scheduler.Pages
 
         public override void ReloadSettings()
         {
+            // The chosen server is kept through the refill of the list.
+            SaveSettings();
             LoadLanguage();
+            DisplaySettings();
         }
 
         public override string GetSettingsAsXML()

@@ -91,8 +91,9 @@ namespace ValneVex.Scheduler.Pages
 
         /// <summary>
         /// A valid action needs a server entry and a flight plan source. A local plan must be an
-        /// existing file. An FTP plan needs a chosen FTP server and a non-empty file name. The
-        /// check runs again on every relevant change through CheckControls.
+        /// existing file. An FTP plan needs a chosen FTP server and a non-empty file name. A new or
+        /// an existing server needs a version. The check runs again on every relevant change
+        /// through CheckControls.
         /// </summary>
         public override bool IsOkay()
         {
@@ -101,7 +102,8 @@ namespace ValneVex.Scheduler.Pages
                    || (radioButtonFTPFlightplan.Checked
                        && comboBoxFTPServer.SelectedIndex > -1
                        && textBoxFTPFlightplan.Text != string.Empty))
-                   && comboBoxServer.SelectedIndex > -1;
+                   && comboBoxServer.SelectedIndex > -1
+                   && (comboBoxServer.SelectedIndex > 1 || comboBoxCondorversion.SelectedIndex > -1);
         }
 
         /// <summary>
@@ -138,14 +140,13 @@ namespace ValneVex.Scheduler.Pages
             comboBoxServer.Items.Add(language.GetText(CreateDefaultLanguage.SECTION_SCHEDULER, "ActionDialogUseExistingServer"));
             for (int a = 0; a < settings.User.Servers.Count; a++)
             {
-                // Servers without a display name get no entry in the combo box.
-                if (settings.User.Servers[a].Displayname != null)
-                {
-                    comboBoxServer.Items.Add(settings.User.Servers[a].Displayname);
-                }
+                // A server without a display name is listed by its file name, so each server keeps
+                // its place.
+                comboBoxServer.Items.Add(settings.User.Servers[a].Displayname ?? settings.User.Servers[a].Filename);
             }
 
             comboBoxCondorversion.Items.Clear();
+            versionen.Clear();
             CondorDirectories cd = CondorDirectories.Instance;
             // The v1 check comes before v2, so when both executables exist, v1 is at index 0 and
             // v2 at index 1.
@@ -377,6 +378,7 @@ namespace ValneVex.Scheduler.Pages
             {
                 textBoxLocalFlightplan.Text = dlg.FileName;
             }
+            dlg.Dispose();
         }
 
         #region Events
@@ -541,6 +543,7 @@ namespace ValneVex.Scheduler.Pages
             this.comboBoxCondorversion.Name = "comboBoxCondorversion";
             this.comboBoxCondorversion.Size = new Size(196, 21);
             this.comboBoxCondorversion.TabIndex = 10;
+            this.comboBoxCondorversion.SelectedIndexChanged += new EventHandler(this.ComboBoxServer_SelectedIndexChanged);
             // 
             // checkBoxUseOriginalServername
             // 

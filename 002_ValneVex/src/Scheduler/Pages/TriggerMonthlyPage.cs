@@ -55,9 +55,9 @@ namespace ValneVex.Scheduler.Pages
         public override bool IsOkay()
         {
             bool okay = false;
-            // In "On" mode with a month checked, at least one occurrence and one weekday are
-            // needed. Every other case needs at least one day checked.
-            if (this.IsAtLeastOneChecked(this.checkedListBoxMonths) && this.radioButtonOn.Checked)
+            // At least one month is needed. In "On" mode at least one occurrence and one weekday
+            // are needed too, otherwise at least one day.
+            if (this.radioButtonOn.Checked)
             {
                 okay = this.IsAtLeastOneChecked(this.checkedListBoxEvery) && this.IsAtLeastOneChecked(this.checkedListBoxWeekdays);
             }
@@ -65,7 +65,7 @@ namespace ValneVex.Scheduler.Pages
             {
                 okay = this.IsAtLeastOneChecked(this.checkedListBoxDays);
             }
-            return okay;
+            return okay && this.IsAtLeastOneChecked(this.checkedListBoxMonths);
         }
 
         /// <summary>
