@@ -93,11 +93,11 @@ namespace ValneVex.FTP
                     ftpDirectory = "/" + ftpDirectory;
                 }
 
+                // UsePassive is not set from the Passive setting here, unlike in Download.
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(BuildUploadFTPPath(ftpServerItem, ftpDirectory, localFilename));
                 request.Credentials = new NetworkCredential(ftpServerItem.Login.GetUsername(), ftpServerItem.Login.GetPassword());
                 request.Method = WebRequestMethods.Ftp.UploadFile;
                 request.EnableSsl = ftpServerItem.EnableSsl;
-                request.UsePassive = ftpServerItem.Passive;
 
                 using (Stream fileStream = File.OpenRead(localFilename))
                 {
