@@ -188,6 +188,7 @@ namespace ValneVex.Tests
             Assert.Equal(new[] { "host.ini" }, Directory.GetFiles(Path.Combine(fixture.Folder, "Settings")).Select(Path.GetFileName));
         }
     }
+
     /// <summary>
     /// What ServerItem reads from the server's window: the log and the User list.
     /// </summary>

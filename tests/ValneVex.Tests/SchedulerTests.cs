@@ -195,6 +195,7 @@ namespace ValneVex.Tests
             }
         }
     }
+
     /// <summary>
     /// The triggers' next start, worked out on a thread of its own so a search that never ends fails the test,
     /// and the pages of the action and trigger dialogs.
