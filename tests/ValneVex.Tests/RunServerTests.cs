@@ -2,6 +2,8 @@ using Programsettings;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using ValneVex.CDS;
 using Xunit;
@@ -123,6 +125,19 @@ namespace ValneVex.Tests
                 second.FullStart(0);
                 Assert.True(portInUse);
                 Assert.Equal(ServerState.ServerNotRunning, second.State);
+
+                // The port of a connection that this machine closed a moment ago is not in use.
+                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                TcpClient client = new TcpClient();
+                client.Connect((IPEndPoint)listener.LocalEndpoint);
+                TcpClient accepted = listener.AcceptTcpClient();
+                other.ServerSettings.Hostfile.Port = ((IPEndPoint)client.Client.LocalEndPoint).Port;
+                client.Close();
+                accepted.Close();
+                listener.Stop();
+                second.FullStart(0);
+                Assert.False(portInUse);
                 second.UnloadServer();
             }
             finally

@@ -777,7 +777,10 @@ namespace ValneVex.CDS
         private static bool IsPortInUse(int port)
         {
             IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
-            return properties.GetActiveUdpListeners().Any(e => e.Port == port) || properties.GetActiveTcpListeners().Any(e => e.Port == port);
+            // Mono lists the local end of every TCP connection among the listeners, so a TCP port
+            // counts as used only where a socket listens on it.
+            return properties.GetActiveUdpListeners().Any(e => e.Port == port) ||
+                properties.GetActiveTcpConnections().Any(c => c.State == TcpState.Listen && c.LocalEndPoint.Port == port);
         }
 
         private void SetState(ServerState state)
