@@ -6,9 +6,9 @@ namespace ValneVex.LanguageSupport
     public partial class CreateDefaultLanguage
     {
         /// <summary>
-        /// These constants are lookup keys, and the lookup goes by the string value, not by the
-        /// constant's name. Renaming a constant is harmless, but changing a value changes which
-        /// stored text is found. Because C# const values are copied into every caller at compile
+        /// These constants are lookup keys, and the lookup goes by the string value: changing a
+        /// value changes which stored text is found. The constants that the designer files name
+        /// for TranslatedLabel and TranslatedCheckBox are found by their names. Because C# const values are copied into every caller at compile
         /// time, code built against an old value keeps using it until it is rebuilt.
         /// </summary>
         public const String ADMINCOMMAND_PASSWORD_CAPTION = "PasswordCaption";
@@ -53,8 +53,7 @@ namespace ValneVex.LanguageSupport
 
         /// <summary>
         /// These four values repeat, as strings, the member names of the Windows Forms /
-        /// System.Diagnostics window styles. Keep them as they are if code maps between the two by
-        /// name.
+        /// System.Diagnostics window styles.
         /// </summary>
         public const String WINDOWSSTYLE_NORMAL = "Normal";
         public const String WINDOWSSTYLE_MINIMIZED = "Minimized";
@@ -174,8 +173,7 @@ namespace ValneVex.LanguageSupport
         public const String SCHEDULER_ONETIMETEXT_CAPTION = "TriggerOneTimeTextCaption";
         public const String SCHEDULER_EVERYDAYTEXT_CAPTION = "TriggerEveryDayTextCaption";
         /// <summary>
-        /// The "X" forms exist beside the plain forms, presumably for the count-greater-than-one
-        /// wording. Do not merge them.
+        /// The "X" forms are the texts for a count other than one, beside the plain forms.
         /// </summary>
         public const String SCHEDULER_EVERYXDAYTEXT_CAPTION = "TriggerEveryXDayTextCaption";
         public const String SCHEDULER_EVERYWEEKTEXT_CAPTION = "TriggerEveryWeekTextCaption";
@@ -226,8 +224,8 @@ namespace ValneVex.LanguageSupport
         public const String SCHEDULER_USING_UTC = "SchedulerUsingUTC";
 
         /// <summary>
-        /// The member name is spelled "THUESDAY" and the stored value "Thuesday". Both must stay as
-        /// written for existing keys to match.
+        /// The stored value is spelled "Thuesday" and must stay as written for existing keys to
+        /// match.
         /// </summary>
         public const String COMMON_MONDAY_CAPTION = "CommonMondayCaption";
         public const String COMMON_THUESDAY_CAPTION = "CommonThuesdayCaption";
@@ -237,8 +235,7 @@ namespace ValneVex.LanguageSupport
         public const String COMMON_SATURDAY_CAPTION = "CommonSaturdayCaption";
         public const String COMMON_SUNDAY_CAPTION = "CommonSundayCaption";
         /// <summary>
-        /// Month keys run January to December in calendar order. Code that indexes them by month
-        /// number relies on this order.
+        /// Month keys run January to December in calendar order.
         /// </summary>
         public const String COMMON_JANUARY_CAPTION = "CommonJanuaryCaption";
         public const String COMMON_FEBRUARY_CAPTION = "CommonFebruaryCaption";
@@ -265,8 +262,7 @@ namespace ValneVex.LanguageSupport
         public const String COMMON_DEFAULT_SERVERNAME = "DefaultServername";
 
         /// <summary>
-        /// The state keys cover "not set" plus the four run states. Keep them aligned with whatever
-        /// state enumeration maps onto them.
+        /// The state keys cover "not set" plus the four run states.
         /// </summary>
         public const String COMMON_STATE_NOTSET = "StateNotSet";
         public const String COMMON_STATE_NOTRUNNING = "StateNotRunning";
@@ -329,9 +325,6 @@ namespace ValneVex.LanguageSupport
         /// </summary>
         public const String SERVER_STATUS_MESSAGES_CTDB_TASK = "CTDBTask";
         public const String SERVER_STATUS_MESSAGES_TASKFILE_NOT_FOUND = "TaskfileNotFound";
-        /// <summary>
-        /// The missing space before "=" is harmless. The value is what matters.
-        /// </summary>
         public const String SERVER_STATUS_MESSAGES_CDS_NOT_RUNNING= "CDSNotRunning";
         public const String SERVER_STATUS_MESSAGES_CDS_EXECUTED = "CDSIsExecuted";
         public const String SERVER_STATUS_MESSAGES_CDS_TIMEOUT = "CDSTimeout";
@@ -687,7 +680,7 @@ namespace ValneVex.LanguageSupport
         public const String TASKHISTORY_COLUMN_TEAM = "ColumnTeam";
 
         /// <summary>
-        /// Singular and plural keys, likely for the export file dialog's filter text.
+        /// Singular and plural keys.
         /// </summary>
         public const String DBTASKEXPORT_FLIGHTPLAN = "Flightplan";
         public const String DBTASKEXPORT_FLIGHTPLANS = "Flightplans";

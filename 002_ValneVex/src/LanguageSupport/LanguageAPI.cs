@@ -23,8 +23,8 @@ namespace ValneVex.LanguageSupport
     {
         private const string LANGUAGES_DIRECTORY = "Languages";
         private const string FILE_EXTENSION = ".xml";
-        private const int LCID_ENGLISH = 9;
-        private const int LCID_GERMAN = 1031;
+        internal const int LCID_ENGLISH = 9;
+        internal const int LCID_GERMAN = 1031;
 
         private const string ELEMENT_LANGUAGE = "Language";
         private const string ELEMENT_SECTION = "Section";

@@ -4,7 +4,7 @@ using static ValneVex.LanguageSupport.LanguageAPI;
 namespace ValneVex.LanguageSupport
 {
     /// <summary>
-    /// This class is only for the default language English.
+    /// This part writes the default language English.
     /// </summary>
     public partial class CreateDefaultLanguage
     {
@@ -13,13 +13,11 @@ namespace ValneVex.LanguageSupport
         /// </summary>
         public static void CreateAndSaveEnglish()
         {
-            // The false argument is passed as the code shows; its meaning is defined in
-            // LanguageAPI, so check there before changing it.
+            // false: no language file is read or written before CreateAndLoadLanguageFile.
             LanguageAPI api = new LanguageAPI(false);
             // A language file must be created and loaded first, because every SetText call below
-            // writes into the selected file. The numeric argument and the name are passed through
-            // unchanged.
-            api.CreateAndLoadLanguageFile(9, "John Doe");
+            // writes into the selected file.
+            api.CreateAndLoadLanguageFile(LCID_ENGLISH, "John Doe");
 
             // Server Events
             api.SetText(SECTION_SERVER_EVENTS, USERCONNECTED_CAPTION, "Pilot connected");

@@ -15,10 +15,9 @@ namespace ValneVex.LanguageSupport
             // The instance is local and is dropped when the method returns. The only lasting
             // result is the file written by SaveSelectedLanguageFile.
             LanguageAPI l = new LanguageAPI(false);
-			// 1031 is the Windows locale identifier for German (Germany). The file must be created
-			// and loaded before any SetText call, because every later call writes into this
-			// selected language.
-			l.CreateAndLoadLanguageFile(1031, "Jan Beispiel");
+			// The file must be created and loaded before any SetText call, because every later
+			// call writes into this selected language.
+			l.CreateAndLoadLanguageFile(LanguageAPI.LCID_GERMAN, "Jan Beispiel");
 
             #region SECTION_SERVER_EVENTS
 
