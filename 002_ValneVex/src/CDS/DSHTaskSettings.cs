@@ -125,11 +125,11 @@ namespace ValneVex.CDS {
                 }
 
                 // Save settings into file
-                var x = new XmlSerializer(settings.GetType());
+                var serializer = new XmlSerializer(settings.GetType());
                 // FileMode.Create truncates an existing file, so a shorter list leaves no trailing
                 // data.
-                using (var o = new FileStream(filename, FileMode.Create)) {
-                    x.Serialize(o, settings);
+                using (var stream = new FileStream(filename, FileMode.Create)) {
+                    serializer.Serialize(stream, settings);
                 }
             } else if (File.Exists(filename)) {
                 // Remove if no settings available
@@ -217,8 +217,7 @@ namespace ValneVex.CDS {
         public object GetVariable(string variable) {
             object value = null;
 
-            var type = GetType();
-            var prop = type.GetProperty(variable);
+            var prop = GetType().GetProperty(variable);
             if (prop != null) {
                 value = prop.GetValue(this);
             }
@@ -247,11 +246,11 @@ namespace ValneVex.CDS {
             if (File.Exists(filename)) {
                 var removeOnError = false;
                 // Open settings
-                var x = new XmlSerializer(settings.GetType());
-                var i = new StreamReader(filename);
+                var serializer = new XmlSerializer(settings.GetType());
+                var reader = new StreamReader(filename);
 
                 try {
-                    settings = (List<DSHTaskSettingItem>) x.Deserialize(i); // Read settings
+                    settings = (List<DSHTaskSettingItem>) serializer.Deserialize(reader); // Read settings
                     loaded = true; // File readed
                 } catch {
                     loaded = false; // File not readed
@@ -259,7 +258,7 @@ namespace ValneVex.CDS {
                 }
                 // The reader is closed before the delete, because Delete would fail while this
                 // process still holds the file open.
-                i.Close();
+                reader.Close();
 
                 // Error in settings file. Remove file.
                 if (removeOnError) {
@@ -285,8 +284,7 @@ namespace ValneVex.CDS {
 
         private object GetVariableValue(string variable) {
             object val = null;
-            var type = GetType();
-            var prop = type.GetProperty(variable);
+            var prop = GetType().GetProperty(variable);
             if (prop != null) {
                 val = prop.GetValue(this);
             }

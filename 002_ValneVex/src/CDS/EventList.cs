@@ -159,7 +159,7 @@ namespace ValneVex.CDS
         public void CheckTextLine(string textLine, bool firstLoad, bool hideAdminPassword, bool liveSave, bool ignoreServerlistCrawler, string crawlerName)
         {
             bool anyEventFound = false;
-			bool onlyUserTalk = false;
+			bool requestAnswered = false;
 
             for (int i = 0; i < Items.Count; i++)
             {
@@ -172,7 +172,7 @@ namespace ValneVex.CDS
 					// after those three in DeclareDefaultEvents; moving it earlier would raise
 					// both events for the same line.
 					if (Items[i].Event != EventDeclaration.EventType.UserTalk ||
-						(Items[i].Event == EventDeclaration.EventType.UserTalk && !onlyUserTalk))
+						(Items[i].Event == EventDeclaration.EventType.UserTalk && !requestAnswered))
 					{
 						// Extra results are appended to the list returned by GetData, so the same
 						// list goes to the history, the interactions and the OnEvent listeners.
@@ -203,7 +203,7 @@ namespace ValneVex.CDS
 						DoEventWork(Items[i].Event, dataResult, Items[i].GetEventText(dataResultAdmin, hideAdminPassword),
 							firstLoad, hideAdminPassword, liveSave, ignoreServerlistCrawler, crawlerName);
 						// Once set, the flag stays set for the rest of this line's loop.
-						onlyUserTalk = (onlyUserTalk || Items[i].Event == EventDeclaration.EventType.TaskInfo || Items[i].Event == EventDeclaration.EventType.ServerInfo || Items[i].Event == EventDeclaration.EventType.UserAskRules);
+						requestAnswered = (requestAnswered || Items[i].Event == EventDeclaration.EventType.TaskInfo || Items[i].Event == EventDeclaration.EventType.ServerInfo || Items[i].Event == EventDeclaration.EventType.UserAskRules);
 
 						// Both lists are emptied after DoEventWork returns. Any handler or history
 						// entry that keeps a reference to dataResult will later see it empty, so
@@ -326,164 +326,164 @@ namespace ValneVex.CDS
         {
             // The flight plan is the text between "Dedicated server started (" and ")."
             DeclareEvent(EventDeclaration.EventType.ServerStarted, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.SERVERSTARTED_CAPTION), string.Format(IDENT_SERVERSTARTED), CreateDefaultLanguage.SERVERSTARTED, string.Empty, true, false,
+                CreateDefaultLanguage.SERVERSTARTED_CAPTION), IDENT_SERVERSTARTED, CreateDefaultLanguage.SERVERSTARTED, string.Empty, true, false,
                 new List<DataDeclaration>() { new DataDeclaration(IDENT_SERVERSTARTED, TOSEARCHTEXT_SERVERSTARTED, DataDeclaration.TypeOfData.Flightplan) });
 
             DeclareEvent(EventDeclaration.EventType.ServerRestarted, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.SERVERRESTARTED_CAPTION), string.Format(IDENT_SERVERRESTARTED), CreateDefaultLanguage.SERVERRESTARTED, string.Empty, true, false,
+                CreateDefaultLanguage.SERVERRESTARTED_CAPTION), IDENT_SERVERRESTARTED, CreateDefaultLanguage.SERVERRESTARTED, string.Empty, true, false,
                 new List<DataDeclaration>() { });
 
             DeclareEvent(EventDeclaration.EventType.AerotowStarted, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.AEROTOWSTARTED_CAPTION), string.Format(IDENT_AEROETOWSTARTED), CreateDefaultLanguage.AEROTOWSTARTED, string.Empty, true, false,
+                CreateDefaultLanguage.AEROTOWSTARTED_CAPTION), IDENT_AEROETOWSTARTED, CreateDefaultLanguage.AEROTOWSTARTED, string.Empty, true, false,
                 new List<DataDeclaration>() { });
 
             DeclareEvent(EventDeclaration.EventType.FlightStarted, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.FLIGHTSTARTED_CAPTION), string.Format(IDENT_FLIGHTSTARTED), CreateDefaultLanguage.FLIGHTSTARTED, string.Empty, true, false,
+                CreateDefaultLanguage.FLIGHTSTARTED_CAPTION), IDENT_FLIGHTSTARTED, CreateDefaultLanguage.FLIGHTSTARTED, string.Empty, true, false,
                 new List<DataDeclaration>() { });
 
             DeclareEvent(EventDeclaration.EventType.UnknownAdminCommand, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.UNKNOWNADMINCOMMAND_CAPTION), string.Format(IDENT_UNKNOWNADMINCOMMAND), CreateDefaultLanguage.UNKNOWNADMINCOMMAND,
+                CreateDefaultLanguage.UNKNOWNADMINCOMMAND_CAPTION), IDENT_UNKNOWNADMINCOMMAND, CreateDefaultLanguage.UNKNOWNADMINCOMMAND,
                 string.Empty, true, false, new List<DataDeclaration>() { });
 
             // The join time is the text between the prefix and "minutes.", so any unit text that
             // comes before "minutes." is included in the value.
             DeclareEvent(EventDeclaration.EventType.JoinTimeChanged, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.JOINTIMECHANGED_CAPTION), string.Format(IDENT_JOINTIMELIMITCHANGED), CreateDefaultLanguage.JOINTIMECHANGED, string.Empty,
+                CreateDefaultLanguage.JOINTIMECHANGED_CAPTION), IDENT_JOINTIMELIMITCHANGED, CreateDefaultLanguage.JOINTIMECHANGED, string.Empty,
                 true, false, new List<DataDeclaration>() { new DataDeclaration(IDENT_JOINTIMELIMITCHANGED, TOSEARCHTEXT_JOINTIMELIMITCHANGED,
                 DataDeclaration.TypeOfData.Jointime) });
 
             DeclareEvent(EventDeclaration.EventType.InfiniteJointTime, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.INFINITEJOINTIME_CAPTION), string.Format(IDENT_INFINITEJOINTIME), CreateDefaultLanguage.INFINITEJOINTIME, string.Empty,
+                CreateDefaultLanguage.INFINITEJOINTIME_CAPTION), IDENT_INFINITEJOINTIME, CreateDefaultLanguage.INFINITEJOINTIME, string.Empty,
                 true, false, new List<DataDeclaration>() { });
 
             // For pilot events the name is User1: the text from the start of the line up to the
             // event phrase.
             DeclareEvent(EventDeclaration.EventType.UserCrashed, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERCRASHED_CAPTION), string.Format(IDENT_USERCRASHED), CreateDefaultLanguage.USERCRASHED, string.Empty, true, true,
+                CreateDefaultLanguage.USERCRASHED_CAPTION), IDENT_USERCRASHED, CreateDefaultLanguage.USERCRASHED, string.Empty, true, true,
                 new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERCRASHED, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserCompletedTask, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERCOMPLETEDTASK_CAPTION), string.Format(IDENT_USERCOMPLETEDTASK), CreateDefaultLanguage.USERCOMPLETEDTASK, string.Empty,
+                CreateDefaultLanguage.USERCOMPLETEDTASK_CAPTION), IDENT_USERCOMPLETEDTASK, CreateDefaultLanguage.USERCOMPLETEDTASK, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERCOMPLETEDTASK, DataDeclaration.TypeOfData.User1) });
 
             // " turned " also appears inside "Join time limit turned off.". Excluding that line
             // keeps the server message from being read as a pilot turning. The waypoint name is
             // everything after " turned ".
             DeclareEvent(EventDeclaration.EventType.UserTurned, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERTURNED_CAPTION), string.Format(IDENT_USERTURNED), false, new List<string> { string.Format(IDENT_INFINITEJOINTIME) },
+                CreateDefaultLanguage.USERTURNED_CAPTION), IDENT_USERTURNED, false, new List<string> { IDENT_INFINITEJOINTIME },
                 CreateDefaultLanguage.USERTURNED, string.Empty, true, true, new List<DataDeclaration>() {
                 new DataDeclaration(string.Empty, IDENT_USERTURNED, DataDeclaration.TypeOfData.User1),
                 new DataDeclaration(IDENT_USERTURNED, string.Empty, DataDeclaration.TypeOfData.WaypointName) });
 
             DeclareEvent(EventDeclaration.EventType.UserEnteredCloud, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERENTEREDCLOUD_CAPTION), string.Format(IDENT_USERENTEREDCLOUD), CreateDefaultLanguage.USERENTEREDCLOUD, string.Empty,
+                CreateDefaultLanguage.USERENTEREDCLOUD_CAPTION), IDENT_USERENTEREDCLOUD, CreateDefaultLanguage.USERENTEREDCLOUD, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERENTEREDCLOUD, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserLeftCloud, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERLEFTCLOUD_CAPTION), string.Format(IDENT_USERLEFTCLOUD), CreateDefaultLanguage.USERLEFTCLOUD, string.Empty,
+                CreateDefaultLanguage.USERLEFTCLOUD_CAPTION), IDENT_USERLEFTCLOUD, CreateDefaultLanguage.USERLEFTCLOUD, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERLEFTCLOUD, DataDeclaration.TypeOfData.User1) });
 
 			DeclareEvent(EventDeclaration.EventType.UserTestedFlutter, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERTESTEDFLUTTER_CAPTION), string.Format(IDENT_USERTESTEDFLUTTER), CreateDefaultLanguage.USERTESTEDFLUTTER, string.Empty,
+                CreateDefaultLanguage.USERTESTEDFLUTTER_CAPTION), IDENT_USERTESTEDFLUTTER, CreateDefaultLanguage.USERTESTEDFLUTTER, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERTESTEDFLUTTER, DataDeclaration.TypeOfData.User1) });
 
             // The phrase " released" has no trailing period, so any line that contains it matches,
             // whatever follows it.
             DeclareEvent(EventDeclaration.EventType.UserReleased, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERRELEASED_CAPTION), string.Format(IDENT_USERRELEASED), CreateDefaultLanguage.USERRELEASED, string.Empty,
+                CreateDefaultLanguage.USERRELEASED_CAPTION), IDENT_USERRELEASED, CreateDefaultLanguage.USERRELEASED, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERRELEASED, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserEnteredPenalty, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERENTEREDPENALTY_CAPTION), string.Format(IDENT_USERENTEREDPENALTY), CreateDefaultLanguage.USERENTEREDPENALTY, string.Empty,
+                CreateDefaultLanguage.USERENTEREDPENALTY_CAPTION), IDENT_USERENTEREDPENALTY, CreateDefaultLanguage.USERENTEREDPENALTY, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERENTEREDPENALTY, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserLeftPenalty, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERLEFTPENALTY_CAPTION), string.Format(IDENT_USERLEFTPENALTY), CreateDefaultLanguage.USERLEFTPENALTY, string.Empty,
+                CreateDefaultLanguage.USERLEFTPENALTY_CAPTION), IDENT_USERLEFTPENALTY, CreateDefaultLanguage.USERLEFTPENALTY, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERLEFTPENALTY, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserLifted, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERLIFTED_CAPTION), string.Format(IDENT_USERFOUNDOUTSTANDINGLIFT), CreateDefaultLanguage.USERLIFTED, string.Empty,
+                CreateDefaultLanguage.USERLIFTED_CAPTION), IDENT_USERFOUNDOUTSTANDINGLIFT, CreateDefaultLanguage.USERLIFTED, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERFOUNDOUTSTANDINGLIFT, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserBrokeTow, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERBROKETOW_CAPTION), string.Format(IDENT_USERBROKETOWROPE), CreateDefaultLanguage.USERBROKETOW, string.Empty,
+                CreateDefaultLanguage.USERBROKETOW_CAPTION), IDENT_USERBROKETOWROPE, CreateDefaultLanguage.USERBROKETOW, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERBROKETOWROPE, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserGotTroubleWithTowplane, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERGOTTROUBLEWITHTOWPLANE_CAPTION), string.Format(IDENT_USERGOTTROUBLEWITHTOWPLANE), CreateDefaultLanguage.USERGOTTROUBLEWITHTOWPLANE,
+                CreateDefaultLanguage.USERGOTTROUBLEWITHTOWPLANE_CAPTION), IDENT_USERGOTTROUBLEWITHTOWPLANE, CreateDefaultLanguage.USERGOTTROUBLEWITHTOWPLANE,
                 string.Empty, true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERGOTTROUBLEWITHTOWPLANE, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserRepairedOnTheFly, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERREPAIREDONTHEFLY_CAPTION), string.Format(IDENT_USERREPAIREDONTHEFLY), CreateDefaultLanguage.USERREPAIREDONTHEFLY, string.Empty,
+                CreateDefaultLanguage.USERREPAIREDONTHEFLY_CAPTION), IDENT_USERREPAIREDONTHEFLY, CreateDefaultLanguage.USERREPAIREDONTHEFLY, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERREPAIREDONTHEFLY, DataDeclaration.TypeOfData.User1) });
 
             // The name runs up to the first "(", and the ID is the text between "(" and ")". In
             // "Anna (42) connected." User1 is the text before "(" and UserId is "42".
             DeclareEvent(EventDeclaration.EventType.UserConnected, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERCONNECTED_CAPTION), string.Format(IDENT_USERCONNECTED), CreateDefaultLanguage.USERCONNECTED, string.Empty,
+                CreateDefaultLanguage.USERCONNECTED_CAPTION), IDENT_USERCONNECTED, CreateDefaultLanguage.USERCONNECTED, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERCONNECTEDCLEANNAME, DataDeclaration.TypeOfData.User1),
                 new DataDeclaration(IDENT_USERCONNECTEDCLEANNAME, IDENT_USERCONNECTEDENDID, DataDeclaration.TypeOfData.UserId) });
 
             DeclareEvent(EventDeclaration.EventType.UserDisconnected, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERDISCONNECTED_CAPTION), string.Format(IDENT_USERDISCONNECTED), CreateDefaultLanguage.USERDISCONNECTED, string.Empty,
+                CreateDefaultLanguage.USERDISCONNECTED_CAPTION), IDENT_USERDISCONNECTED, CreateDefaultLanguage.USERDISCONNECTED, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERDISCONNECTED, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserLanded, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERLANDED_CAPTION), string.Format(IDENT_USERLANDED), CreateDefaultLanguage.USERLANDED, string.Empty, true, true,
+                CreateDefaultLanguage.USERLANDED_CAPTION), IDENT_USERLANDED, CreateDefaultLanguage.USERLANDED, string.Empty, true, true,
                 new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERLANDED, DataDeclaration.TypeOfData.User1) });
 
 			DeclareEvent(EventDeclaration.EventType.UserRowBreak, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-				CreateDefaultLanguage.ROPEBREAK_CAPTION), string.Format(IDENT_USERROWBREAK), CreateDefaultLanguage.ROPEBREAK, string.Empty, true, true,
+				CreateDefaultLanguage.ROPEBREAK_CAPTION), IDENT_USERROWBREAK, CreateDefaultLanguage.ROPEBREAK, string.Empty, true, true,
 				new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERROWBREAK, DataDeclaration.TypeOfData.User1) });
 
 			DeclareEvent(EventDeclaration.EventType.UserStartedMotor, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-				CreateDefaultLanguage.STARTEDMOTOR_CAPTION), string.Format(IDENT_USERSTARTEDMOTOR), CreateDefaultLanguage.STARTEDMOTOR, string.Empty, true, true,
+				CreateDefaultLanguage.STARTEDMOTOR_CAPTION), IDENT_USERSTARTEDMOTOR, CreateDefaultLanguage.STARTEDMOTOR, string.Empty, true, true,
 				new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERSTARTEDMOTOR, DataDeclaration.TypeOfData.User1) });
 
 			DeclareEvent(EventDeclaration.EventType.TowPlaneRocksWing, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.PLANEROCKSWING_CAPTION), string.Format(IDENT_USERROCKWINGS), CreateDefaultLanguage.PLANEROCKSWING, string.Empty, true, true,
+                CreateDefaultLanguage.PLANEROCKSWING_CAPTION), IDENT_USERROCKWINGS, CreateDefaultLanguage.PLANEROCKSWING, string.Empty, true, true,
                 new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERROCKWINGS, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserRestartedTask, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERRESTARTEDTASK_CAPTION), string.Format(IDENT_USERRESTARTEDTASK), CreateDefaultLanguage.USERRESTARTEDTASK, string.Empty,
+                CreateDefaultLanguage.USERRESTARTEDTASK_CAPTION), IDENT_USERRESTARTEDTASK, CreateDefaultLanguage.USERRESTARTEDTASK, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERRESTARTEDTASK, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserRestartedFlight, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERRESTARTEDFLIGHT_CAPTION), string.Format(IDENT_USERRESTARTEDFLIGHT), CreateDefaultLanguage.USERRESTARTEDFLIGHT,
+                CreateDefaultLanguage.USERRESTARTEDFLIGHT_CAPTION), IDENT_USERRESTARTEDFLIGHT, CreateDefaultLanguage.USERRESTARTEDFLIGHT,
                 string.Empty, true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERRESTARTEDFLIGHT, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserStartedTask, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERSTARTEDTASK_CAPTION), string.Format(IDENT_USERSTARTEDTASK), CreateDefaultLanguage.USERSTARTEDTASK, string.Empty,
+                CreateDefaultLanguage.USERSTARTEDTASK_CAPTION), IDENT_USERSTARTEDTASK, CreateDefaultLanguage.USERSTARTEDTASK, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERSTARTEDTASK, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserJoined, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERJOINED_CAPTION), string.Format(IDENT_USERJOINED), CreateDefaultLanguage.USERJOINED, string.Empty, true, true,
+                CreateDefaultLanguage.USERJOINED_CAPTION), IDENT_USERJOINED, CreateDefaultLanguage.USERJOINED, string.Empty, true, true,
                 new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERJOINED, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserPenaltyWrongWindowEntrance, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERPENALTYWRONGWINDOWENTRANCE_CAPTION), string.Format(IDENT_USERPENALTYWRONGWINDOWENTRANCE), CreateDefaultLanguage.USERPENALTYWRONGWINDOWENTRANCE,
+                CreateDefaultLanguage.USERPENALTYWRONGWINDOWENTRANCE_CAPTION), IDENT_USERPENALTYWRONGWINDOWENTRANCE, CreateDefaultLanguage.USERPENALTYWRONGWINDOWENTRANCE,
                 string.Empty, true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERPENALTYWRONGWINDOWENTRANCE, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserPenaltyTouchingWindow, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERPENALTYTOUCHINGWINDOW_CAPTION), string.Format(IDENT_USERPENALTYTOUCHINGWINDOW), CreateDefaultLanguage.USERPENALTYTOUCHINGWINDOW,
+                CreateDefaultLanguage.USERPENALTYTOUCHINGWINDOW_CAPTION), IDENT_USERPENALTYTOUCHINGWINDOW, CreateDefaultLanguage.USERPENALTYTOUCHINGWINDOW,
                 string.Empty, true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERPENALTYTOUCHINGWINDOW, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserLikesGForces, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERLIKESGFORCES_CAPTION), string.Format(IDENT_USERLIKESGFORCES), CreateDefaultLanguage.USERLIKESGFORCES, string.Empty,
+                CreateDefaultLanguage.USERLIKESGFORCES_CAPTION), IDENT_USERLIKESGFORCES, CreateDefaultLanguage.USERLIKESGFORCES, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERLIKESGFORCES, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserRippedWing, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERRIPPEDWING_CAPTION), string.Format(IDENT_USERRIPPEDWING), CreateDefaultLanguage.USERRIPPEDWING, string.Empty,
+                CreateDefaultLanguage.USERRIPPEDWING_CAPTION), IDENT_USERRIPPEDWING, CreateDefaultLanguage.USERRIPPEDWING, string.Empty,
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERRIPPEDWING, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.UserGotTroubleWithWinch, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.USERGOTTROUBLEWITHWINCH_CAPTION), string.Format(IDENT_USERGOTTROUBLEWITHWINCH), CreateDefaultLanguage.USERGOTTROUBLEWITHWINCH, 
+                CreateDefaultLanguage.USERGOTTROUBLEWITHWINCH_CAPTION), IDENT_USERGOTTROUBLEWITHWINCH, CreateDefaultLanguage.USERGOTTROUBLEWITHWINCH, 
                 string.Empty, true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERGOTTROUBLEWITHWINCH, DataDeclaration.TypeOfData.User1) });
 
             // User1 is the text before " has eaten " and User2 is the text between " has eaten "
             // and "'s tail knuckle".
             DeclareEvent(EventDeclaration.EventType.UserEatingTailKnuckle, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.USEREATINGTAILKNUCKLE_CAPTION), string.Format(IDENT_USEREATINGTAILKNUCKLE), CreateDefaultLanguage.USEREATINGTAILKNUCKLE,
+                CreateDefaultLanguage.USEREATINGTAILKNUCKLE_CAPTION), IDENT_USEREATINGTAILKNUCKLE, CreateDefaultLanguage.USEREATINGTAILKNUCKLE,
                 string.Empty, true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USEREATINGTAILKNUCKLE, DataDeclaration.TypeOfData.User1),
                 new DataDeclaration(IDENT_USEREATINGTAILKNUCKLE, TOSEARCHTEXT_USEREATINGTAILKNUCKLE, DataDeclaration.TypeOfData.User2) });
 
@@ -491,13 +491,13 @@ namespace ValneVex.CDS
 			// ensures that only UserCollidedWithTrees handles those lines, and that User2 is never
 			// "trees".
 			DeclareEvent(EventDeclaration.EventType.UserCollidedWith, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-				CreateDefaultLanguage.USERCOLLIDEDWITH_CAPTION), string.Format(IDENT_USERCOLLIDEDWITH), false, new List<string>()
+				CreateDefaultLanguage.USERCOLLIDEDWITH_CAPTION), IDENT_USERCOLLIDEDWITH, false, new List<string>()
 				{ IDENT_USERCOLLIDEDWITHTREES }, CreateDefaultLanguage.USERCOLLIDEDWITH, string.Empty, true, true, new List<DataDeclaration>() {
 				new DataDeclaration(string.Empty, IDENT_USERCOLLIDEDWITH, DataDeclaration.TypeOfData.User1),
 				new DataDeclaration(IDENT_USERCOLLIDEDWITH, string.Empty, DataDeclaration.TypeOfData.User2) });
 
 			DeclareEvent(EventDeclaration.EventType.UserCollidedWithTrees, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-				CreateDefaultLanguage.USERCOLLIDEDWITHTREES_CAPTION), string.Format(IDENT_USERCOLLIDEDWITHTREES), CreateDefaultLanguage.USERCOLLIDEDWITHTREES,
+				CreateDefaultLanguage.USERCOLLIDEDWITHTREES_CAPTION), IDENT_USERCOLLIDEDWITHTREES, CreateDefaultLanguage.USERCOLLIDEDWITHTREES,
 				string.Empty, true, true, new List<DataDeclaration>() {
 				new DataDeclaration(string.Empty, IDENT_USERCOLLIDEDWITHTREES, DataDeclaration.TypeOfData.User1) });
 
@@ -505,68 +505,68 @@ namespace ValneVex.CDS
 			// the same way as UserTalk: the speaker is the text before ": " and the message is the
 			// text after it.
 			DeclareEvent(EventDeclaration.EventType.TaskInfo, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.TASKINFO_CAPTION), string.Format(IDENT_TALK_TASKINFO), true, CreateDefaultLanguage.TASKINFO, 
+                CreateDefaultLanguage.TASKINFO_CAPTION), IDENT_TALK_TASKINFO, true, CreateDefaultLanguage.TASKINFO, 
                 string.Empty, true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERTALKED, DataDeclaration.TypeOfData.User1), 
                 new DataDeclaration(IDENT_USERTALKED, string.Empty, DataDeclaration.TypeOfData.Text) });
 
             DeclareEvent(EventDeclaration.EventType.ServerInfo, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.SERVERINFO_CAPTION), string.Format(IDENT_TALK_SERVERINFO), true, CreateDefaultLanguage.SERVERINFO, 
+                CreateDefaultLanguage.SERVERINFO_CAPTION), IDENT_TALK_SERVERINFO, true, CreateDefaultLanguage.SERVERINFO, 
                 string.Empty, true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERTALKED, DataDeclaration.TypeOfData.User1), 
                 new DataDeclaration(IDENT_USERTALKED, string.Empty, DataDeclaration.TypeOfData.Text) });
 
             DeclareEvent(EventDeclaration.EventType.UserAskRules, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.USERASKRULES_CAPTION), string.Format(IDENT_TALK_RULES), true, CreateDefaultLanguage.USERASKRULES, 
+                CreateDefaultLanguage.USERASKRULES_CAPTION), IDENT_TALK_RULES, true, CreateDefaultLanguage.USERASKRULES, 
                 string.Empty, true, false, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_USERTALKED, DataDeclaration.TypeOfData.User1), 
                 new DataDeclaration(IDENT_USERTALKED, string.Empty, DataDeclaration.TypeOfData.Text) });
 
             // The password is the text after "Admin password set to ", taken to the end of the
             // line.
             DeclareEvent(EventDeclaration.EventType.AdminPassword, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.ADMINPASSWORDSETTO_CAPTION), string.Format(IDENT_ADMINPASSWORDSETTO), CreateDefaultLanguage.ADMINPASSWORDSETTO, 
+                CreateDefaultLanguage.ADMINPASSWORDSETTO_CAPTION), IDENT_ADMINPASSWORDSETTO, CreateDefaultLanguage.ADMINPASSWORDSETTO, 
                 string.Empty, true, false, new List<DataDeclaration>() { new DataDeclaration(IDENT_ADMINPASSWORDSETTO, string.Empty, 
                 DataDeclaration.TypeOfData.AdminPassword) });
 
             DeclareEvent(EventDeclaration.EventType.PlayerDoesNotExists, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.PLAYERDOESNOTEXIST_CAPTION), string.Format(IDENT_PLAYERDOESNOTEXIST), CreateDefaultLanguage.PLAYERDOESNOTEXIST, 
+                CreateDefaultLanguage.PLAYERDOESNOTEXIST_CAPTION), IDENT_PLAYERDOESNOTEXIST, CreateDefaultLanguage.PLAYERDOESNOTEXIST, 
                 string.Empty, true, false, new List<DataDeclaration>() { });
 
             // The identification text is a public static field rather than a constant. It has its
             // value before any instance exists, so it is already set when this runs in the
             // constructor.
             DeclareEvent(EventDeclaration.EventType.CompetitionStarted, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.COMPETITIONSTARTED_CAPTION), string.Format(IDENT_DSH_COMPETITIONSTARTET), CreateDefaultLanguage.COMPETITIONSTARTED, 
+                CreateDefaultLanguage.COMPETITIONSTARTED_CAPTION), IDENT_DSH_COMPETITIONSTARTET, CreateDefaultLanguage.COMPETITIONSTARTED, 
                 string.Empty, true, false, new List<DataDeclaration>() { });
 
             DeclareEvent(EventDeclaration.EventType.ModifiedLandscape, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.MODIFIEDLANDSCAPEDETECTED_CAPTION), string.Format(IDENT_MODIFIEDLANDSCAPE), CreateDefaultLanguage.MODIFIEDLANDSCAPEDETECTED, 
+                CreateDefaultLanguage.MODIFIEDLANDSCAPEDETECTED_CAPTION), IDENT_MODIFIEDLANDSCAPE, CreateDefaultLanguage.MODIFIEDLANDSCAPEDETECTED, 
                 string.Empty, true, false, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_MODIFIEDLANDSCAPE, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.DSCouldNotStart, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.DSCOULDNOTSTART_CAPTION), string.Format(IDENT_DSCOULDNOTSTART), CreateDefaultLanguage.DSCOULDNOTSTART, string.Empty, 
+                CreateDefaultLanguage.DSCOULDNOTSTART_CAPTION), IDENT_DSCOULDNOTSTART, CreateDefaultLanguage.DSCOULDNOTSTART, string.Empty, 
                 true, false, new List<DataDeclaration>() { });
 
             // ": " is found in many lines, so any line containing it is raised as UserTalk unless
             // one of the chat commands above already matched it.
             DeclareEvent(EventDeclaration.EventType.UserTalk, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-                CreateDefaultLanguage.USERTALK_CAPTION), string.Format(IDENT_USERTALKED), CreateDefaultLanguage.USERTALK, string.Empty, true, true,
+                CreateDefaultLanguage.USERTALK_CAPTION), IDENT_USERTALKED, CreateDefaultLanguage.USERTALK, string.Empty, true, true,
                 new List<DataDeclaration>() {new DataDeclaration(string.Empty, IDENT_USERTALKED, DataDeclaration.TypeOfData.User1), new DataDeclaration(
                 IDENT_USERTALKED, string.Empty, DataDeclaration.TypeOfData.Text) });
 
             DeclareEvent(EventDeclaration.EventType.ModifiedCondorExe, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.MODIFIECONDOREXEDETECTED_CAPTION), string.Format(IDENT_MODIFIEDCONDOREXE), CreateDefaultLanguage.MODIFIECONDOREXEDETECTED, 
+                CreateDefaultLanguage.MODIFIECONDOREXEDETECTED_CAPTION), IDENT_MODIFIEDCONDOREXE, CreateDefaultLanguage.MODIFIECONDOREXEDETECTED, 
                 string.Empty, true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_MODIFIEDCONDOREXE, DataDeclaration.TypeOfData.User1) });
 
             DeclareEvent(EventDeclaration.EventType.SwitchedThermalHelpers, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.SWITCHEDTHERMALHELPERS_CAPTION), string.Format(IDENT_THERMALHELPERS), CreateDefaultLanguage.SWITCHEDTHERMALHELPERS, string.Empty, 
+                CreateDefaultLanguage.SWITCHEDTHERMALHELPERS_CAPTION), IDENT_THERMALHELPERS, CreateDefaultLanguage.SWITCHEDTHERMALHELPERS, string.Empty, 
                 true, true, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_THERMALHELPERS, DataDeclaration.TypeOfData.User1) });
 
             // The path is the text after "Can't load ", taken to the end of the line.
             DeclareEvent(EventDeclaration.EventType.CantLoadFlightplan, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.CANTLOADFLIGHTPLAN_CAPTION), string.Format(IDENT_CANTLOADFLIGHTPLAN), CreateDefaultLanguage.CANTLOADFLIGHTPLAN, 
+                CreateDefaultLanguage.CANTLOADFLIGHTPLAN_CAPTION), IDENT_CANTLOADFLIGHTPLAN, CreateDefaultLanguage.CANTLOADFLIGHTPLAN, 
                 string.Empty, true, true, new List<DataDeclaration>() { new DataDeclaration(IDENT_CANTLOADFLIGHTPLAN, string.Empty, DataDeclaration.TypeOfData.FlightplanPath) });
 
             DeclareEvent(EventDeclaration.EventType.TooLateToChangeStopJoin, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS, 
-                CreateDefaultLanguage.TOOLATETOCHANGESTOPJOIN_CAPTION), string.Format(IDENT_TOOLATETOCHANGESTOPJOIN), CreateDefaultLanguage.TOOLATETOCHANGESTOPJOIN, 
+                CreateDefaultLanguage.TOOLATETOCHANGESTOPJOIN_CAPTION), IDENT_TOOLATETOCHANGESTOPJOIN, CreateDefaultLanguage.TOOLATETOCHANGESTOPJOIN, 
                 string.Empty, true, false, new List<DataDeclaration>() { });
 
             // This declaration has an empty identification string. DoEventWork has no case for
@@ -577,7 +577,7 @@ namespace ValneVex.CDS
                 true, false, new List<DataDeclaration>() { });
 
 			DeclareEvent(EventDeclaration.EventType.ModifiedPlane, language.GetText(CreateDefaultLanguage.SECTION_SERVER_EVENTS,
-				CreateDefaultLanguage.MODIFIEDPLANEDETECTED_CAPTION), string.Format(IDENT_MODIFIEDPLANE), CreateDefaultLanguage.MODIFIEDPLANEDETECTED, 
+				CreateDefaultLanguage.MODIFIEDPLANEDETECTED_CAPTION), IDENT_MODIFIEDPLANE, CreateDefaultLanguage.MODIFIEDPLANEDETECTED, 
 				string.Empty, true, false, new List<DataDeclaration>() { new DataDeclaration(string.Empty, IDENT_MODIFIEDPLANE, DataDeclaration.TypeOfData.User1) });
 		}
 

@@ -226,8 +226,7 @@ namespace ValneVex.CDS
 
         private void Say(InteractItem item, List<DataResult> dataResult, bool hideAdminPassword)
         {
-            ActionSaySettings actionSaySettings = new ActionSaySettings();
-            actionSaySettings = Extentions.DeserializeObject<ActionSaySettings>(actionSaySettings, item.Settings);
+            ActionSaySettings actionSaySettings = Extentions.DeserializeObject<ActionSaySettings>(new ActionSaySettings(), item.Settings);
             if (actionSaySettings != null)
             {
                 OnInteractListSay?.Invoke(UserVariables.ReplaceVariables(actionSaySettings.Text, dataResult, hideAdminPassword));
@@ -236,8 +235,7 @@ namespace ValneVex.CDS
 
         private void Taskinfo(InteractItem item)
         {
-            ActionSayTaskinfoSettings actionSayTaskinfoSettings = new ActionSayTaskinfoSettings();
-            actionSayTaskinfoSettings = Extentions.DeserializeObject<ActionSayTaskinfoSettings>(actionSayTaskinfoSettings, item.Settings);
+            ActionSayTaskinfoSettings actionSayTaskinfoSettings = Extentions.DeserializeObject<ActionSayTaskinfoSettings>(new ActionSayTaskinfoSettings(), item.Settings);
             if (actionSayTaskinfoSettings != null)
             {
                 OnTaskinfo?.Invoke(actionSayTaskinfoSettings.LanguageLCID);
@@ -246,8 +244,7 @@ namespace ValneVex.CDS
 
         private void StartFile(InteractItem item, List<DataResult> dataResult, bool hideAdminPassword)
         {
-            ActionLocalFileSettings actionLocalFileSettings = new ActionLocalFileSettings();
-            actionLocalFileSettings = Extentions.DeserializeObject<ActionLocalFileSettings>(actionLocalFileSettings, item.Settings);
+            ActionLocalFileSettings actionLocalFileSettings = Extentions.DeserializeObject<ActionLocalFileSettings>(new ActionLocalFileSettings(), item.Settings);
             if (actionLocalFileSettings != null)
             {
                 if (File.Exists(actionLocalFileSettings.Filename))
@@ -267,8 +264,7 @@ namespace ValneVex.CDS
 
         private void StartUrl(InteractItem item, List<DataResult> dataResult, bool hideAdminPassword)
         {
-            ActionUrlSettings actionUrlSettings = new ActionUrlSettings();
-            actionUrlSettings = Extentions.DeserializeObject<ActionUrlSettings>(actionUrlSettings, item.Settings);
+            ActionUrlSettings actionUrlSettings = Extentions.DeserializeObject<ActionUrlSettings>(new ActionUrlSettings(), item.Settings);
             if (actionUrlSettings != null)
             {
                 webPool.Add(UserVariables.ReplaceVariables(actionUrlSettings.Url, dataResult, hideAdminPassword));

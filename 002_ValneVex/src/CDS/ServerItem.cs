@@ -73,8 +73,7 @@ namespace ValneVex.CDS
         public bool StateAfterFirstStartFinished { get; private set; }
         public bool RunningAfterFirstStart { get; private set; }
         public ServerState State { get; private set; }
-        public ServerState ServerState => State;
-        private HostFile Hostfile => hostFile ?? ServerSettings.Hostfile;
+        private HostFile ActiveHostfile => hostFile ?? ServerSettings.Hostfile;
         public ServerStatus.CDSStatus Status => serverStatus.Status;
         public CondorVersion.CondorMainVersion MainVersion => ServerSettings.GetCondorVersion().MainVersion;
         public bool IsRunning => State != ServerState.ServerNotRunning && State != ServerState.ServerStartTimeout;
@@ -495,7 +494,7 @@ namespace ValneVex.CDS
             tasklist.SetActiveTaskRunning();
             raceResults.Reset();
             current = CurrentTask;
-            serverVariables.Servername = Hostfile.ServerName;
+            serverVariables.Servername = ActiveHostfile.ServerName;
             serverVariables.FlightplanPath = current?.Filename ?? string.Empty;
             serverVariables.FlightplanName = current?.Displayname ?? string.Empty;
             interactList.Load(tasklist.DSHSettings.InteractList);
@@ -516,7 +515,7 @@ namespace ValneVex.CDS
                 ctdb.OnCTDBMessage += DoOnDisplayMessage;
                 ctdb.OnCTDBError += message => DoOnError(CreateDefaultLanguage.CTDB, message);
                 ctdb.OnIsTaskCTDB += DoOnIsTaskCTDB;
-                ctdb.StartTask(CurrentTask, Hostfile.ServerName, serverAddress);
+                ctdb.StartTask(CurrentTask, ActiveHostfile.ServerName, serverAddress);
             }
         }
 
@@ -555,7 +554,7 @@ namespace ValneVex.CDS
         private List<DataResult> GetServerData()
         {
             TaskItem task = CurrentTask;
-            HostFile host = Hostfile;
+            HostFile host = ActiveHostfile;
             return new List<DataResult>
             {
                 new DataResult(DataDeclaration.TypeOfData.Servername, host.ServerName),

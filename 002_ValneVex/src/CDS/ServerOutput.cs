@@ -179,13 +179,13 @@ namespace ValneVex.CDS
 				else if (text != lastText)
 				{
 					int lastTextLength = lastText.Length;
-					// This local hides the field. It is -1 when the old text is no longer present,
-					// and then the whole current text is parsed as new.
-					int lastPos = (lastTextLength > 0) ? text.LastIndexOf(lastText) : 0;
+					// It is -1 when the old text is no longer present, and then the whole current
+					// text is parsed as new.
+					int lastTextIndex = (lastTextLength > 0) ? text.LastIndexOf(lastText) : 0;
 					lastText = text;
 
-					if (lastPos > -1)
-						text = text.Substring(lastPos + lastTextLength).Trim();
+					if (lastTextIndex > -1)
+						text = text.Substring(lastTextIndex + lastTextLength).Trim();
 
 					doCheck = true;
 				}
@@ -271,9 +271,9 @@ namespace ValneVex.CDS
 		{
 			// The list is copied before crossing threads, so the invoked delegate holds its own
 			// list even if the caller later reuses or clears dataResult.
-			List<DataResult> dummy = new List<DataResult>();
-			dummy.AddRange(dataResult);
-			parentControl.MyInvoke(() => OnEvent?.Invoke(eventType, dummy, text));
+			List<DataResult> dataResultCopy = new List<DataResult>();
+			dataResultCopy.AddRange(dataResult);
+			parentControl.MyInvoke(() => OnEvent?.Invoke(eventType, dataResultCopy, text));
 		}
 
 		private void DoOnUserTalked(string username, string text)

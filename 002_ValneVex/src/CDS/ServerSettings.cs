@@ -99,7 +99,7 @@ namespace ValneVex.CDS
 
         #region Functions
 
-        public bool BugFix()
+        public bool RemoveDuplicateServerlistIds()
         {
             // Removes duplicate server-list ids in place, keeping the first occurrence of each so
             // the original order survives. Returns true only when something was removed, e.g. [3,
@@ -304,7 +304,7 @@ namespace ValneVex.CDS
         /// </summary>
         public static string Update(ServerSettings serverSettings)
         {
-            string mkResult = string.Empty;
+            string message = string.Empty;
             string newServer = CondorDirectories.Instance.GetCondorDedicatedServer(serverSettings.GetCondorVersion().MainVersion).ToLower();
             // Paths are compared lower-cased so a difference only in letter case counts as the
             // same file and no copy of a file onto itself is attempted.
@@ -323,21 +323,21 @@ namespace ValneVex.CDS
                         // server file has to be deleted first. If the copy then fails, the old
                         // file is already gone.
                         File.Copy(newServer, serverSettings.Filename);
-                        mkResult = LanguageAPI.Instance.GetText(CreateDefaultLanguage.SECTION_UPDATECDS, "UpdateDone");
+                        message = LanguageAPI.Instance.GetText(CreateDefaultLanguage.SECTION_UPDATECDS, "UpdateDone");
                     }
                     catch
                     {
-                        mkResult = LanguageAPI.Instance.GetText(CreateDefaultLanguage.SECTION_UPDATECDS, "UpdateCantUpdate");
+                        message = LanguageAPI.Instance.GetText(CreateDefaultLanguage.SECTION_UPDATECDS, "UpdateCantUpdate");
                     }
                 }
                 else
                 {
-                    mkResult = LanguageAPI.Instance.GetText(CreateDefaultLanguage.SECTION_UPDATECDS, "UpdateAvailable");
+                    message = LanguageAPI.Instance.GetText(CreateDefaultLanguage.SECTION_UPDATECDS, "UpdateAvailable");
                 }
 
             }
 
-            return mkResult;
+            return message;
         }
     }
 

@@ -61,7 +61,7 @@ namespace ValneVex.CDS {
             bool setTime = false;
             bool setLeader = false;
             bool setDistanceFlown = false;
-            bool setJointime = false;
+            bool setRestTime = false;
 
             // The checks are ordered and only the first matching label is handled per line, so a
             // line containing several labels updates only one field.
@@ -81,7 +81,7 @@ namespace ValneVex.CDS {
                     // A line holding the stop-join label is read after that label, otherwise after
                     // the race-start label; both feed the same rest time.
                     SetRestTime(GetTextAfter(line, line.Contains(translation.StopJoin) ? translation.StopJoin : translation.RaceStart));
-                    setJointime = true;
+                    setRestTime = true;
                 }
             }
 
@@ -99,7 +99,7 @@ namespace ValneVex.CDS {
                 this.distanceFlown = DEFAULT_DISTANCE_FLOWN;
             }
 
-            if (!setJointime) {
+            if (!setRestTime) {
                 restTime = DEFAULT_RESTTIME;
             }
         }

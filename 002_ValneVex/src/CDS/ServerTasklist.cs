@@ -292,7 +292,7 @@ namespace ValneVex.CDS
         {
             log.Write("Start", "SetActiveTaskWithIndex");
 
-            if (index > -1 && index < items.Count && index > -1 && index < items.Count && !items[index].Running)
+            if (index > -1 && index < items.Count && !items[index].Running)
             {
                 StopActiveTask();
                 activeTaskIndex = index;
@@ -359,9 +359,7 @@ namespace ValneVex.CDS
 
             filename = filename.GetRightFilename();
 
-            string[] tasks = File.ReadAllLines(filename);
-
-            foreach (string s in tasks)
+            foreach (string s in File.ReadAllLines(filename))
             {
                 if (File.Exists(s))
                     items.Add(new TaskItem(s.GetRightFilename(), TaskItem.ADDTYPE.ValneVex));
@@ -652,8 +650,7 @@ namespace ValneVex.CDS
                     // searched only if nothing was found there.
                     if (path.IsPathVirtualized())
                     {
-                        string searchDirectory = path.GetVirtualStorePath();
-                        string[] virtualFiles = Directory.GetFiles(searchDirectory, displayname + "." + TASKFILE_EXTENTION);
+                        string[] virtualFiles = Directory.GetFiles(path.GetVirtualStorePath(), displayname + "." + TASKFILE_EXTENTION);
                         if (virtualFiles.Length > 0)
                         {
                             files.AddRange(virtualFiles);

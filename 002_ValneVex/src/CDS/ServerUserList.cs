@@ -52,7 +52,7 @@ namespace ValneVex.CDS
         /// <returns>true if the User is new</returns>
         public bool AddUser(string name, string userId)
         {
-            var users = false;
+            var isNew = false;
 
             // Everything from the first "(" on is cut off, so "Anna(2)" and "Anna (x)" both become
             // a name before the bracket. Any space before the bracket is kept, so "Anna (x)" gives
@@ -68,7 +68,7 @@ namespace ValneVex.CDS
             {
                 // New entries start as Unknown, and Unknown counts as connected in
                 // CountConnectedUser and Clear. They are marked, as a snapshot has them.
-                users = true;
+                isNew = true;
                 Items.Add(new UserItem(name, userId, UserItem.UserStatus.Unknown, UserItem.RaceStatus.Unknown) { Checked = true });
                 DoOnUserAdded(Items.Count - 1);
             }
@@ -87,7 +87,7 @@ namespace ValneVex.CDS
                 }
                 Items[index].Checked = true;
             }
-            return users;
+            return isNew;
         }
 
         /// <summary>
@@ -108,18 +108,18 @@ namespace ValneVex.CDS
         public bool RemoveUser(int index)
         {
             // Out-of-range indexes other than -1 are not checked and will throw.
-            var user = false;
+            var removed = false;
 
             if (index > -1) // User exists, remove it
             {
-                user = true;
+                removed = true;
                 // The event is raised before the status changes, and the entry is never taken out
                 // of Items. RemoveUser therefore returns true again for a pilot who is already
                 // Disconnected.
                 DoOnUserRemoved(Items[index].Name);
                 Items[index].Status = UserItem.UserStatus.Disconnected;
             }
-            return user;
+            return removed;
         }
 
         /// <summary>

@@ -295,7 +295,7 @@ namespace ValneVex.Pages
                     (Server.State != ServerState.ServerExecuted) &&
                     (Server.State != ServerState.ServerExecuting) &&
                     (Server.State != ServerState.ServerNotRunning) &&
-                    (Server.ServerState != ServerState.ServerStartTimeout));
+                    (Server.State != ServerState.ServerStartTimeout));
             textBoxInput.Enabled = buttonSend.Enabled;
         }
 
