@@ -243,8 +243,8 @@ namespace ValneVex.CDS
                     // For example, "15" becomes "900". Values that do not parse, including
                     // negative ones, which fall below the -1 sentinel, are passed through
                     // unchanged.
-                    var j = ConvertTools.StrToInt(value, -1);
-                    value = j > -1 ? (j * 60).ToString() : value;
+                    var minutes = ConvertTools.StrToInt(value, -1);
+                    value = minutes > -1 ? (minutes * 60).ToString() : value;
                     break;
                 case DataDeclaration.TypeOfData.Servername:
                     name = PHP_PARAM_SERVERNAME;
@@ -312,9 +312,9 @@ namespace ValneVex.CDS
         /// name is not escaped, so it must already be URL-safe. withAnd is false only for the first
         /// parameter after "?".
         /// </summary>
-        private string CreateParam(string cmd, string param, bool withAnd)
+        private string CreateParam(string name, string value, bool withAnd)
         {
-            return $@"{(withAnd ? "&" : string.Empty)}{cmd}={Uri.EscapeDataString(param ?? string.Empty)}";
+            return $@"{(withAnd ? "&" : string.Empty)}{name}={Uri.EscapeDataString(value ?? string.Empty)}";
         }
 
         /// <summary>

@@ -225,7 +225,7 @@ namespace ValneVex.CDS
                 var inifile = new Inifile(Filename, Inifile.DEFAULT_ENCODING);
                 // The checksum covers the file as it is on disk at load time. It is not recomputed
                 // by Save.
-                this.Checksum = Security.GetFileMD52(Filename);
+                this.Checksum = Security.GetFileMD5(Filename);
 
                 this.CondorVersion = inifile.GetInt(SECTION_VERSION, KEY_CONDORVERSION, 0);
                 this.TaskVersion = inifile.GetString(SECTION_TASK, KEY_TASKVERSION, "");

@@ -170,7 +170,7 @@ namespace ValneVex.CTDB
             {
                 for (int i = 0; i < paramList.Count; i++)
                 {
-                    Result += (i == 0 ? "?" : (i > 0 ? "&" : string.Empty)) + paramList[i].GetParamStr();
+                    Result += (i == 0 ? "?" : "&") + paramList[i].GetParamStr();
                 }
             }
             return Result;

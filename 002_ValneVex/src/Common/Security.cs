@@ -9,7 +9,7 @@ namespace ValneVex.Common
     /// </summary>
     public static class Security
     {
-        public static string GetFileMD52(string filename)
+        public static string GetFileMD5(string filename)
         {
             using (MD5 md5 = MD5.Create())
             using (FileStream stream = File.OpenRead(filename))

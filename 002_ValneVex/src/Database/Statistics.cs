@@ -19,8 +19,8 @@ namespace ValneVex.Database
         /// Sums the users column of races, so it counts pilots per race rather than result rows;
         /// compare SQL_USER_FINISHED_FLIGHT_COUNT, which counts finished result rows.
         /// </summary>
-        private static readonly string SQL_USER_FLIGHT_COUNT = string.Format("select sum(users) as usercount from races where taskid = @taskid");
-        private static readonly string SQL_USER_FINISHED_FLIGHT_COUNT = string.Format("select count(*) as usercount from races a, raceresults b where a.rowid = b.raceid and lower(b.status) = 'finished' and a.taskid = @taskid");
+        private static readonly string SQL_USER_FLIGHT_COUNT = "select sum(users) as usercount from races where taskid = @taskid";
+        private static readonly string SQL_USER_FINISHED_FLIGHT_COUNT = "select count(*) as usercount from races a, raceresults b where a.rowid = b.raceid and lower(b.status) = 'finished' and a.taskid = @taskid";
         #endregion
 
         #region distance
@@ -28,15 +28,15 @@ namespace ValneVex.Database
         /// Distance is stored in metres and divided by 1000 for kilometres; rows with distance -1
         /// carry no distance and are left out.
         /// </summary>
-        private static readonly string SQL_DISTANCE_FLIGHT = string.Format("select sum(distance) / 1000  as distance from races a, raceresults b where a.rowid = b.raceid and distance > -1 and a.taskid = @taskid");
+        private static readonly string SQL_DISTANCE_FLIGHT = "select sum(distance) / 1000  as distance from races a, raceresults b where a.rowid = b.raceid and distance > -1 and a.taskid = @taskid";
         #endregion
 
         #region sum flightime
-        private static readonly string SQL_SUM_FLIGHTTIME = string.Format("select sum(flighttime) as sumflighttime from races a, raceresults b where a.rowid = b.raceid and lower(b.status) = 'finished' and a.taskid = @taskid");
+        private static readonly string SQL_SUM_FLIGHTTIME = "select sum(flighttime) as sumflighttime from races a, raceresults b where a.rowid = b.raceid and lower(b.status) = 'finished' and a.taskid = @taskid";
         #endregion
 
         #region sum speed
-        private static readonly string SQL_SUM_SPEED = string.Format("select sum(Speed) as sumspeed from races a, raceresults b where a.rowid = b.raceid and lower(b.status) = 'finished' and a.taskid = @taskid");
+        private static readonly string SQL_SUM_SPEED = "select sum(Speed) as sumspeed from races a, raceresults b where a.rowid = b.raceid and lower(b.status) = 'finished' and a.taskid = @taskid";
         #endregion
 
         #region DSH user count
@@ -121,7 +121,7 @@ namespace ValneVex.Database
         public TimeSpan GetAverageTime(long taskId)
         {
             long Count = GetUserFlightCount(taskId, true);
-            TimeSpan ScoreTime = new TimeSpan(0, 0, 0);
+            TimeSpan AverageTime = new TimeSpan(0, 0, 0);
 
             if (Count > 0)
             {
@@ -133,10 +133,10 @@ namespace ValneVex.Database
                 DataTable FlightTime = database.Query(SQL_SUM_FLIGHTTIME, Parameters);
                 // Integer division: 3 pilots with a sum of 1000 s give 333 s, and the fractional
                 // second is dropped.
-                ScoreTime = TimeSpan.FromSeconds((FlightTime.Rows.Count > 0 && !FlightTime.Rows[0].IsNull(0) ? FlightTime.Rows[0].Field<long>("sumflighttime") : 0) / Count);
+                AverageTime = TimeSpan.FromSeconds((FlightTime.Rows.Count > 0 && !FlightTime.Rows[0].IsNull(0) ? FlightTime.Rows[0].Field<long>("sumflighttime") : 0) / Count);
             }
 
-            return ScoreTime;
+            return AverageTime;
         }
 
         /// <summary>

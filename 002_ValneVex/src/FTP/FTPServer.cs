@@ -135,9 +135,7 @@ namespace ValneVex.FTP
                     ftpFilename = "/" + ftpFilename;
                 }
 
-                Uri uri = new Uri(BuildDownloadFTPPath(ftpServerItem, ftpFilename));
-
-                FtpWebRequest request = (FtpWebRequest)WebRequest.Create(uri);
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(BuildDownloadFTPPath(ftpServerItem, ftpFilename)));
                 request.Credentials = new NetworkCredential(ftpServerItem.Login.GetUsername(), ftpServerItem.Login.GetPassword());
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
                 request.EnableSsl = ftpServerItem.EnableSsl;
