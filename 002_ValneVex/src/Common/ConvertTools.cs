@@ -104,9 +104,7 @@ namespace ValneVex.Common
 
         public static double ConvertToRaceResultValue(double value, Unit unit)
         {
-            double result = value / MultiplerToMeter(UnitToStr(unit));
-
-            return result;
+            return value / MultiplerToMeter(UnitToStr(unit));
         }
 
         public static string UnitToStr(Unit unit)
@@ -133,10 +131,8 @@ namespace ValneVex.Common
 
         public static string ConvertDoubleToRaceResult(double value)
         {
-            double roundResult = Math.Round(value, 1);
-
             // Rounds to one decimal and forces '.' for comma cultures, e.g. 12.34 becomes "12.3".
-            return roundResult.ToString().Replace(',', '.');
+            return Math.Round(value, 1).ToString().Replace(',', '.');
         }
 
         private static double MultiplerToMeter(string unit)

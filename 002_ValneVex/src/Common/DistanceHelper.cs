@@ -60,14 +60,14 @@ namespace ValneVex.Common
                     // the sum of their unit vectors, so 179 and -179 degrees give 180
                     double bisectAngle = NormalizeAngle(Math.Atan2(Math.Sin(angle1) + Math.Sin(angle2), Math.Cos(angle1) + Math.Cos(angle2)));
 
-                    double angle = bisectAngle - Math.PI / 4; // 45 degrees
-                    double angle2B = bisectAngle + Math.PI / 4; // 45 degrees
+                    double minAngle = bisectAngle - Math.PI / 4; // 45 degrees
+                    double maxAngle = bisectAngle + Math.PI / 4; // 45 degrees
 
                     // Calculate the minimum and maximum coordinates of the turn point on the sector arc
-                    currentPoint.MinX = currentPoint.X + currentPoint.Radius * Math.Cos(angle);
-                    currentPoint.MinY = currentPoint.Y + currentPoint.Radius * Math.Sin(angle);
-                    currentPoint.MaxX = currentPoint.X + currentPoint.Radius * Math.Cos(angle2B);
-                    currentPoint.MaxY = currentPoint.Y + currentPoint.Radius * Math.Sin(angle2B);
+                    currentPoint.MinX = currentPoint.X + currentPoint.Radius * Math.Cos(minAngle);
+                    currentPoint.MinY = currentPoint.Y + currentPoint.Radius * Math.Sin(minAngle);
+                    currentPoint.MaxX = currentPoint.X + currentPoint.Radius * Math.Cos(maxAngle);
+                    currentPoint.MaxY = currentPoint.Y + currentPoint.Radius * Math.Sin(maxAngle);
 
                     // Check if the path between the neighbouring min points crosses the radius towards the new min point
                     if (LinesCross(startPoint.MinX, startPoint.MinY, endPoint.MinX, endPoint.MinY, currentPoint.X, currentPoint.Y, currentPoint.MinX, currentPoint.MinY))

@@ -45,8 +45,7 @@ namespace ValneVex.Common
 
     private bool IsEmailAddressValid()
     {
-      EmailAddressAttribute emailValidator = new EmailAddressAttribute();
-      return emailValidator.IsValid(this.textBoxEmailaddress.Text);
+      return new EmailAddressAttribute().IsValid(this.textBoxEmailaddress.Text);
     }
 
     /// <summary>

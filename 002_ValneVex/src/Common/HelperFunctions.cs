@@ -66,7 +66,7 @@ namespace ValneVex.Common
                     // random name.
                     using (FileStream fs = new FileStream(file, FileMode.CreateNew, FileAccess.Write)) //throwing UnauthorizedAccessException...
                     {
-                        fs.WriteByte((byte)0xff);
+                        fs.WriteByte(0xff);
                     }
 
                     if (File.Exists(file))
@@ -157,9 +157,7 @@ namespace ValneVex.Common
         {
             string invalidChars = new string(Path.GetInvalidFileNameChars()) + new string(Path.GetInvalidPathChars());
             // Escaping keeps characters such as ']' and '\' literal inside the character class.
-            Regex regex = new Regex(String.Format("[{0}]", Regex.Escape(invalidChars)));
-
-            return regex.Replace(text, "_");
+            return new Regex(String.Format("[{0}]", Regex.Escape(invalidChars))).Replace(text, "_");
         }
 
         public static string ReplaceText(string what, string text, string newText)

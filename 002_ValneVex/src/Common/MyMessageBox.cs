@@ -35,11 +35,11 @@ namespace ValneVex.Common
         }
 
         /// <summary>
-        /// The key names the place that asks, for the debug log.
+        /// The method names the place that asks, for the debug log.
         /// </summary>
-        public static DialogResult Show(string text, string caption, MyMessageBoxButtons buttons, MyMessageBoxIcon icon, string key)
+        public static DialogResult Show(string text, string caption, MyMessageBoxButtons buttons, MyMessageBoxIcon icon, string method)
         {
-            Logging.Log.Instance.Write(text, key);
+            Logging.Log.Instance.Write(text, method);
             return Show(text, caption, buttons, icon);
         }
     }

@@ -127,8 +127,7 @@ namespace ValneVex.Common
 
             if (languageVariable != null && languageVariable != string.Empty)
             {
-                Type oClass = typeof(CreateDefaultLanguage);
-                foreach (FieldInfo f in oClass.GetFields(BindingFlags.Static | BindingFlags.Public))
+                foreach (FieldInfo f in typeof(CreateDefaultLanguage).GetFields(BindingFlags.Static | BindingFlags.Public))
                 {
                     if (f.Name.ToLower() == languageVariable.ToLower())
                     {

@@ -152,7 +152,7 @@ namespace ValneVex.Common
         private void SetImage()
         {
             // The lock image takes precedence over the UseIt state.
-            Image = Enabled ? (useIt ? Properties.Resources.UseIt : Properties.Resources.DontUseIt) : (System.Drawing.Image)Properties.Resources.Locked;
+            Image = Enabled ? (useIt ? Properties.Resources.UseIt : Properties.Resources.DontUseIt) : Properties.Resources.Locked;
         }
 
         private void LoadHintText()
