@@ -47,7 +47,7 @@ namespace ValneVex.Pages
         /// Set when the first-start check had not finished at construction, so flightplans are
         /// restored later from Server_OnProgramStateAfterFirstRun.
         /// </summary>
-        private readonly bool restoreServerlist;
+        private readonly bool restoreFlightplans;
 
         private IContainer components;
 
@@ -110,7 +110,7 @@ namespace ValneVex.Pages
             settings = Settings.Instance;
             language = LanguageAPI.Instance;
             condorDirectories = CondorDirectories.Instance;
-            restoreServerlist = false;
+            restoreFlightplans = false;
             LoadTranslation();
             HideStartWarning();
             DisplayFlightParameter();
@@ -119,7 +119,7 @@ namespace ValneVex.Pages
             // raised while loading reach this page.
             SetEvents();
             // Flightplans are restored here only when the first-start check has already finished
-            // and the server is not running. If the check is still pending, restoreServerlist
+            // and the server is not running. If the check is still pending, restoreFlightplans
             // defers the decision to Server_OnProgramStateAfterFirstRun.
             if (Server.StateAfterFirstStartFinished)
             {
@@ -130,7 +130,7 @@ namespace ValneVex.Pages
             }
             else
             {
-                restoreServerlist = true;
+                restoreFlightplans = true;
             }
         }
         public override void UnloadPage()
@@ -197,7 +197,7 @@ namespace ValneVex.Pages
                 Server.OnFlightStarted += DoOnFlightStarted;
                 Server.OnUnknownAdminCommand += DoOnUnknownAdminCommand;
                 Server.OnJoinTimeChanged += DoOnJoinTimeChanged;
-                Server.OnInfiniteJoinTime += DoOnIniniteJoinTime;
+                Server.OnInfiniteJoinTime += DoOnInfiniteJoinTime;
                 Server.OnUserCrashed += DoOnUserCrashed;
                 Server.OnUserCompletedTask += DoOnUserCompletedTask;
                 Server.OnUserTurned += DoOnUserTurned;
@@ -271,7 +271,7 @@ namespace ValneVex.Pages
         /// </summary>
         private void Server_OnProgramStateAfterFirstRun(bool running)
         {
-            if(restoreServerlist && !running)
+            if(restoreFlightplans && !running)
             {
                 Server.LoadLastFlightplans();
             }
@@ -643,17 +643,17 @@ namespace ValneVex.Pages
             if (showControlInfoDEBUG)
             {
                 showControlInfoDEBUG = false;
-                for (int wCount = 0; wCount < searchItem.ProcessItem.Windows.Count; wCount++)
+                for (int windowIndex = 0; windowIndex < searchItem.ProcessItem.Windows.Count; windowIndex++)
                 {
                     DisplayMsg("***********************************************");
-                    DisplayMsg(string.Format("Titel: {0}", searchItem.ProcessItem.Windows[wCount].WindowTitle));
-                    DisplayMsg(string.Format("Classname: {0}", searchItem.ProcessItem.Windows[wCount].Classname));
-                    DisplayMsg(string.Format("x: {0} y: {1} width: {2} height {3}", searchItem.ProcessItem.Windows[wCount].Rectangle.X, searchItem.ProcessItem.Windows[wCount].Rectangle.Y, searchItem.ProcessItem.Windows[wCount].Rectangle.Width, searchItem.ProcessItem.Windows[wCount].Rectangle.Height));
+                    DisplayMsg(string.Format("Titel: {0}", searchItem.ProcessItem.Windows[windowIndex].WindowTitle));
+                    DisplayMsg(string.Format("Classname: {0}", searchItem.ProcessItem.Windows[windowIndex].Classname));
+                    DisplayMsg(string.Format("x: {0} y: {1} width: {2} height {3}", searchItem.ProcessItem.Windows[windowIndex].Rectangle.X, searchItem.ProcessItem.Windows[windowIndex].Rectangle.Y, searchItem.ProcessItem.Windows[windowIndex].Rectangle.Width, searchItem.ProcessItem.Windows[windowIndex].Rectangle.Height));
                     DisplayMsg("***********************************************");
-                    for (int cCount = 0; cCount < searchItem.ProcessItem.Windows[wCount].Controls.Count; cCount++)
+                    for (int controlIndex = 0; controlIndex < searchItem.ProcessItem.Windows[windowIndex].Controls.Count; controlIndex++)
                     {
-                        DisplayMsg(string.Format("Control class: {0}", searchItem.ProcessItem.Windows[wCount].Controls[cCount].Classname));
-                        DisplayMsg(string.Format("Control text: {0}", searchItem.ProcessItem.Windows[wCount].Controls[cCount].Text));
+                        DisplayMsg(string.Format("Control class: {0}", searchItem.ProcessItem.Windows[windowIndex].Controls[controlIndex].Classname));
+                        DisplayMsg(string.Format("Control text: {0}", searchItem.ProcessItem.Windows[windowIndex].Controls[controlIndex].Text));
                     }
                     DisplayMsg("***********************************************");
                 }
@@ -662,7 +662,7 @@ namespace ValneVex.Pages
 
         private void DoOnServerStatusChanged(ServerStatus.CDSStatus previousStatus, ServerStatus.CDSStatus currentStatus)
         {
-            bool raceInProgress = false;
+            bool waitingForRaceStart = false;
             string currentStatusKey = "StateNotSet";
             currentCDSStatus = currentStatus;
             switch (currentStatus)
@@ -677,14 +677,14 @@ namespace ValneVex.Pages
                 // listed keep the "StateNotSet" text.
                 case ServerStatus.CDSStatus.WaitingForRaceStart:
                     currentStatusKey = "StateWaitingForRaceSTart";
-                    raceInProgress = true;
+                    waitingForRaceStart = true;
                     break;
                 case ServerStatus.CDSStatus.RaceInProgress:
                     currentStatusKey = "StateRaceInProgress";
                     break;
             }
             currentStatusStr = language.GetText(CreateDefaultLanguage.SECTION_COMMON, currentStatusKey);
-            labelStopjoinIn.Text = language.GetText(CreateDefaultLanguage.SECTION_SERVERWINDOW, (raceInProgress) ? "RaceStartIn" : "StopJoinIn");
+            labelStopjoinIn.Text = language.GetText(CreateDefaultLanguage.SECTION_SERVERWINDOW, (waitingForRaceStart) ? "RaceStartIn" : "StopJoinIn");
             DisplayFlightParameter();
         }
 
@@ -902,7 +902,7 @@ namespace ValneVex.Pages
             Output(text);
         }
 
-        private void DoOnIniniteJoinTime(string text)
+        private void DoOnInfiniteJoinTime(string text)
         {
             Output(text);
         }

@@ -301,15 +301,14 @@ namespace ValneVex.Pages
             List<DataResult> results = new List<DataResult>();
             // Each line has the form "type|value", with lines separated by "\r\n". The text must
             // not be null.
-            string[] r = text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
-            foreach(string i in r)
+            foreach(string line in text.Split(new string[] { "\r\n" }, StringSplitOptions.None))
             {
-                string[] s = i.Split(new string[] { "|" }, StringSplitOptions.None);
+                string[] parts = line.Split(new string[] { "|" }, StringSplitOptions.None);
                 // Empty lines and lines with more or fewer than one "|" are skipped. A type that
                 // is not an integer makes int.Parse throw.
-                if (s.Length == 2)
+                if (parts.Length == 2)
                 {
-                    results.Add(new DataResult((DataDeclaration.TypeOfData)int.Parse(s[0]), s[1]));
+                    results.Add(new DataResult((DataDeclaration.TypeOfData)int.Parse(parts[0]), parts[1]));
                 }
             }
             return results;
