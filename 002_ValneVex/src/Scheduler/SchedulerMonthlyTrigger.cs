@@ -280,11 +280,11 @@ namespace ValneVex.Scheduler {
 					// with "no next run", e.g. for only day 31 in April.
 					DateTime searchEnd = DateTime.UtcNow.AddYears(8);
 					while ((run || nextValidMonth < DateTime.UtcNow) && nextValidMonth < searchEnd) {
-						int months = calendar.GetDaysInMonth(nextValidMonth.Year, nextValidMonth.Month);
-						for (int day = 1; day <= months; ++day) {
+						int daysInMonth = calendar.GetDaysInMonth(nextValidMonth.Year, nextValidMonth.Month);
+						for (int day = 1; day <= daysInMonth; ++day) {
 							// Days holds 32 flags: indexes 0-30 are days 1-31 and index 31 means
 							// "last day of the month", so in February 2023 it matches day 28.
-							if (Days[day-1] || (Days[31] && day == months)) {
+							if (Days[day-1] || (Days[31] && day == daysInMonth)) {
 								run = false;
 								nextValidMonth = new DateTime(nextValidMonth.Year, nextValidMonth.Month, day, nextValidMonth.Hour, nextValidMonth.Minute, nextValidMonth.Second, calendar);
 								// Days are scanned in ascending order, so the first match later
@@ -337,8 +337,8 @@ namespace ValneVex.Scheduler {
 											if (mcalendar.Items[i].Weekday == dow) {
 												if ((!last && mcalendar.Items[i].Every == every) || (last && mcalendar.Items[i].Last)) {
 
-													// Items appear to hold one entry per day of the
-													// month, so item i is day i + 1.
+													// Items hold one entry per day of the month, so
+													// item i is day i + 1.
 													DateTime next = new DateTime(nextValidMonth.Year, nextValidMonth.Month, i + 1,
 														nextValidMonth.Hour, nextValidMonth.Minute, nextValidMonth.Second, calendar);
 													// The first match is taken as is; after that a

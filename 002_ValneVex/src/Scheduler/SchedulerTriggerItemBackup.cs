@@ -242,18 +242,18 @@ namespace ValneVex.Scheduler {
 		private void GetEveryAndDay(DateTime date, out Every every, out Day day) {
 			int days = date.Day;
 			DayOfWeek dayOfWeek = date.DayOfWeek;
-			int every2 = 1;
-			int num = 0;
+			int currentDay = 1;
+			int occurrence = 0;
 			// Counts occurrences of this weekday up to and including the date; the 15th on a
 			// Monday with Mondays on the 1st and 8th gives 3, the third Monday.
-			while (every2 <= days) {
-				if (new DateTime(date.Year, date.Month, every2).DayOfWeek == dayOfWeek) {
-					++num;
+			while (currentDay <= days) {
+				if (new DateTime(date.Year, date.Month, currentDay).DayOfWeek == dayOfWeek) {
+					++occurrence;
 				}
-				++every2;
+				++currentDay;
 			}
 
-			switch (num) {
+			switch (occurrence) {
 				case 0:
 				case 1:
 					every = Every.First;
@@ -310,17 +310,17 @@ namespace ValneVex.Scheduler {
 			while (next < now) {
 				next = next.AddDays(EveryXWeek * 7);
 			}
-			bool search = false;
+			bool found = false;
 			// Without selected weekdays the day-by-day search could never stop.
 			if (DaysOfWeek.Count > 0) {
-				while (!search) {
+				while (!found) {
 					for (int i = 0; i < DaysOfWeek.Count; ++i) {
 						if (DaysOfWeek[i] == next.DayOfWeek) {
-							search = true;
+							found = true;
 							break;
 						}
 					}
-					if (!search) next = next.AddDays(1);
+					if (!found) next = next.AddDays(1);
 				}
 			}
 			else {
@@ -351,14 +351,14 @@ namespace ValneVex.Scheduler {
 		/// <returns>the date with changed month</returns>
 		private DateTime GetDatetimeInXMonth(DateTime date) {
 			int month = date.Month;
-			int days = 0;
-			while (days < EveryXMonth) {
+			int months = 0;
+			while (months < EveryXMonth) {
 				// Steps of 20 days can never skip a whole month, so each month change is counted
 				// once; the day of month drifts and is set again by the caller.
 				date = date.AddDays(20);
 				if (date.Month != month) {
 					month = date.Month;
-					days++;
+					months++;
 				}
 			}
 			return date;
@@ -395,17 +395,17 @@ namespace ValneVex.Scheduler {
 		/// <returns>a datetime or the default datetime</returns>
 		private DateTime GetPrepared(DateTime date, Day day, Every every) {
 			DateTime next = date;
-			int every2 = 0;
+			int occurrence = 0;
 			bool found = false;
 			int days = DateTime.DaysInMonth(next.Year, next.Month);
 			DateTime lastFound = DefaultVariables.Datetime;
 			for (int index = 1; index <= days; ++index) {
 				next = new DateTime(next.Year, next.Month, index, next.Hour, next.Minute, next.Second);
 				if (((int)next.DayOfWeek + 6) % 7 == (int)day) {
-					++every2;
+					++occurrence;
 					lastFound = next;
-					// every is zero-based while every2 counts from 1.
-					if ((int)every + 1 == every2) {
+					// every is zero-based while occurrence counts from 1.
+					if ((int)every + 1 == occurrence) {
 						found = true;
 						break;
 					}

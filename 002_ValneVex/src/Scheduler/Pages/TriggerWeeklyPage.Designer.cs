@@ -68,7 +68,7 @@ namespace ValneVex.Scheduler.Pages
             this.checkBoxMonday.TabIndex = 3;
             this.checkBoxMonday.Text = "Monday";
             this.checkBoxMonday.UseVisualStyleBackColor = true;
-            this.checkBoxMonday.CheckedChanged += new System.EventHandler(this.checkBoxMonday_CheckedChanged);
+            this.checkBoxMonday.CheckedChanged += new System.EventHandler(this.checkBoxWeekday_CheckedChanged);
             // 
             // checkBoxThuesday
             // 
@@ -79,7 +79,7 @@ namespace ValneVex.Scheduler.Pages
             this.checkBoxThuesday.TabIndex = 4;
             this.checkBoxThuesday.Text = "Thuesday";
             this.checkBoxThuesday.UseVisualStyleBackColor = true;
-            this.checkBoxThuesday.CheckedChanged += new System.EventHandler(this.checkBoxMonday_CheckedChanged);
+            this.checkBoxThuesday.CheckedChanged += new System.EventHandler(this.checkBoxWeekday_CheckedChanged);
             // 
             // checkBoxWednesday
             // 
@@ -90,7 +90,7 @@ namespace ValneVex.Scheduler.Pages
             this.checkBoxWednesday.TabIndex = 5;
             this.checkBoxWednesday.Text = "Wednesday";
             this.checkBoxWednesday.UseVisualStyleBackColor = true;
-            this.checkBoxWednesday.CheckedChanged += new System.EventHandler(this.checkBoxMonday_CheckedChanged);
+            this.checkBoxWednesday.CheckedChanged += new System.EventHandler(this.checkBoxWeekday_CheckedChanged);
             // 
             // checkBoxThursday
             // 
@@ -101,7 +101,7 @@ namespace ValneVex.Scheduler.Pages
             this.checkBoxThursday.TabIndex = 6;
             this.checkBoxThursday.Text = "Thursday";
             this.checkBoxThursday.UseVisualStyleBackColor = true;
-            this.checkBoxThursday.CheckedChanged += new System.EventHandler(this.checkBoxMonday_CheckedChanged);
+            this.checkBoxThursday.CheckedChanged += new System.EventHandler(this.checkBoxWeekday_CheckedChanged);
             // 
             // checkBoxFriday
             // 
@@ -112,7 +112,7 @@ namespace ValneVex.Scheduler.Pages
             this.checkBoxFriday.TabIndex = 7;
             this.checkBoxFriday.Text = "Friday";
             this.checkBoxFriday.UseVisualStyleBackColor = true;
-            this.checkBoxFriday.CheckedChanged += new System.EventHandler(this.checkBoxMonday_CheckedChanged);
+            this.checkBoxFriday.CheckedChanged += new System.EventHandler(this.checkBoxWeekday_CheckedChanged);
             // 
             // checkBoxSaturday
             // 
@@ -123,7 +123,7 @@ namespace ValneVex.Scheduler.Pages
             this.checkBoxSaturday.TabIndex = 8;
             this.checkBoxSaturday.Text = "Saturday";
             this.checkBoxSaturday.UseVisualStyleBackColor = true;
-            this.checkBoxSaturday.CheckedChanged += new System.EventHandler(this.checkBoxMonday_CheckedChanged);
+            this.checkBoxSaturday.CheckedChanged += new System.EventHandler(this.checkBoxWeekday_CheckedChanged);
             // 
             // checkBoxSunday
             // 
@@ -134,7 +134,7 @@ namespace ValneVex.Scheduler.Pages
             this.checkBoxSunday.TabIndex = 9;
             this.checkBoxSunday.Text = "Sunday";
             this.checkBoxSunday.UseVisualStyleBackColor = true;
-            this.checkBoxSunday.CheckedChanged += new System.EventHandler(this.checkBoxMonday_CheckedChanged);
+            this.checkBoxSunday.CheckedChanged += new System.EventHandler(this.checkBoxWeekday_CheckedChanged);
             // 
             // TriggerWeeklyPage
             // 

@@ -122,7 +122,7 @@ namespace ValneVex.Scheduler.Pages
         /// <summary>
         /// All seven weekday check boxes are wired to this one handler.
         /// </summary>
-        private void checkBoxMonday_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxWeekday_CheckedChanged(object sender, EventArgs e)
         {
             this.CheckControls();
         }
