@@ -202,6 +202,11 @@ namespace ValneVex.Tests
     /// </summary>
     public class SchedulerRuleTests
     {
+        public SchedulerRuleTests()
+        {
+            TestEnvironment.Init();
+        }
+
         private static DateTime NextStart(ISchedulerTrigger trigger, DateTime start, string culture = "en-US")
         {
             DateTime next = DateTime.MinValue;
