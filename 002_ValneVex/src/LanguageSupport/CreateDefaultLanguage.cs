@@ -8,8 +8,9 @@ namespace ValneVex.LanguageSupport
         /// <summary>
         /// These constants are lookup keys, and the lookup goes by the string value: changing a
         /// value changes which stored text is found. The constants that the designer files name
-        /// for TranslatedLabel and TranslatedCheckBox are found by their names. Because C# const values are copied into every caller at compile
-        /// time, code built against an old value keeps using it until it is rebuilt.
+        /// for TranslatedLabel and TranslatedCheckBox are found by their names. Because C# const
+        /// values are copied into every caller at compile time, code built against an old value
+        /// keeps using it until it is rebuilt.
         /// </summary>
         public const String ADMINCOMMAND_PASSWORD_CAPTION = "PasswordCaption";
         public const String ADMINCOMMAND_LISTIDS_CAPTION = "ListIdsCaption";
